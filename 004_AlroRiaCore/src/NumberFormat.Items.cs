@@ -1,0 +1,13 @@
+using AlroRia.Core.Formatting;
+using System;
+using AlroRia.Core.Development;
+namespace AlroRia.Core
+{
+    /// <summary>
+    /// A single piece of formatted output produced from a value.
+    /// </summary>
+    abstract class FormatItem
+    {
+        public abstract object Format(IFormattable obj);
+    }
+}

@@ -1,0 +1,6 @@
+using AlroRia.Core;
+using AlroRia.Core.Serialization;
+
+namespace AlroRia.Drawing
+{
+}

@@ -1,0 +1,10 @@
+using AlroRia.Spreadsheet.Formats.Biff.Records;
+namespace AlroRia.Spreadsheet.Formats.Biff
+{
+	class BiffRecordWriter
+	{
+		public BiffRecordWriter()
+		{
+		}
+	}
+}

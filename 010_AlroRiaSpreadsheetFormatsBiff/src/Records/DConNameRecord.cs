@@ -1,0 +1,10 @@
+namespace AlroRia.Spreadsheet.Formats.Biff.Records
+{
+    internal class DConNameRecord : UnhandledRecord
+    {
+        internal override BiffRecordType RecordType
+        {
+            get { return BiffRecordType.DConName; }
+        }
+    }
+}

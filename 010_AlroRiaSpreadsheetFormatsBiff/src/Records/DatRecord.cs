@@ -1,0 +1,10 @@
+namespace AlroRia.Spreadsheet.Formats.Biff.Records
+{
+    internal class DatRecord : UnhandledRecord
+    {
+        internal override BiffRecordType RecordType
+        {
+            get { return BiffRecordType.Dat; }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace AlroRia.Spreadsheet.Formats.Biff.Records
+{
+    internal class DropDownObjIdsRecord : IgnoredBiffRecord
+    {
+        internal override BiffRecordType RecordType
+        {
+            get { return BiffRecordType.DropDownObjIds; }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace AlroRia.Spreadsheet.Formats.Biff.Records
+{
+    /// <summary>
+    /// Declares only the record type; everything else comes from UnhandledRecord.
+    /// </summary>
+    internal class FeatRecord : UnhandledRecord
+    {
+        internal override BiffRecordType RecordType
+        {
+            get
+            {
+                return BiffRecordType.Feat;
+            }
+        }
+    }
+}

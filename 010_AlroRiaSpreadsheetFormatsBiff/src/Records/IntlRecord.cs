@@ -1,0 +1,13 @@
+namespace AlroRia.Spreadsheet.Formats.Biff.Records
+{
+    /// <summary>
+    /// Recognized only, its contents are not interpreted.
+    /// </summary>
+    internal class IntlRecord : UnhandledRecord
+    {
+        internal override BiffRecordType RecordType
+        {
+            get { return BiffRecordType.Intl; }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace AlroRia.Spreadsheet.Formats.Biff.Records
+{
+    class WebPubRecord : IgnoredBiffRecord
+    {
+        internal override BiffRecordType RecordType
+        {
+            get
+            {
+                return BiffRecordType.WebPub;
+            }
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using AlroRia.Spreadsheet;
+using System.Windows.Input;
+using System.Windows;
+
+namespace AlroRia.Spreadsheet.UI
+{
+  internal static class GridFiltering
+  {
+    /// <summary>
+    /// Binds the three filter commands on this element.
+    /// </summary>
+    internal static void EnableCommands(UIElement g)
+    {
+      g.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.ApplyFilter, OnApplyFilter, WorksheetHelper.OnAlways));
+      g.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.ClearFilter, OnClearFilter, WorksheetHelper.OnAlways));
+      // Reapply has a binding and always-can-execute, but its handler changes nothing and leaves
+      // the event unhandled.
+      g.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.ReApplyFilter, OnReApplyFilter, WorksheetHelper.OnAlways));
+    }
+
+    private static void OnApplyFilter(object sender, ExecutedRoutedEventArgs args)
+    {
+      Worksheet w = GetWorksheet(sender);
+      args.Handled = true;
+      // Applying toggles: an existing filter is removed rather than replaced, so applying twice
+      // leaves the sheet unfiltered.
+      if (w.AutoFilter != null)
+      {
+        w.AutoFilter = null;
+      }
+      else
+        w.AutoFilter = new AutoFilter(w.Selection);
+    }
+
+    private static void OnClearFilter(object sender, ExecutedRoutedEventArgs args)
+    {
+      Worksheet w = GetWorksheet(sender);
+      w.AutoFilter = null;
+      args.Handled = true;
+    }
+
+    private static void OnReApplyFilter(object sender, ExecutedRoutedEventArgs args)
+    {
+      Worksheet w = GetWorksheet(sender);
+
+    }
+
+    static Worksheet GetWorksheet(object sender)
+    {
+      return WorksheetHelper.GetWorksheet(sender);
+    }
+  }
+}

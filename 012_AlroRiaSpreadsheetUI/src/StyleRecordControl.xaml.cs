@@ -1,0 +1,20 @@
+#region Using Directives
+
+using System.Windows.Controls;
+using System.Windows;
+using AlroRia.Spreadsheet.Formats.Biff;
+using AlroRia.Drawing;
+
+#endregion
+
+namespace AlroRia.Spreadsheet.UI
+{
+    public partial class StyleRecordControl:UserControl
+    {
+        public StyleRecordControl()
+        {
+            InitializeComponent(); 
+        }
+
+    }
+}

@@ -1,0 +1,12 @@
+namespace AlroRia.UI
+{
+    /// <summary>
+    /// Display state of the whole ribbon.
+    /// </summary>
+    public enum RibbonState
+    {
+        Expanded,
+        Minimized,
+        Open,
+    }
+}
