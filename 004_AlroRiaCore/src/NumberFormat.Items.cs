@@ -1,6 +1,5 @@
 using AlroRia.Core.Formatting;
 using System;
-using AlroRia.Core.Development;
 namespace AlroRia.Core
 {
     /// <summary>
