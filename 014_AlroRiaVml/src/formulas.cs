@@ -23,7 +23,7 @@ namespace AlroRia.Vml
 				// empty.
 				while (s.ReaderLocalName == "f")
 				{
-					using (ReadContext eqn = context.Read("f"))
+					using (ReadContext eqn = s.Read("f"))
 						Equations.Add(eqn.GetString("eqn"));
 				}
 			}
