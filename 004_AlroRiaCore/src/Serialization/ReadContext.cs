@@ -338,6 +338,26 @@ namespace AlroRia.Core.Serialization
             return result;
         }
 
+        /// <summary>
+        /// Reads a list element holding items of one name: null when the list is absent, so an
+        /// absent list and an empty one stay apart.
+        /// </summary>
+        public System.Collections.ObjectModel.ObservableCollection<T> ReadOptionalCollection<T>(XmlName name, XmlName itemName) where T : IOfficeXmlSerializable, new()
+        {
+            if (!IsAt(name))
+                return null;
+            using (var c = Read(name))
+                return new System.Collections.ObjectModel.ObservableCollection<T>(c.ReadOptionalWhile<T>(itemName));
+        }
+
+        /// <summary>
+        /// The attributes are all taken on entering the element, so nothing is left to pass before
+        /// the children are read.
+        /// </summary>
+        public void PassAttributes()
+        {
+        }
+
         public int ReadElementIntegerAttribute(XmlName name, string attribute = "val")
         {
             using (var c = Read(name))

@@ -254,6 +254,21 @@ namespace AlroRia.Core.Serialization
                 item.WriteXml(this);
         }
 
+        /// <summary>
+        /// Writes the items inside a list element; a null list writes nothing, and an empty one
+        /// only when writeEmpty is set.
+        /// </summary>
+        public void WriteOptionalElementList<T>(IEnumerable<T> items, XmlName name, bool writeEmpty) where T : IOfficeXmlSerializable
+        {
+            if (items == null)
+                return;
+            var list = new List<T>(items);
+            if (list.Count == 0 && !writeEmpty)
+                return;
+            using (var c = Write(name))
+                c.WriteElements(list);
+        }
+
         public void WriteElementAs(IOfficeXmlSerializableAs item, string name)
         {
             item.WriteXmlAs(name, this);

@@ -1,0 +1,9 @@
+namespace AlroRia.Spreadsheet
+{
+	public enum CalculationMode
+	{
+		Manual,
+		Automatic,
+		AutomaticExceptTables,
+	}
+}

@@ -1,0 +1,37 @@
+using AlroRia.Spreadsheet.Expressions;
+
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// A rectangle of cells given by its corners.
+	/// </summary>
+	public abstract class CellsRange : SimpleRange
+	{
+		private readonly Worksheet _worksheet;
+		private readonly RangeAddress _address;
+
+		protected CellsRange(Worksheet worksheet, RangeAddress address)
+		{
+			_worksheet = worksheet;
+			_address = address;
+		}
+
+		public override Worksheet Worksheet { get { return _worksheet; } }
+		public override RangeAddress Address { get { return _address; } }
+
+		/// <summary>
+		/// A SingleCellRange when the corners meet, otherwise a MultiCellsRange.
+		/// </summary>
+		public static CellsRange Create(Worksheet worksheet, RangeAddress address)
+		{
+			if (address.TopLeft == address.BottomRight)
+				return new SingleCellRange(worksheet, address.TopLeft);
+			return new MultiCellsRange(worksheet, address);
+		}
+
+		protected static CellReference ToCellReference(Cell cell)
+		{
+			return new StaticCellReference(new AnchoredRowReference(cell.Row, true), new AnchoredColumnReference(cell.Column, true));
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace AlroRia.Spreadsheet.Collections
+{
+	/// <summary>
+	/// The cells of a worksheet. A cell is made the first time it is asked for and then kept, so
+	/// the same address always gives the same cell.
+	/// </summary>
+	public class CellCollection
+	{
+		private readonly Worksheet _worksheet;
+		private readonly Dictionary<CellAddress, Cell> _cells = new Dictionary<CellAddress, Cell>();
+
+		internal CellCollection(Worksheet worksheet)
+		{
+			_worksheet = worksheet;
+		}
+
+		public Cell this[CellAddress address]
+		{
+			get
+			{
+				Cell cell;
+				if (!_cells.TryGetValue(address, out cell))
+					_cells.Add(address, cell = new Cell(_worksheet, address));
+				return cell;
+			}
+		}
+
+		/// <summary>
+		/// The cells kept so far, whether or not they hold anything.
+		/// </summary>
+		public IEnumerable<Cell> NonVolatileCells
+		{
+			get { return _cells.Values; }
+		}
+
+		/// <summary>
+		/// The kept cell at that address, or null, without making one.
+		/// </summary>
+		public Cell GetNonVolatileCell(CellAddress address)
+		{
+			Cell cell;
+			_cells.TryGetValue(address, out cell);
+			return cell;
+		}
+
+		/// <summary>
+		/// Cells holding a value or a formula inside the address, by row and then column.
+		/// </summary>
+		internal IEnumerable<Cell> GetNonEmptyCells(RangeAddress address)
+		{
+			return _cells.Values.Where(c => !c.IsEmpty && address.Contains(c.Address))
+				.OrderBy(c => c.Address.Row).ThenBy(c => c.Address.Column);
+		}
+	}
+}

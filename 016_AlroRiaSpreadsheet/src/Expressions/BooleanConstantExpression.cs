@@ -1,0 +1,10 @@
+namespace AlroRia.Spreadsheet.Expressions
+{
+	public class BooleanConstantExpression : ConstantExpression
+	{
+		public BooleanConstantExpression(bool value)
+			: base(value)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace AlroRia.Spreadsheet.Expressions
+{
+	/// <summary>
+	/// A reference to a rectangle given by corner cells.
+	/// </summary>
+	public abstract class CellsRangeReference : RangeReference
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace AlroRia.Spreadsheet.Expressions
+{
+	public abstract class ColumnReference : DimensionReference<Column, Row>
+	{
+		protected ColumnReference(bool isAbsolute)
+			: base(isAbsolute)
+		{
+		}
+	}
+}

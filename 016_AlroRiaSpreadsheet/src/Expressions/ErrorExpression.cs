@@ -1,0 +1,12 @@
+namespace AlroRia.Spreadsheet.Expressions
+{
+	public class ErrorExpression : ConstantExpression
+	{
+		public ErrorExpression(Error error)
+			: base(error)
+		{
+		}
+
+		public Error Error { get { return (Error)Value; } }
+	}
+}

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace AlroRia.Spreadsheet.Expressions
+{
+	/// <summary>
+	/// A node of a formula. Evaluating gives a value (double, string, bool, Error, IArray, null)
+	/// or, for references, the Cell or Range referred to.
+	/// </summary>
+	public abstract class Expression
+	{
+		public abstract object Evaluate(EvaluationContext context);
+
+		/// <summary>
+		/// The expressions directly inside this one.
+		/// </summary>
+		protected virtual IEnumerable<Expression> Children
+		{
+			get { return Enumerable.Empty<Expression>(); }
+		}
+
+		/// <summary>
+		/// Every expression inside this one, at any depth, each before its own children; the
+		/// expression itself is not included.
+		/// </summary>
+		public IEnumerable<Expression> GetSubExpressions()
+		{
+			foreach (Expression child in Children)
+			{
+				yield return child;
+				foreach (Expression sub in child.GetSubExpressions())
+					yield return sub;
+			}
+		}
+
+		internal abstract void AppendText(StringBuilder builder, Cell cell);
+
+		/// <summary>
+		/// The formula text without "=", relative references placed against the cell.
+		/// </summary>
+		public string GetText(Cell cell)
+		{
+			var builder = new StringBuilder();
+			AppendText(builder, cell);
+			return builder.ToString();
+		}
+
+		/// <summary>
+		/// The ranges read by this expression and the ones inside it.
+		/// </summary>
+		internal IEnumerable<Range> GetReferencedRanges(EvaluationContext context)
+		{
+			return new[] { this }.Concat(GetSubExpressions()).OfType<ReferenceExpression>()
+				.Select(r => r.GetRange(context)).Where(r => r != null);
+		}
+
+		public override string ToString()
+		{
+			return GetText(null);
+		}
+	}
+}

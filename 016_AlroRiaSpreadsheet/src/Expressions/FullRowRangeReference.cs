@@ -1,0 +1,15 @@
+namespace AlroRia.Spreadsheet.Expressions
+{
+	public class FullRowRangeReference : FullRangeReference<Row, Column>
+	{
+		public FullRowRangeReference(DimensionReference<Row, Column> first, DimensionReference<Row, Column> last)
+			: base(first, last)
+		{
+		}
+
+		public override Range GetRange(Cell context)
+		{
+			return new FullRowRange(First.GetDimension(context), Last.GetDimension(context));
+		}
+	}
+}

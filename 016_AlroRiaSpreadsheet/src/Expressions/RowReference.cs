@@ -1,0 +1,10 @@
+namespace AlroRia.Spreadsheet.Expressions
+{
+	public abstract class RowReference : DimensionReference<Row, Column>
+	{
+		protected RowReference(bool isAbsolute)
+			: base(isAbsolute)
+		{
+		}
+	}
+}

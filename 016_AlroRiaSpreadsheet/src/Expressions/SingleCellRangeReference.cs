@@ -1,0 +1,24 @@
+namespace AlroRia.Spreadsheet.Expressions
+{
+	public class SingleCellRangeReference : CellsRangeReference
+	{
+		public SingleCellRangeReference(CellReference cellReference)
+		{
+			CellReference = cellReference;
+		}
+
+		public CellReference CellReference { get; private set; }
+
+		public override Worksheet Worksheet { get { return CellReference.Worksheet; } }
+
+		public override Range GetRange(Cell context)
+		{
+			return new SingleCellRange(CellReference.GetCell(context));
+		}
+
+		internal override string GetText(Cell context)
+		{
+			return CellReference.GetText(context);
+		}
+	}
+}

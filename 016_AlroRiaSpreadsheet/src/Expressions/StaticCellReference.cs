@@ -1,0 +1,10 @@
+namespace AlroRia.Spreadsheet.Expressions
+{
+	public class StaticCellReference : CellReference
+	{
+		public StaticCellReference(RowReference row, ColumnReference column)
+			: base(row, column)
+		{
+		}
+	}
+}

@@ -1,0 +1,24 @@
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// A named sheet of a workbook.
+	/// </summary>
+	public abstract class Sheet
+	{
+		private readonly Workbook _workbook;
+
+		protected Sheet(Workbook workbook, string name)
+		{
+			_workbook = workbook;
+			Name = name;
+		}
+
+		public Workbook Workbook { get { return _workbook; } }
+		public string Name { get; set; }
+
+		public override string ToString()
+		{
+			return Name;
+		}
+	}
+}

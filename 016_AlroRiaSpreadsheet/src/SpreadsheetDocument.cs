@@ -1,0 +1,21 @@
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// A document: one workbook computed with the functions of its context.
+	/// </summary>
+	public class SpreadsheetDocument
+	{
+		private readonly SpreadsheetContext _context;
+		private readonly Workbook _workbook;
+
+		public SpreadsheetDocument(SpreadsheetContext context)
+		{
+			_context = context;
+			_workbook = new Workbook(this);
+		}
+
+		public SpreadsheetContext Context { get { return _context; } }
+		public Workbook Workbook { get { return _workbook; } }
+		public string FileName { get; set; }
+	}
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AlroRia.Spreadsheet.Formats;
+using EvriMex.SessionManager;
+using Xunit;
+
+namespace AlroRia.Tests
+{
+    public class CodeSessionTests
+    {
+        [Fact]
+        public void TableBecomesRowObjectsAndColumnNames()
+        {
+            var values = new object[,] { { "AAPL", 1.5 }, { "MSFT", 2.0 }, { "IBM \"x\"", null } };
+            var format = new JsonDataTableFormat("Quotes", "closing prices", new[] { "TICKER", "PRICE" }, values);
+
+            var rows = CodeSession.Instance.GetDataGridRowsExternal(format);
+            var names = CodeSession.Instance.GetDataGridColumnsNames();
+
+            Func<object, string, object> cell = (row, col) => row.GetType().GetProperty(col).GetValue(row);
+            Assert.Equal(new object[] { "AAPL", "MSFT", "IBM \"x\"" }, rows.Select(row => cell(row, "Col0")));
+            Assert.Equal(new object[] { 1.5, 2.0, 0.0 }, rows.Select(row => cell(row, "Col1")));
+            Assert.Equal(new Dictionary<string, string> { { "Col0", "TICKER" }, { "Col1", "PRICE" } }, names);
+        }
+
+        [Fact]
+        public void TableNameThatIsNoIdentifierIsRejected()
+        {
+            var format = new JsonDataTableFormat("Bad name{}", null, new[] { "A" }, new object[,] { { 1.0 } });
+            var error = Assert.Throws<ArgumentException>(() => CodeSession.Instance.GetDataGridRowsExternal(format));
+            Assert.Contains("Bad name{}", error.Message);
+        }
+    }
+}
