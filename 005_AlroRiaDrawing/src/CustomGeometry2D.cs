@@ -79,9 +79,9 @@ namespace AlroRia.Drawing
 				{
 					AdjustHandle h;
 					ahLst = new ObservableCollection<AdjustHandle> ();
-					using (child.Read ("ahLst"))
+					using (var list = child.Read ("ahLst"))
 					{
-						while (null != (h = AdjustHandle.ReadOptionalAdjustHandle (child)))
+						while (null != (h = AdjustHandle.ReadOptionalAdjustHandle (list)))
 							ahLst.Add (h);
 					}
 				}

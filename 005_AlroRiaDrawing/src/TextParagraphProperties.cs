@@ -149,9 +149,7 @@ namespace AlroRia.Drawing
                 TextBullet = Drawing.TextBullet.ReadBullet(c);
                 if (c.ReaderLocalName == "tabLst")
                 {
-                    // This reads from the outer context rather than c. It relies on both sharing
-                    // one reader positioned at tabLst.
-                    using (var lc = context.Read("tabLst"))
+                    using (var lc = c.Read("tabLst"))
                     {
                         // Clear before filling, so reading into a reused instance replaces the tab
                         // stops instead of appending to them.

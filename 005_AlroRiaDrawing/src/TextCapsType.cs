@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+
+namespace AlroRia.Drawing
+{
+    public enum TextCapsType
+    {
+        [XmlEnum("none")] None,
+        [XmlEnum("small")] Small,
+        [XmlEnum("all")] All
+    }
+}

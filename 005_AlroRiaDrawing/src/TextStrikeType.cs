@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+
+namespace AlroRia.Drawing
+{
+    public enum TextStrikeType
+    {
+        [XmlEnum("noStrike")] NoStrike,
+        [XmlEnum("sngStrike")] SingleStrike,
+        [XmlEnum("dblStrike")] DoubleStrike
+    }
+}
