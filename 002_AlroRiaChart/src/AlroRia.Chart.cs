@@ -819,9 +819,9 @@ namespace AlroRia.Chart
 				// Cleared first so reading into an existing series replaces its points instead of
 				// appending to them.
 				this.DataPoints.Clear();
-				while (context.ReaderLocalName == "dPt")
+				while (readContext.ReaderLocalName == "dPt")
 				{
-					this.DataPoints.Add(context.ReadElement<DataPoint>());
+					this.DataPoints.Add(readContext.ReadElement<DataPoint>());
 				}
 				this.DataLabels = readContext.ReadOptionalElement<DataLabels>("dLbls");
 				while (readContext.ReaderLocalName == "trendline")

@@ -147,7 +147,7 @@ namespace AlroRia.Core.Serialization
         {
             if (!_ownsElement || _isEmpty)
                 return;
-            while (!Reader.EOF && !(Reader.NodeType == XmlNodeType.EndElement && Reader.Depth == _depth))
+            while (Reader.ReadState == ReadState.Interactive && !(Reader.NodeType == XmlNodeType.EndElement && Reader.Depth == _depth))
             {
                 if (Reader.NodeType == XmlNodeType.Element)
                     Reader.Skip();
@@ -369,6 +369,14 @@ namespace AlroRia.Core.Serialization
             return IsAt(name) ? ReadElementIntegerAttribute(name, attribute) : (int?)null;
         }
 
+        /// <summary>
+        /// An absent element gives the default.
+        /// </summary>
+        public int ReadOptionalElementIntegerAttribute(XmlName name, int defaultValue)
+        {
+            return ReadOptionalElementIntegerAttribute(name) ?? defaultValue;
+        }
+
         public uint ReadElementUIntegerAttribute(XmlName name, string attribute = "val")
         {
             using (var c = Read(name))
@@ -397,6 +405,22 @@ namespace AlroRia.Core.Serialization
                 return defaultValue;
             using (var c = Read(name))
                 return c.GetOptionalBoolean(attribute, true);
+        }
+
+        /// <summary>
+        /// Null when the element is absent; a present one without its attribute means true.
+        /// </summary>
+        public bool? ReadOptionalElementBooleanAttribute(XmlName name)
+        {
+            return IsAt(name) ? ReadOptionalElementBooleanAttribute(name, true) : (bool?)null;
+        }
+
+        public string ReadOptionalElementStringAttribute(XmlName name, string attribute = "val")
+        {
+            if (!IsAt(name))
+                return null;
+            using (var c = Read(name))
+                return c.GetString(attribute);
         }
 
         public T? ReadOptionalElementEnumAttribute<T>(XmlName name, string attribute = "val") where T : struct

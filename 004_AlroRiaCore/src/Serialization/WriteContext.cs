@@ -302,6 +302,16 @@ namespace AlroRia.Core.Serialization
                 WriteElementIntegerAttribute(name, value.Value);
         }
 
+        /// <summary>
+        /// Writes the element only when the value differs from the default, as the reader gives
+        /// the default back for an absent element.
+        /// </summary>
+        public void WriteOptionalElementIntegerAttribute(XmlName name, int value, int defaultValue)
+        {
+            if (value != defaultValue)
+                WriteElementIntegerAttribute(name, value);
+        }
+
         public void WriteOptionalElementUIntegerAttribute(XmlName name, uint? value)
         {
             if (value != null)
@@ -324,6 +334,20 @@ namespace AlroRia.Core.Serialization
             if (value != defaultValue)
                 using (var c = Write(name))
                     c.SetBoolean("val", value);
+        }
+
+        public void WriteOptionalElementBooleanAttribute(XmlName name, bool? value)
+        {
+            if (value != null)
+                using (var c = Write(name))
+                    c.SetBoolean("val", value.Value);
+        }
+
+        public void WriteOptionalElementStringAttribute(XmlName name, string value)
+        {
+            if (value != null)
+                using (var c = Write(name))
+                    c.SetString("val", value);
         }
 
         public void WriteOptionalElementEnumAttribute<T>(XmlName name, T? value) where T : struct

@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Linq;
+using AlroRia.Core.Serialization;
+
+namespace AlroRia.Chart
+{
+	/// <summary>
+	/// What flat and 3D area charts share: grouping, series, labels and drop lines, read and
+	/// written in this order by ReadXmlBase and WriteXmlBase.
+	/// </summary>
+	public abstract class AreaChartBase : ChartBase<AreaSeries>
+	{
+		private Grouping _grouping;
+
+		private ChartLines _dropLines;
+
+		public Grouping Grouping
+		{
+			get { return this._grouping; }
+			set { this._grouping = value; base.notifyPropertyChanged("Grouping"); }
+		}
+
+		public ChartLines DropLines
+		{
+			get { return this._dropLines; }
+			set { this._dropLines = value; base.notifyPropertyChanged("DropLines"); }
+		}
+
+		/// <summary>
+		/// The category indexes that hold a value in some series, in order: one entry for each
+		/// category drawn.
+		/// </summary>
+		internal List<int> GetDisplayInformation()
+		{
+			return base.Series.Where(s => s.Values != null).SelectMany(s => s.GetValues()).Select(v => v.Index).Distinct().OrderBy(i => i).ToList();
+		}
+
+		protected void ReadXmlBase(ReadContext c)
+		{
+			this._grouping = c.ReadOptionalElementEnumAttribute<Grouping>("grouping") ?? Grouping.Standard;
+			base.VaryColors = c.ReadOptionalElementBooleanAttribute("varyColors");
+			base.ReadSeries(c);
+			base.DataLabels = c.ReadOptionalElement<DataLabels>("dLbls");
+			this._dropLines = c.ReadOptionalElementAs<ChartLines>("dropLines");
+		}
+
+		protected void WriteXmlBase(WriteContext c)
+		{
+			c.WriteOptionalElementEnumAttribute<Grouping>("grouping", this._grouping);
+			c.WriteOptionalElementBooleanAttribute("varyColors", base.VaryColors);
+			base.WriteSeries(c);
+			c.WriteOptionalElement(base.DataLabels);
+			c.WriteOptionalElementAs(this._dropLines, "dropLines");
+		}
+	}
+}
