@@ -6,6 +6,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff
     using System.IO;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
+    using STATSTG = System.Runtime.InteropServices.ComTypes.STATSTG;
 
     /// <summary>
     /// Wraps a COM compound file. The names of its top-level streams and substorages are recorded

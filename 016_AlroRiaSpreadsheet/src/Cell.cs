@@ -22,6 +22,9 @@ namespace AlroRia.Spreadsheet
 		// The ranges the expression reads, worked out when it is set.
 		private List<Range> _precedents;
 		private bool _calculating;
+		private CellFormattingRecord _formattingRecord;
+		private int _rowSpan = 1;
+		private int _columnSpan = 1;
 
 		internal Cell(Worksheet worksheet, CellAddress address)
 		{
@@ -35,8 +38,73 @@ namespace AlroRia.Spreadsheet
 		public Row Row { get { return _worksheet.Rows[_address.Row]; } }
 		public Column Column { get { return _worksheet.Columns[_address.Column]; } }
 		public string Label { get { return _address.Label; } }
-		public int RowSpan { get { return 1; } }
-		public int ColumnSpan { get { return 1; } }
+
+		/// <summary>
+		/// The label preceded by the sheet name: "Sheet1!A1".
+		/// </summary>
+		public string FullLabel
+		{
+			get { return ReferenceText.QuoteSheetName(_worksheet.Name) + "!" + Label; }
+		}
+		/// <summary>
+		/// How many rows and columns the cell covers: more than one for the top-left cell of
+		/// merged cells.
+		/// </summary>
+		public int RowSpan { get { return _rowSpan; } }
+		public int ColumnSpan { get { return _columnSpan; } }
+
+		public bool HasSpan
+		{
+			get { return _rowSpan > 1 || _columnSpan > 1; }
+		}
+
+		/// <summary>
+		/// Merges the cells of the given size starting at this one; 1 and 1 unmerge.
+		/// </summary>
+		public void SetSpan(int rowSpan, int columnSpan)
+		{
+			_rowSpan = rowSpan;
+			_columnSpan = columnSpan;
+		}
+
+		public Comment Comment { get; set; }
+		public Hyperlink Hyperlink { get; set; }
+
+		/// <summary>
+		/// The formatting of the cell; null to take that of its row or column.
+		/// </summary>
+		public CellFormattingRecord FormattingRecord
+		{
+			get { return _formattingRecord; }
+		}
+
+		/// <summary>
+		/// Sets the formatting as it is, without checking that the style sheet knows it (for
+		/// loading).
+		/// </summary>
+		public void SetFormattingRecordUnsafe(CellFormattingRecord record)
+		{
+			_formattingRecord = record;
+		}
+
+		/// <summary>
+		/// Whether the cell holds nothing worth keeping: no value, formula, formatting, comment,
+		/// link or merge.
+		/// </summary>
+		public bool IsVolatile
+		{
+			get { return IsEmpty && _formattingRecord == null && Comment == null && Hyperlink == null && !HasSpan; }
+		}
+
+		/// <summary>
+		/// Sets the value as it is, keeping the expression, without recomputing anything; as a
+		/// file gives the last result of a formula.
+		/// </summary>
+		public void setRawValue(object value)
+		{
+			_value = Values.Normalize(value);
+			IsDirty = false;
+		}
 
 		/// <summary>
 		/// True while the value waits to be recomputed in a calculation pass.
@@ -169,7 +237,7 @@ namespace AlroRia.Spreadsheet
 
 		private void OnChanged()
 		{
-			if (Workbook.IsAutomatic)
+			if (Workbook.IsAutomatic && !_worksheet.NotificationsSuspended)
 				Workbook.Recalculate(Workbook.GetDependents(new[] { this }));
 		}
 

@@ -1,7 +1,17 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace AlroRia.Spreadsheet
 {
 	public sealed class Column : Dimension
 	{
+		/// <summary>
+		/// Device independent units per character of column width.
+		/// </summary>
+		internal const double UnitsPerCharacter = 7;
+
+		private double? _characterWidth;
+
 		internal Column(Worksheet worksheet, int index)
 			: base(worksheet, index)
 		{
@@ -18,6 +28,52 @@ namespace AlroRia.Spreadsheet
 		public override string Label
 		{
 			get { return CellAddress.GetColumnLabel(Index); }
+		}
+
+		/// <summary>
+		/// The width in characters set for this column; null for the worksheet's default width.
+		/// </summary>
+		public double? CharacterWidth
+		{
+			get { return _characterWidth; }
+			set
+			{
+				_characterWidth = value;
+				Worksheet.Columns.OnSizeChanged(this);
+			}
+		}
+
+		/// <summary>
+		/// Whether the column has a width of its own or formatting of its own.
+		/// </summary>
+		public bool IsCustom
+		{
+			get { return _characterWidth.HasValue || FormattingRecord != null || !IsVisible; }
+		}
+
+		public double ActualWidth
+		{
+			get { return ActualSize; }
+		}
+
+		public override double ActualSize
+		{
+			get { return (_characterWidth ?? Worksheet.DefaultCharacterWidth) * UnitsPerCharacter; }
+		}
+
+		public override double Offset
+		{
+			get { return Worksheet.Columns.GetOffset(Index); }
+		}
+
+		protected override DimensionGroup RootGroup
+		{
+			get { return Worksheet.RootColumnGroup; }
+		}
+
+		public override IEnumerable<Cell> GetCells()
+		{
+			return Worksheet.Cells.NonVolatileCells.Where(c => c.Address.Column == Index).OrderBy(c => c.Address.Row);
 		}
 	}
 }

@@ -1,35 +1,59 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
-	/// The columns of a worksheet; a column object is made the first time its index is asked for and
-	/// kept, so references to it stay on the same column.
+	/// The columns of a worksheet.
 	/// </summary>
-	public class ColumnCollection
+	public class ColumnCollection : DimensionCollection<Column>
 	{
-		private readonly Worksheet _worksheet;
-		private readonly Dictionary<int, Column> _columns = new Dictionary<int, Column>();
-
 		internal ColumnCollection(Worksheet worksheet)
+			: base(worksheet)
 		{
-			_worksheet = worksheet;
 		}
 
-		public Column this[int index]
+		protected override Column Create(int index)
 		{
-			get
-			{
-				Column column;
-				if (!_columns.TryGetValue(index, out column))
-					_columns.Add(index, column = new Column(_worksheet, index));
-				return column;
-			}
+			return new Column(Worksheet, index);
 		}
 
-		public int Count
+		protected override double DefaultSize
+		{
+			get { return Worksheet.DefaultCharacterWidth * Column.UnitsPerCharacter; }
+		}
+
+		public override int Count
 		{
 			get { return CellAddress.MaxColumnIndex + 1; }
+		}
+
+		/// <summary>
+		/// Runs of neighbouring custom columns that look the same (width, visibility, formatting,
+		/// outline), as first and last column.
+		/// </summary>
+		public IEnumerable<Pair<Column, Column>> GetColumnSegments()
+		{
+			Column first = null, last = null;
+			foreach (Column column in this.Where(c => c.IsCustom))
+			{
+				if (first != null && (column.Index != last.Index + 1 || !SameLook(first, column)))
+				{
+					yield return new Pair<Column, Column>(first, last);
+					first = null;
+				}
+				if (first == null)
+					first = column;
+				last = column;
+			}
+			if (first != null)
+				yield return new Pair<Column, Column>(first, last);
+		}
+
+		private static bool SameLook(Column a, Column b)
+		{
+			return a.CharacterWidth == b.CharacterWidth && a.IsVisible == b.IsVisible && a.FormattingRecord == b.FormattingRecord
+				&& a.OutlineLevel == b.OutlineLevel && a.IsCollapsed == b.IsCollapsed;
 		}
 	}
 }

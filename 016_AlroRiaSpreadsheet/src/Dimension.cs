@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
@@ -25,6 +27,65 @@ namespace AlroRia.Spreadsheet
 		/// "5" for the fifth row, "E" for the fifth column.
 		/// </summary>
 		public abstract string Label { get; }
+
+		public bool IsVisible { get; set; } = true;
+
+		public bool IsHidden
+		{
+			get { return !IsVisible; }
+			set { IsVisible = !value; }
+		}
+
+		/// <summary>
+		/// The formatting of the cells of this row or column that have none of their own.
+		/// </summary>
+		public CellFormattingRecord FormattingRecord { get; private set; }
+
+		public void SetFormattingRecord(CellFormattingRecord record)
+		{
+			FormattingRecord = record;
+		}
+
+		/// <summary>
+		/// How many outline groups hold this row or column.
+		/// </summary>
+		public int OutlineLevel
+		{
+			get { return RootGroup.GetDepth(_index); }
+		}
+
+		/// <summary>
+		/// Whether a collapsed outline group ends just before this row or column.
+		/// </summary>
+		public bool IsCollapsed
+		{
+			get { return IsCollapsedBefore(RootGroup); }
+		}
+
+		private bool IsCollapsedBefore(DimensionGroup group)
+		{
+			foreach (DimensionGroup child in group.Children)
+				if ((child.IsCollapsed && child.Last.Index + 1 == _index) || IsCollapsedBefore(child))
+					return true;
+			return false;
+		}
+
+		protected abstract DimensionGroup RootGroup { get; }
+
+		/// <summary>
+		/// The size in device independent units (1/96 inch).
+		/// </summary>
+		public abstract double ActualSize { get; }
+
+		/// <summary>
+		/// Where the row or column starts: the sizes of the ones before it.
+		/// </summary>
+		public abstract double Offset { get; }
+
+		/// <summary>
+		/// The cells of the row or column kept by the worksheet, whether or not they hold anything.
+		/// </summary>
+		public abstract IEnumerable<Cell> GetCells();
 
 		public override string ToString()
 		{

@@ -32,6 +32,25 @@ namespace AlroRia.Spreadsheet
 		public Cell FirstCell { get { return TopLeftCell; } }
 		public Cell BottomRight { get { return Worksheet[Address.BottomRight]; } }
 		public int RowSpan { get { return Address.RowSpan; } }
+
+		/// <summary>
+		/// The zero-based row and column of the top-left cell.
+		/// </summary>
+		public int Row { get { return Address.TopLeft.Row; } }
+		public int Column { get { return Address.TopLeft.Column; } }
+
+		/// <summary>
+		/// The range of the address; with allowFullRanges, an address of whole rows or whole
+		/// columns gives a full row or column range.
+		/// </summary>
+		public static SimpleRange Create(Worksheet worksheet, RangeAddress address, bool allowFullRanges)
+		{
+			if (allowFullRanges && address.TopLeft.Column == 0 && address.BottomRight.Column == CellAddress.MaxColumnIndex)
+				return new FullRowRange(worksheet.Rows[address.TopLeft.Row], worksheet.Rows[address.BottomRight.Row]);
+			if (allowFullRanges && address.TopLeft.Row == 0 && address.BottomRight.Row == CellAddress.MaxRowIndex)
+				return new FullColumnRange(worksheet.Columns[address.TopLeft.Column], worksheet.Columns[address.BottomRight.Column]);
+			return CellsRange.Create(worksheet, address);
+		}
 		public int ColumnSpan { get { return Address.ColumnSpan; } }
 
 		/// <summary>

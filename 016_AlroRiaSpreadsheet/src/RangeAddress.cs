@@ -30,6 +30,14 @@ namespace AlroRia.Spreadsheet
 			get { return _topLeft == _bottomRight ? _topLeft.Label : _topLeft.Label + ":" + _bottomRight.Label; }
 		}
 
+		/// <summary>
+		/// The cells of the address on the worksheet.
+		/// </summary>
+		public CellsRange ToRange(Worksheet worksheet)
+		{
+			return CellsRange.Create(worksheet, this);
+		}
+
 		public bool Contains(CellAddress address)
 		{
 			return address.Row >= _topLeft.Row && address.Row <= _bottomRight.Row

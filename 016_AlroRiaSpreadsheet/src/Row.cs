@@ -1,7 +1,12 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace AlroRia.Spreadsheet
 {
 	public sealed class Row : Dimension
 	{
+		private double? _height;
+
 		internal Row(Worksheet worksheet, int index)
 			: base(worksheet, index)
 		{
@@ -18,6 +23,70 @@ namespace AlroRia.Spreadsheet
 		public override string Label
 		{
 			get { return (Index + 1).ToString(); }
+		}
+
+		/// <summary>
+		/// The height in points set for this row; null for the worksheet's default height.
+		/// </summary>
+		public double? Height
+		{
+			get { return _height; }
+			set
+			{
+				_height = value;
+				Worksheet.Rows.OnSizeChanged(this);
+			}
+		}
+
+		/// <summary>
+		/// Whether the row has a height of its own or formatting of its own.
+		/// </summary>
+		public bool IsCustom
+		{
+			get { return _height.HasValue || FormattingRecord != null || !IsVisible; }
+		}
+
+		/// <summary>
+		/// The first and the one-past-last column holding cells, as a file gives them, until the
+		/// cells themselves are known.
+		/// </summary>
+		public void AdviseMinMax(int firstColumn, int lastColumn)
+		{
+			FirstColumnHint = firstColumn;
+			LastColumnHint = lastColumn;
+		}
+
+		internal int FirstColumnHint { get; private set; }
+		internal int LastColumnHint { get; private set; }
+
+		public double ActualHeight
+		{
+			get { return ActualSize; }
+		}
+
+		public override double ActualSize
+		{
+			get { return (_height ?? Worksheet.DefaultRowHeight) * 96 / 72; }
+		}
+
+		public override double Offset
+		{
+			get { return Worksheet.Rows.GetOffset(Index); }
+		}
+
+		protected override DimensionGroup RootGroup
+		{
+			get { return Worksheet.RootRowGroup; }
+		}
+
+		public override IEnumerable<Cell> GetCells()
+		{
+			return Worksheet.Cells.NonVolatileCells.Where(c => c.Address.Row == Index).OrderBy(c => c.Address.Column);
+		}
+
+		public int CellCount
+		{
+			get { return GetCells().Count(); }
 		}
 	}
 }

@@ -1,33 +1,26 @@
-using System.Collections.Generic;
-
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
-	/// The rows of a worksheet; a row object is made the first time its index is asked for and
-	/// kept, so references to it stay on the same row.
+	/// The rows of a worksheet.
 	/// </summary>
-	public class RowCollection
+	public class RowCollection : DimensionCollection<Row>
 	{
-		private readonly Worksheet _worksheet;
-		private readonly Dictionary<int, Row> _rows = new Dictionary<int, Row>();
-
 		internal RowCollection(Worksheet worksheet)
+			: base(worksheet)
 		{
-			_worksheet = worksheet;
 		}
 
-		public Row this[int index]
+		protected override Row Create(int index)
 		{
-			get
-			{
-				Row row;
-				if (!_rows.TryGetValue(index, out row))
-					_rows.Add(index, row = new Row(_worksheet, index));
-				return row;
-			}
+			return new Row(Worksheet, index);
 		}
 
-		public int Count
+		protected override double DefaultSize
+		{
+			get { return Worksheet.DefaultRowHeight * 96 / 72; }
+		}
+
+		public override int Count
 		{
 			get { return CellAddress.MaxRowIndex + 1; }
 		}

@@ -15,6 +15,12 @@ namespace AlroRia.Spreadsheet
 
 		public Workbook Workbook { get { return _workbook; } }
 		public string Name { get; set; }
+		public bool IsVisible { get; set; } = true;
+
+		public void SetName(string name)
+		{
+			Name = name;
+		}
 
 		public override string ToString()
 		{

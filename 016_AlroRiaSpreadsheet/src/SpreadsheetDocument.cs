@@ -17,5 +17,15 @@ namespace AlroRia.Spreadsheet
 		public SpreadsheetContext Context { get { return _context; } }
 		public Workbook Workbook { get { return _workbook; } }
 		public string FileName { get; set; }
+
+		/// <summary>
+		/// The format the document was opened from or saved to last; null for a new document.
+		/// </summary>
+		public SpreadsheetFormat Format { get; private set; }
+
+		public void SetFormat(SpreadsheetFormat format)
+		{
+			Format = format;
+		}
 	}
 }

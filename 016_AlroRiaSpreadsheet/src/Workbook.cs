@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
+using AlroRia.Drawing;
 using AlroRia.Spreadsheet.Collections;
+using AlroRia.Spreadsheet.Internals;
 using AlroRia.Spreadsheet.Extensibility;
 
 namespace AlroRia.Spreadsheet
@@ -17,22 +20,156 @@ namespace AlroRia.Spreadsheet
 		private readonly CalculationProperties _calculationProperties;
 		// Every cell holding a formula, to find the dependents of a changed cell.
 		private readonly HashSet<Cell> _formulaCells = new HashSet<Cell>();
+		private readonly ObservableCollection<DefinedName> _definedNames = new ObservableCollection<DefinedName>();
+		private readonly List<ExternalLink> _externalLinks = new List<ExternalLink>();
+		private StyleSheet _styleSheet;
+		private CellStyle _normalStyle;
+		private SharedStrings _sharedStrings;
+		// While above 0, changes recompute nothing (loading).
+		private int _notificationsSuspended;
 
 		internal Workbook(SpreadsheetDocument document)
+			: this(document, true)
+		{
+		}
+
+		/// <summary>
+		/// A new workbook of a document starts with three empty worksheets, the first one active.
+		/// </summary>
+		protected Workbook(SpreadsheetDocument document, bool addWorksheets)
 		{
 			_document = document;
 			_sheets = new SheetCollection(this);
 			_view = new WorkbookView(this);
 			_calculationProperties = new CalculationProperties(this);
-			// A new workbook starts with three empty worksheets, the first one active.
-			for (int i = 0; i < 3; i++)
-				AddWorksheet();
+			if (addWorksheets)
+				for (int i = 0; i < 3; i++)
+					AddWorksheet();
+			_definedNames.CollectionChanged += (sender, e) =>
+			{
+				if (RecalcOnNewName && IsAutomatic)
+					Calculate();
+			};
 		}
 
 		public SpreadsheetDocument Document { get { return _document; } }
 		public SheetCollection Sheets { get { return _sheets; } }
 		public WorkbookView View { get { return _view; } }
 		public CalculationProperties CalculationProperties { get { return _calculationProperties; } }
+
+		/// <summary>
+		/// The code name of the workbook; null until set.
+		/// </summary>
+		public string Name { get; set; }
+
+		/// <summary>
+		/// The theme of the document (colours and fonts); null for none.
+		/// </summary>
+		public Theme Theme { get; set; }
+
+		public StyleSheet StyleSheet
+		{
+			get { return _styleSheet ?? (_styleSheet = new StyleSheet()); }
+		}
+
+		/// <summary>
+		/// The cell styles the user defined or changed.
+		/// </summary>
+		public IEnumerable<CellStyle> Styles
+		{
+			get { return StyleSheet.Styles; }
+		}
+
+		/// <summary>
+		/// The built-in styles every workbook has: Normal, with the default formatting.
+		/// </summary>
+		public IEnumerable<CellStyle> BuiltInStyles
+		{
+			get
+			{
+				if (_normalStyle == null)
+				{
+					_normalStyle = new CellStyle();
+					_normalStyle.SetBuiltInId(0, this);
+					_normalStyle.Record = new StyleFormattingRecord();
+				}
+				yield return _normalStyle;
+			}
+		}
+
+		public SharedStrings SharedStrings
+		{
+			get { return _sharedStrings ?? (_sharedStrings = new SharedStrings()); }
+			set { _sharedStrings = value; }
+		}
+
+		/// <summary>
+		/// Adding a name recomputes the workbook unless RecalcOnNewName is false (as while
+		/// loading).
+		/// </summary>
+		public IList<DefinedName> DefinedNames { get { return _definedNames; } }
+		public bool RecalcOnNewName { get; set; } = true;
+
+		public IList<ExternalLink> ExternalLinks { get { return _externalLinks; } }
+
+		/// <summary>
+		/// Whether changes may be undone; false while a document is loaded.
+		/// </summary>
+		public bool IsUndoEnabled { get; private set; } = true;
+
+		public bool IsValid
+		{
+			get { return _sheets.OfType<Worksheet>().All(w => w.IsValid); }
+		}
+
+		/// <summary>
+		/// The cells kept by every worksheet.
+		/// </summary>
+		public IEnumerable<Cell> GetCells()
+		{
+			return _sheets.OfType<Worksheet>().SelectMany(w => w.GetCells());
+		}
+
+		/// <summary>
+		/// Registers with the style sheet the formatting used by cells, rows and columns, so that
+		/// it lists every record in use.
+		/// </summary>
+		public void CheckFormattingRecords()
+		{
+			foreach (Worksheet worksheet in _sheets.OfType<Worksheet>())
+				foreach (CellFormattingRecord record in worksheet.GetCells().Select(c => c.FormattingRecord)
+					.Concat(worksheet.Rows.Select(r => r.FormattingRecord)).Concat(worksheet.Columns.Select(c => c.FormattingRecord)))
+					if (record != null)
+						StyleSheet.LookupNewCellFormattingRecord(record);
+		}
+
+		/// <summary>
+		/// A sheet of Visual Basic code, kept with its name only.
+		/// </summary>
+		public VbModule AddVbModule()
+		{
+			var module = new VbModule(this, GetAvailableName(1, "Module{0}"));
+			_sheets.Add(module);
+			return module;
+		}
+
+		public IDisposable CreateUndoManagerDisabler()
+		{
+			return new Disabler(() => IsUndoEnabled = false, () => IsUndoEnabled = true);
+		}
+
+		/// <summary>
+		/// While the result is used, changing cells recomputes nothing.
+		/// </summary>
+		public IDisposable CreateLoadingCalculationDisabler()
+		{
+			return new Disabler(() => _notificationsSuspended++, () => _notificationsSuspended--);
+		}
+
+		internal bool NotificationsSuspended
+		{
+			get { return _notificationsSuspended > 0; }
+		}
 
 		public Worksheet AddWorksheet()
 		{
@@ -90,7 +227,7 @@ namespace AlroRia.Spreadsheet
 
 		internal bool IsAutomatic
 		{
-			get { return _calculationProperties.CalculationMode != CalculationMode.Manual; }
+			get { return _calculationProperties.CalculationMode != CalculationMode.Manual && _notificationsSuspended == 0; }
 		}
 
 		internal void SetFormulaCell(Cell cell, bool hasFormula)

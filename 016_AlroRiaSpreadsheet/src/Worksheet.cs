@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using AlroRia.Drawing;
 using AlroRia.Spreadsheet.Collections;
+using AlroRia.Spreadsheet.Drawing;
 using AlroRia.Spreadsheet.Expressions;
 using AlroRia.Spreadsheet.Extensibility;
 using AlroRia.Spreadsheet.Internals;
@@ -20,6 +22,17 @@ namespace AlroRia.Spreadsheet
 		private readonly CellCollection _cells;
 		private Cell _activeCell;
 		private Range _selection;
+		private readonly List<Table> _tables = new List<Table>();
+		private readonly List<DataValidation> _dataValidations = new List<DataValidation>();
+		private readonly List<ConditionalFormatting> _conditionalFormatting = new List<ConditionalFormatting>();
+		private readonly List<Anchor> _anchors = new List<Anchor>();
+		private readonly List<KeyValuePair<string, string>> _customProperties = new List<KeyValuePair<string, string>>();
+		private readonly Dictionary<PaneType, WorksheetPane> _panes = new Dictionary<PaneType, WorksheetPane>();
+		private readonly RowGroup _rootRowGroup = new RowGroup(null, null, null);
+		private readonly ColumnGroup _rootColumnGroup = new ColumnGroup(null, null, null);
+		private WorksheetView _view;
+		// While above 0, cell changes do not recompute the formulas that read them (loading).
+		private int _notificationsSuspended;
 
 		public Worksheet(Workbook workbook, string name)
 			: base(workbook, name)
@@ -32,6 +45,168 @@ namespace AlroRia.Spreadsheet
 		public RowCollection Rows { get { return _rows; } }
 		public ColumnCollection Columns { get { return _columns; } }
 		public CellCollection Cells { get { return _cells; } }
+
+		public double DefaultRowHeight { get; set; } = 15;
+
+		/// <summary>
+		/// The width of columns without a width of their own, in characters.
+		/// </summary>
+		public double DefaultCharacterWidth { get; set; } = 8.43;
+
+		public IList<Table> Tables { get { return _tables; } }
+		public IList<DataValidation> DataValidations { get { return _dataValidations; } }
+		public IList<ConditionalFormatting> ConditionalFormatting { get { return _conditionalFormatting; } }
+		public IList<Anchor> Anchors { get { return _anchors; } }
+
+		/// <summary>
+		/// Named values kept with the worksheet.
+		/// </summary>
+		public IList<KeyValuePair<string, string>> CustomProperties { get { return _customProperties; } }
+
+		public AutoFilter AutoFilter { get; set; }
+		public SheetProtection Protection { get; set; }
+
+		/// <summary>
+		/// The picture shown behind the cells; null for none.
+		/// </summary>
+		public Blip Background { get; set; }
+
+		public WorksheetView View
+		{
+			get { return _view ?? (_view = new WorksheetView()); }
+		}
+
+		public DimensionGroup RootRowGroup { get { return _rootRowGroup; } }
+		public DimensionGroup RootColumnGroup { get { return _rootColumnGroup; } }
+
+		public ICollection<Cell> NonVolatileCells
+		{
+			get { return _cells.NonVolatileCells; }
+		}
+
+		public SheetProtection EnsureProtection()
+		{
+			return Protection ?? (Protection = new SheetProtection());
+		}
+
+		public void AddConditionalFormatting(ConditionalFormatting formatting)
+		{
+			_conditionalFormatting.Add(formatting);
+		}
+
+		/// <summary>
+		/// The cell at the position, made when not kept yet.
+		/// </summary>
+		public Cell EnsurePromotedCell(int row, int column)
+		{
+			return this[row, column];
+		}
+
+		/// <summary>
+		/// The rectangle holding every cell with a value or a formula; A1 when there is none.
+		/// </summary>
+		public Range UsedRange
+		{
+			get
+			{
+				var cells = _cells.NonVolatileCells.Where(c => !c.IsEmpty).ToList();
+				if (cells.Count == 0)
+					return new SingleCellRange(this, new CellAddress(0, 0));
+				return CellsRange.Create(this, new RangeAddress(new CellAddress(cells.Min(c => c.Address.Row), cells.Min(c => c.Address.Column)),
+					new CellAddress(cells.Max(c => c.Address.Row), cells.Max(c => c.Address.Column))));
+			}
+		}
+
+		/// <summary>
+		/// Whether every kept cell is of this worksheet.
+		/// </summary>
+		public bool IsValid
+		{
+			get { return _cells.NonVolatileCells.All(c => c.Worksheet == this); }
+		}
+
+		/// <summary>
+		/// The reference that a text such as "Sheet1!$A$1:$B$2" or "A1" names; null when it names
+		/// none.
+		/// </summary>
+		public RangeReference GetRangeReference(string text)
+		{
+			try
+			{
+				var reference = new GenericParser().Parse(text, this) as RangeReferenceExpression;
+				if (reference != null)
+					return reference.Reference;
+				var cellReference = new GenericParser().Parse(text, this) as CellReferenceExpression;
+				return cellReference != null ? new SingleCellRangeReference(cellReference.Reference) : null;
+			}
+			catch (ParseException)
+			{
+				return null;
+			}
+		}
+
+		#region Panes
+
+		public WorksheetPane TopLeftPane { get { return GetPane(PaneType.TopLeft); } }
+		public WorksheetPane TopRightPane { get { return GetPane(PaneType.TopRight); } }
+		public WorksheetPane BottomLeftPane { get { return GetPane(PaneType.BottomLeft); } }
+		public WorksheetPane BottomRightPane { get { return GetPane(PaneType.BottomRight); } }
+
+		private WorksheetPane GetPane(PaneType type)
+		{
+			WorksheetPane pane;
+			_panes.TryGetValue(type, out pane);
+			return pane;
+		}
+
+		public WorksheetPane EnsurePane(PaneType type)
+		{
+			return GetPane(type) ?? (_panes[type] = new WorksheetPane(type));
+		}
+
+		/// <summary>
+		/// The panes of the window, the top-left one always.
+		/// </summary>
+		public IEnumerable<WorksheetPane> GetPanes()
+		{
+			EnsurePane(PaneType.TopLeft);
+			return _panes.Values.OrderByDescending(p => (int)p.PaneType).ToList();
+		}
+
+		#endregion
+
+		#region Loading
+
+		internal bool NotificationsSuspended
+		{
+			get { return _notificationsSuspended > 0 || Workbook.NotificationsSuspended; }
+		}
+
+		private IDisposable SuspendNotifications()
+		{
+			return new Disabler(() => _notificationsSuspended++, () => _notificationsSuspended--);
+		}
+
+		/// <summary>
+		/// While the results are used, changing cells, their properties or the panes recomputes
+		/// nothing; for loading.
+		/// </summary>
+		public IDisposable CreateWorksheetPanesDisabler()
+		{
+			return SuspendNotifications();
+		}
+
+		public IDisposable CreateWorksheetCellPropertyEventDisabler()
+		{
+			return SuspendNotifications();
+		}
+
+		public IDisposable CreateWorksheetCellAddedEventDisabler()
+		{
+			return SuspendNotifications();
+		}
+
+		#endregion
 
 		public Cell this[int row, int column]
 		{

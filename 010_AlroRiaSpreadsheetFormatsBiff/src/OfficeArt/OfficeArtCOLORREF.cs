@@ -23,6 +23,11 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
             Contract.Assert(this.ToInt() == value);
         }
 
+        public OfficeArtCOLORREF(byte red, byte green, byte blue)
+            : this(red, green, blue, ColorFlags.None)
+        {
+        }
+
         public OfficeArtCOLORREF(byte red, byte green, byte blue, ColorFlags flags)
         {
             this._red = red;

@@ -7,6 +7,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
     /// </summary>
     internal enum RecType : ushort
     {
+        OfficeArtUnknown = 0,
         OfficeArtFConnectorRule = 61458,
         OfficeArtFArcRule = 61460,
         OfficeArtFCalloutRule = 61463,

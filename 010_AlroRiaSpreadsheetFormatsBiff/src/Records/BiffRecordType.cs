@@ -7,6 +7,10 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
     internal enum BiffRecordType : ushort
     {
         /// <summary>
+        /// Record 52 (0x0034), which the specification does not name
+        /// </summary>
+        Unknown52 = 0x0034,
+        /// <summary>
         /// Formula
         /// </summary>
         Formula = 0x0006,

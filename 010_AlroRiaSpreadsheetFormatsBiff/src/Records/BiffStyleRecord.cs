@@ -132,7 +132,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
             }
             else
             {
-                style = new AlroRia.Spreadsheet.CellStyle(_name);
+                style = new AlroRia.Spreadsheet.CellStyle((string)_name);
 
             }
 

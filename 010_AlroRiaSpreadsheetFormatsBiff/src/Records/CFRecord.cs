@@ -241,7 +241,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         /// </summary>
         internal override void Apply(BiffReaderWorksheetContext context)
         {
-            context.CurrentCondFmtRecord.CFRecords.Add(this);
+            ((CondFmtRecord)context.CurrentCondFmtRecord).CFRecords.Add(this);
         }
 
         /// <summary>
@@ -273,11 +273,11 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                         {
                             // p is not used. The average rule is rebuilt from the formula alone.
                             var p = (CFExAveragesTemplateParams)templateParams;
-                            AboveAverageFormattingRule cifr = new AboveAverageFormattingRule()
+                            AboveAverageFormattingRule averageRule = new AboveAverageFormattingRule()
                             {
                                 FormulaObject1 = new CellExpressionFormula(cfRecord.rgce1.GetExpression(context, target), target)
                             };
-                            return cifr;
+                            return averageRule;
                         }
                         else if (templateParams is CFExTextTemplateParams)
                         {
@@ -289,35 +289,35 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                             switch (p.TextRuleType)
                             {
                                 case TextTemplateParamsType.TextBeginsWith:
-                                    var cifr2 = new BeginsWithFormattingRule()
+                                    var textRule2 = new BeginsWithFormattingRule()
                                     {
                                         FormulaObject1 = tt,
                                         Text = text
                                     };
-                                    return cifr2;
+                                    return textRule2;
                                 case TextTemplateParamsType.TextContains:
-                                    var cifr3 = new ContainsTextFormattingRule()
+                                    var textRule3 = new ContainsTextFormattingRule()
                                     {
                                         FormulaObject1 = tt,
                                         Text = text
                                     };
-                                    return cifr3;
+                                    return textRule3;
                                
                                 case TextTemplateParamsType.TextDoesNotContain:
-                                    var cifr4 = new NotContainsTextFormattingRule()
+                                    var textRule4 = new NotContainsTextFormattingRule()
                                     {
                                         FormulaObject1 = tt,
                                         Text = text
                                     };
 
-                                    return cifr4;
+                                    return textRule4;
                                 case TextTemplateParamsType.TextEndsWith:
-                                    var cifr5 = new EndsWithFormattingRule()
+                                    var textRule5 = new EndsWithFormattingRule()
                                     {
                                         FormulaObject1 = tt,
                                         Text = text
                                     };
-                                    return cifr5;
+                                    return textRule5;
                                 default:
                                     throw new NotSupportedException();
                             }

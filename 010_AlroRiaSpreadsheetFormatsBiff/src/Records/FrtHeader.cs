@@ -11,6 +11,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
     struct FrtHeader
     {
         internal const int Size = 12;
+        internal const int ByteLength = Size;
 
         internal ushort _rt;
         internal FrtFlags _grbitFrt;

@@ -13,6 +13,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         internal FrtFlags grbitFrt;
 
         internal const int Size = 12;
+        internal const int ByteLength = Size;
         public FrtRefHeader(ushort i) : this()
         {
             rt = i;

@@ -97,12 +97,12 @@ using System.Text;
 
 		#region Cast Operators
 
-		public static explicit operator string(ShortXLUnicodeString value)
+		public static implicit operator string(ShortXLUnicodeString value)
 		{
 			return value._value;
 		}
 
-		public static explicit operator ShortXLUnicodeString(string value)
+		public static implicit operator ShortXLUnicodeString(string value)
 		{
 			// The flag defaults to false, so a cast string is written one-byte unless a caller
 			// passes isDoubleByte.

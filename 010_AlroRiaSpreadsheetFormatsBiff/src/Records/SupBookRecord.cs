@@ -3,6 +3,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 	using System;
 
 	using AlroRia.Spreadsheet;
+	using AlroRia.Spreadsheet.Functions;
 
 	/// <summary>
 	///   <para>This record simply stores the number of the external sheet, the name of the external sheet path, and the sheet names.</para>

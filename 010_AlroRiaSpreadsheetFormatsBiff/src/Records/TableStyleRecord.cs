@@ -3,7 +3,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
     /// <summary>
     /// Common base giving every table style record the same record type.
     /// </summary>
-    abstract class TableStyleRecord : BiffRecord
+    class TableStyleRecord : IgnoredBiffRecord
     {
         internal override BiffRecordType RecordType
         {

@@ -9,5 +9,9 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         TextDoesNotContain = 1,
         TextBeginsWith = 2,
         TextEndsWith = 3,
+        ContainsText = TextContains,
+        DoesNotContainsText = TextDoesNotContain,
+        BeginsWith = TextBeginsWith,
+        EndsWith = TextEndsWith,
     }
 }

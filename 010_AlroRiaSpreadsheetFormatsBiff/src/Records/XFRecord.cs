@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using AlroRia.Core;
 using AlroRia.Spreadsheet.Internals;
 using System.Windows;
 using System.Diagnostics.Contracts;
@@ -148,8 +149,8 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			}
 			else if (this.CellXF._backgroundPattern != BackgroundPattern.None)
 			{
-				var backgroundColor = context.GetColor(this.CellXF.icvBack, IcvXF.DefaultBackground);
-				var foregroundColor = context.GetColor(this.CellXF.IcvFore, IcvXF.DefaultForeground);
+				SpreadsheetColor backgroundColor = context.GetColor(this.CellXF.icvBack, IcvXF.DefaultBackground);
+				SpreadsheetColor foregroundColor = context.GetColor(this.CellXF.IcvFore, IcvXF.DefaultForeground);
 
 				if (ExtRecord != null)
 				{

@@ -26,7 +26,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         /// The flag byte is left at zero, so a string built this way is written with one byte per
         /// character.
         /// </summary>
-        public static explicit operator XLUnicodeString(string s)
+        public static implicit operator XLUnicodeString(string s)
         {
             return new XLUnicodeString
             {
@@ -50,7 +50,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
             return string.Format("{0}({1})", _value, fHighByte);
         }
 
-        public static explicit operator string(XLUnicodeString s)
+        public static implicit operator string(XLUnicodeString s)
         {
             return s._value;
         }

@@ -73,6 +73,16 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
             this._type = type;
         }
 
+        /// <summary>
+        /// A macro-sheet command: two bytes kept to be written back; it has no worksheet meaning.
+        /// </summary>
+        private ushort _data;
+
+        public override ushort GetLength(FormulaReadContextType formulaReadContextType) { return 2; }
+        internal override void ReadContent(FormulaReadContext context) { _data = context.ReadUInt16(); }
+        public override void WriteContent(FormulaWriteContext context) { context.WriteUInt16(_data); }
+        internal override AlroRia.Spreadsheet.Expressions.Expression GetExpression(FormulaEvaluationContext context) { throw new System.NotSupportedException(); }
+
         public override FormulaTokenId TokenId
         {
             get
@@ -206,6 +216,16 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
         {
             this._type = type;
         }
+
+        /// <summary>
+        /// The length of the expression it wraps, 2 bytes; it stands for that expression.
+        /// </summary>
+        private ushort _cce;
+
+        public override ushort GetLength(FormulaReadContextType formulaReadContextType) { return 2; }
+        internal override void ReadContent(FormulaReadContext context) { _cce = context.ReadUInt16(); }
+        public override void WriteContent(FormulaWriteContext context) { context.WriteUInt16(_cce); }
+        internal override AlroRia.Spreadsheet.Expressions.Expression GetExpression(FormulaEvaluationContext context) { return context.PoppedArgument().GetExpression(context); }
 
         public override FormulaTokenId TokenId
         {

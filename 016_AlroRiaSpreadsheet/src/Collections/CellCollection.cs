@@ -31,7 +31,7 @@ namespace AlroRia.Spreadsheet.Collections
 		/// <summary>
 		/// The cells kept so far, whether or not they hold anything.
 		/// </summary>
-		public IEnumerable<Cell> NonVolatileCells
+		public ICollection<Cell> NonVolatileCells
 		{
 			get { return _cells.Values; }
 		}

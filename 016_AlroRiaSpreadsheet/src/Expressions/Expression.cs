@@ -46,6 +46,20 @@ namespace AlroRia.Spreadsheet.Expressions
 			return builder.ToString();
 		}
 
+		public string GetText(TextContext context)
+		{
+			return GetText(context.Scope.Cell);
+		}
+
+		/// <summary>
+		/// The value of the expression where the scope stands; references give their Cell or
+		/// Range.
+		/// </summary>
+		public object GetObject(EvaluationScope scope)
+		{
+			return Evaluate(new EvaluationContext(scope.Worksheet, scope.Cell));
+		}
+
 		/// <summary>
 		/// The ranges read by this expression and the ones inside it.
 		/// </summary>
@@ -57,7 +71,7 @@ namespace AlroRia.Spreadsheet.Expressions
 
 		public override string ToString()
 		{
-			return GetText(null);
+			return GetText((Cell)null);
 		}
 	}
 }

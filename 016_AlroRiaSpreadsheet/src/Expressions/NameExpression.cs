@@ -1,9 +1,12 @@
+using System;
+using System.Linq;
 using System.Text;
 
 namespace AlroRia.Spreadsheet.Expressions
 {
 	/// <summary>
-	/// A name used in a formula. The workbook defines no names yet, so it computes as #NAME?.
+	/// A name used in a formula: it computes as the expression of the defined name, a name of
+	/// the formula's worksheet before one of the workbook; #NAME? when none is defined.
 	/// </summary>
 	public class NameExpression : Expression
 	{
@@ -18,7 +21,10 @@ namespace AlroRia.Spreadsheet.Expressions
 
 		public override object Evaluate(EvaluationContext context)
 		{
-			return Errors.NameError;
+			DefinedName name = Workbook.DefinedNames
+				.Where(n => string.Equals(n.Name, Name, StringComparison.OrdinalIgnoreCase) && n.Expression != null && (n.Worksheet == null || n.Worksheet == context.Worksheet))
+				.OrderBy(n => n.Worksheet == null).FirstOrDefault();
+			return name != null ? name.Expression.Evaluate(context) : Errors.NameError;
 		}
 
 		internal override void AppendText(StringBuilder builder, Cell cell)

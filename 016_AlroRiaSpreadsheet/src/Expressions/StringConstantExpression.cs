@@ -9,6 +9,11 @@ namespace AlroRia.Spreadsheet.Expressions
 		{
 		}
 
+		public string StringValue
+		{
+			get { return (string)Value; }
+		}
+
 		/// <summary>
 		/// Quoted, with inner quotes doubled: say "hi" gives "say ""hi""".
 		/// </summary>

@@ -1,0 +1,47 @@
+using System.IO;
+
+namespace AlroRia.Spreadsheet.Formats.Biff.Records
+{
+	/// <summary>
+	/// A rectangle of cells as 16-bit rows and 8-bit columns, 6 bytes [MS-XLS 2.5.215].
+	/// </summary>
+	internal struct RefU
+	{
+		private ushort _rowFirst;
+		private ushort _rowLast;
+		private byte _columnFirst;
+		private byte _columnLast;
+
+		public void Read(BinaryReader reader)
+		{
+			_rowFirst = reader.ReadUInt16();
+			_rowLast = reader.ReadUInt16();
+			_columnFirst = reader.ReadByte();
+			_columnLast = reader.ReadByte();
+		}
+
+		public void Write(BinaryWriter writer)
+		{
+			writer.Write(_rowFirst);
+			writer.Write(_rowLast);
+			writer.Write(_columnFirst);
+			writer.Write(_columnLast);
+		}
+
+		public static explicit operator RangeAddress(RefU value)
+		{
+			return new RangeAddress(new CellAddress(value._rowFirst, value._columnFirst), new CellAddress(value._rowLast, value._columnLast));
+		}
+
+		public static explicit operator RefU(RangeAddress address)
+		{
+			return new RefU
+			{
+				_rowFirst = (ushort)address.TopLeft.Row,
+				_rowLast = (ushort)address.BottomRight.Row,
+				_columnFirst = (byte)address.TopLeft.Column,
+				_columnLast = (byte)address.BottomRight.Column,
+			};
+		}
+	}
+}

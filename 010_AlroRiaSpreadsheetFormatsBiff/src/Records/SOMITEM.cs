@@ -1,0 +1,38 @@
+namespace AlroRia.Spreadsheet.Formats.Biff.Records
+{
+    /// <summary>
+    /// The XML schema type of a table column mapped to XML [MS-XLS 2.5.245]; None for columns of
+    /// other tables.
+    /// </summary>
+    internal enum SOMITEM : uint
+    {
+        None = 0,
+        SOMITEM_SCHEMA = 0x1000,
+        SOMITEM_ATTRIBUTE = 0x1001,
+        SOMITEM_ATTRIBUTEGROUP = 0x1002,
+        SOMITEM_NOTATION = 0x1003,
+        SOMITEM_IDENTITYCONSTRAINT = 0x1100,
+        SOMITEM_KEY = 0x1101,
+        SOMITEM_KEYREF = 0x1102,
+        SOMITEM_UNIQUE = 0x1103,
+        SOMITEM_ANYTYPE = 0x2000,
+        SOMITEM_DATATYPE = 0x2100,
+        SOMITEM_DATATYPE_ANYTYPE = 0x2101,
+        SOMITEM_DATATYPE_ANYURI = 0x2102,
+        SOMITEM_DATATYPE_BASE64BINARY = 0x2103,
+        SOMITEM_DATATYPE_BOOLEAN = 0x2104,
+        SOMITEM_DATATYPE_BYTE = 0x2105,
+        SOMITEM_DATATYPE_DATE = 0x2106,
+        SOMITEM_DATATYPE_DATETIME = 0x2107,
+        SOMITEM_DATATYPE_DECIMAL = 0x2108,
+        SOMITEM_DATATYPE_DOUBLE = 0x2109,
+        SOMITEM_DATATYPE_DURATION = 0x210A,
+        SOMITEM_DATATYPE_FLOAT = 0x2111,
+        SOMITEM_DATATYPE_INT = 0x2115,
+        SOMITEM_DATATYPE_INTEGER = 0x2116,
+        SOMITEM_DATATYPE_LONG = 0x2118,
+        SOMITEM_DATATYPE_SHORT = 0x2124,
+        SOMITEM_DATATYPE_STRING = 0x2125,
+        SOMITEM_DATATYPE_TIME = 0x2126,
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+
+namespace AlroRia.Spreadsheet.Formats.Biff.Records
+{
+    /// <summary>
+    /// A cached value of an external cell [MS-XLS 2.5.224]: a type byte, then 8 bytes (a number,
+    /// or a boolean or error code and padding) or a string.
+    /// </summary>
+    internal class SerAr
+    {
+        private byte _type;
+        private byte[] _data;
+        private XLUnicodeString _text;
+
+        public static SerAr Read(BinaryReader reader)
+        {
+            var result = new SerAr { _type = reader.ReadByte() };
+            if (result._type == 0x02)
+                result._text.Read(reader);
+            else
+                result._data = reader.ReadBytes(8);
+            return result;
+        }
+
+        public void Write(BinaryWriter writer)
+        {
+            writer.Write(_type);
+            if (_type == 0x02)
+                _text.Write(writer);
+            else
+                writer.Write(_data);
+        }
+
+        /// <summary>
+        /// Null, a number, text, a boolean or an error.
+        /// </summary>
+        public object Value
+        {
+            get
+            {
+                switch (_type)
+                {
+                    case 0x01: return BitConverter.ToDouble(_data, 0);
+                    case 0x02: return (string)_text;
+                    case 0x04: return _data[0] != 0;
+                    case 0x10: return Errors.GetError((ErrorType)_data[0]);
+                    default: return null;
+                }
+            }
+        }
+    }
+}

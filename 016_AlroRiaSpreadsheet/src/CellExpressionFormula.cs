@@ -1,0 +1,23 @@
+using AlroRia.Spreadsheet.Expressions;
+
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// A formula written for one cell, the top-left of the range it applies to.
+	/// </summary>
+	public class CellExpressionFormula : ExpressionFormula
+	{
+		public CellExpressionFormula(Expression expression, Cell cell)
+			: base(expression)
+		{
+			Cell = cell;
+		}
+
+		public Cell Cell { get; private set; }
+
+		public override object Evaluate(Cell cell)
+		{
+			return Expression.Evaluate(new EvaluationContext(Cell.Worksheet, cell ?? Cell));
+		}
+	}
+}

@@ -1,0 +1,20 @@
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// A rule of a conditional format; rules of lower priority numbers are applied first.
+	/// </summary>
+	public abstract class ConditionalFormattingRule
+	{
+		public int Priority { get; set; }
+		public bool StopIfTrue { get; set; }
+
+		/// <summary>
+		/// Brings the rule up to date with its conditional format before it is saved.
+		/// </summary>
+		public virtual void PrepareBeforeWrite(ConditionalFormatting formatting)
+		{
+			if (Priority == 0)
+				Priority = formatting.Rules.IndexOf(this) + 1;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// Formats the cells holding an error.
+	/// </summary>
+	public class ContainsErrorsFormattingRule : StandardConditionalFormattingRule
+	{
+	}
+}

@@ -1,0 +1,23 @@
+using AlroRia.Spreadsheet.Expressions;
+
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// A formula of a conditional format or a data validation: its expression and where it is
+	/// computed.
+	/// </summary>
+	public abstract class ExpressionFormula
+	{
+		protected ExpressionFormula(Expression expression)
+		{
+			Expression = expression;
+		}
+
+		public Expression Expression { get; private set; }
+
+		/// <summary>
+		/// The value of the expression, relative references taken from the given cell.
+		/// </summary>
+		public abstract object Evaluate(Cell cell);
+	}
+}

@@ -1,0 +1,9 @@
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// The criterion of a filter column.
+	/// </summary>
+	public abstract class Filter
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// Formats the cells that are not blank.
+	/// </summary>
+	public class NotContainsBlanksFormattingRule : StandardConditionalFormattingRule
+	{
+	}
+}

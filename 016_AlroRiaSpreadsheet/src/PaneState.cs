@@ -1,0 +1,11 @@
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// How a worksheet window is divided: split panes that scroll, or frozen rows and columns.
+	/// </summary>
+	public enum PaneState
+	{
+		Split,
+		Frozen,
+	}
+}

@@ -1,0 +1,10 @@
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// A colour of cell formatting: an RGB value, an entry of the workbook palette, a colour of
+	/// the theme, or the automatic colour. Colours of the same kind and value are equal.
+	/// </summary>
+	public abstract class SpreadsheetColor
+	{
+	}
+}

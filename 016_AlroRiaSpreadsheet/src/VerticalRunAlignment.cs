@@ -1,0 +1,12 @@
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// Superscript or subscript text.
+	/// </summary>
+	public enum VerticalRunAlignment
+	{
+		Baseline,
+		Superscript,
+		Subscript,
+	}
+}
