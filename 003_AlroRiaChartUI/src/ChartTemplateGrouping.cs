@@ -23,11 +23,11 @@ namespace AlroRia.Chart.UI
                     case ChartShape.Box:
                         return UIStringTable.Column3D;
                     case ChartShape.Cone:
-                    // Funnel templates join the cone group instead of getting their own.
-                    case ChartShape.Funnel:
+                    // Cone-to-maximum templates join the cone group instead of getting their own.
+                    case ChartShape.ConeToMax:
                         return EnumTable.ChartShape_Cone;
-                    case ChartShape.PyramidRect:
-                    case ChartShape.PyramidTri:
+                    case ChartShape.Pyramid:
+                    case ChartShape.PyramidToMax:
                         return EnumTable.ChartShape_Pyramid;
                     case ChartShape.Cylinder:
                         return EnumTable.ChartShape_Cylinder;
@@ -50,11 +50,11 @@ namespace AlroRia.Chart.UI
                     case ChartShape.Box:
                         return UIStringTable.Bar3D;
                     case ChartShape.Cone:
-                    case ChartShape.Funnel:
+                    case ChartShape.ConeToMax:
                         return EnumTable.ChartShape_Cone;
                     // Both pyramid variants share one group.
-                    case ChartShape.PyramidRect:
-                    case ChartShape.PyramidTri:
+                    case ChartShape.Pyramid:
+                    case ChartShape.PyramidToMax:
                         return EnumTable.ChartShape_Pyramid;
                     case ChartShape.Cylinder:
                         return EnumTable.ChartShape_Cylinder;

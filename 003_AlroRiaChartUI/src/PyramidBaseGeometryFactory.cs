@@ -36,7 +36,7 @@ namespace AlroRia.Chart.UI
             Point3D floorTopLow = newPoint3D(value.Low, category.High, bounds.Z.High);
             Point3D floorBackLow = newPoint3D(value.Low, category.High, bounds.Z.Low);
 
-            bool reverse = Direction == BarDirection.Horizontal;
+            bool reverse = Direction == BarDirection.Bar;
 
             // The high end cap comes first. The low end cap lists the same corners in reverse so
             // it faces the other way. The four sides follow: bottom, front, top and back.

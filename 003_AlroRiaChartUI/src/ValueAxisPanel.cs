@@ -250,7 +250,7 @@ namespace AlroRia.Chart.UI
         }
 
         public static readonly DependencyProperty ValueAxisOrientationProperty =
-            DependencyProperty.RegisterAttached("ValueAxisOrientation", typeof(AxisOrientation), typeof(FrameworkElement), new FrameworkPropertyMetadata(AxisOrientation.MinMax, FrameworkPropertyMetadataOptions.AffectsArrange));
+            DependencyProperty.RegisterAttached("ValueAxisOrientation", typeof(AxisOrientation), typeof(FrameworkElement), new FrameworkPropertyMetadata(AxisOrientation.MinimumToMaximum, FrameworkPropertyMetadataOptions.AffectsArrange));
         #endregion
 
     }

@@ -7,7 +7,6 @@ using AlroRia.Chart;
 using AlroRia.Chart.UI.Internals;
 using AlroRia.Drawing;
 using AlroRia.Drawing.UI;
-using AlroRia.Drawing.UIInternals;
 
 namespace AlroRia.Chart.UI
 {

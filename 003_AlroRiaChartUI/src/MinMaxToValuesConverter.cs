@@ -1,0 +1,33 @@
+namespace AlroRia.Chart.UI
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Globalization;
+    using System.Windows.Data;
+
+    /// <summary>
+    /// The tick values of an axis: from values[0] up to values[1] by the step values[2]; 0 to 100
+    /// by 20 gives 0, 20, 40, 60, 80 and 100.
+    /// </summary>
+    class MinMaxToValuesConverter : IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            double minimum = System.Convert.ToDouble(values[0], culture);
+            double maximum = System.Convert.ToDouble(values[1], culture);
+            double step = System.Convert.ToDouble(values[2], culture);
+            var result = new List<double>();
+            if (!(step > 0))
+                return result;
+            // Counting steps instead of adding them up keeps rounding errors from piling up.
+            for (int i = 0; minimum + i * step <= maximum + step / 1000; i++)
+                result.Add(minimum + i * step);
+            return result;
+        }
+
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}
