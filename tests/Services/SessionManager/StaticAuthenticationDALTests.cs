@@ -10,11 +10,6 @@ namespace AlroRia.Tests
         [Fact]
         public void RegisterLogInMailAndLogOffThroughTheService()
         {
-            SeparateDomain.Run(RegisterLogInMailAndLogOff);
-        }
-
-        static void RegisterLogInMailAndLogOff()
-        {
             using (StandIn.Services.UserRegistrationService.Open("http://localhost:8733/UserRegistrationService"))
             {
                 var dal = StaticAuthenticationDAL.Instance;
