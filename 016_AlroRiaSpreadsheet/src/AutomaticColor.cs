@@ -13,6 +13,14 @@ namespace AlroRia.Spreadsheet
 
 		public bool IsForeground { get; private set; }
 
+		/// <summary>
+		/// Black text on a white background.
+		/// </summary>
+		public override System.Windows.Media.Color GetColor(AlroRia.Drawing.ColorScheme scheme)
+		{
+			return IsForeground ? System.Windows.Media.Colors.Black : System.Windows.Media.Colors.White;
+		}
+
 		public override bool Equals(object obj)
 		{
 			var other = obj as AutomaticColor;

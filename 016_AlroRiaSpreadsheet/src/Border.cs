@@ -11,8 +11,28 @@ namespace AlroRia.Spreadsheet
 			Color = color;
 		}
 
-		public BorderStyle Style { get; private set; }
-		public SpreadsheetColor Color { get; private set; }
+		public Border()
+		{
+		}
+
+		/// <summary>
+		/// A border of the style in the automatic colour.
+		/// </summary>
+		public static Border Create(BorderStyle style)
+		{
+			return new Border(style, new AutomaticColor(true));
+		}
+
+		public BorderStyle Style { get; set; }
+		public SpreadsheetColor Color { get; set; }
+
+		/// <summary>
+		/// The colour to draw the border with; black when it has none.
+		/// </summary>
+		public System.Windows.Media.Color GetWPFColor(AlroRia.Drawing.ColorScheme scheme)
+		{
+			return Color != null ? Color.GetColor(scheme) : System.Windows.Media.Colors.Black;
+		}
 
 		public override bool Equals(object obj)
 		{

@@ -6,6 +6,18 @@ namespace AlroRia.Spreadsheet
 	/// </summary>
 	public class Borders
 	{
+		public Borders()
+		{
+		}
+
+		/// <summary>
+		/// The same border on the four sides.
+		/// </summary>
+		public Borders(Border border)
+		{
+			Left = Right = Top = Bottom = border;
+		}
+
 		public Border Left { get; set; }
 		public Border Right { get; set; }
 		public Border Top { get; set; }

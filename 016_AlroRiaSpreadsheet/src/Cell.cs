@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using AlroRia.Core;
 using AlroRia.Spreadsheet.Expressions;
 using AlroRia.Spreadsheet.Extensibility;
 using AlroRia.Spreadsheet.Internals;
@@ -16,7 +17,7 @@ namespace AlroRia.Spreadsheet
 	public sealed class Cell : ICell
 	{
 		private readonly Worksheet _worksheet;
-		private readonly CellAddress _address;
+		private CellAddress _address;
 		private object _value;
 		private Expression _expression;
 		// The ranges the expression reads, worked out when it is set.
@@ -67,7 +68,18 @@ namespace AlroRia.Spreadsheet
 			_columnSpan = columnSpan;
 		}
 
-		public Comment Comment { get; set; }
+		private Comment _comment;
+
+		public Comment Comment
+		{
+			get { return _comment; }
+			set
+			{
+				_comment = value;
+				if (value != null)
+					value.Cell = this;
+			}
+		}
 		public Hyperlink Hyperlink { get; set; }
 
 		/// <summary>
@@ -85,6 +97,34 @@ namespace AlroRia.Spreadsheet
 		public void SetFormattingRecordUnsafe(CellFormattingRecord record)
 		{
 			_formattingRecord = record;
+		}
+
+		/// <summary>
+		/// Sets the formatting through the style sheet, which keeps one record for equal ones;
+		/// null removes it.
+		/// </summary>
+		public void SetFormattingRecordSafe(CellFormattingRecord record)
+		{
+			CellFormattingRecord old = _formattingRecord;
+			Workbook.AddUndo(() => SetFormattingRecordSafe(old));
+			_formattingRecord = record == null ? null : Workbook.StyleSheet.LookupNewCellFormattingRecord(record);
+		}
+
+		/// <summary>
+		/// The number format of the cell, null when its formatting sets none. Setting it keeps the
+		/// rest of the formatting.
+		/// </summary>
+		public Format Format
+		{
+			get { return _formattingRecord != null ? _formattingRecord.Format : null; }
+			set
+			{
+				var record = new CellFormattingRecord();
+				if (_formattingRecord != null)
+					record.CopyFrom(_formattingRecord);
+				record.Format = value;
+				SetFormattingRecordSafe(record);
+			}
 		}
 
 		/// <summary>
@@ -134,6 +174,7 @@ namespace AlroRia.Spreadsheet
 			}
 			set
 			{
+				RecordUndo();
 				SetExpression(null);
 				_value = Values.Normalize(value);
 				OnChanged();
@@ -148,6 +189,7 @@ namespace AlroRia.Spreadsheet
 			get { return _expression; }
 			set
 			{
+				RecordUndo();
 				SetExpression(value);
 				if (value == null)
 					_value = null;
@@ -172,7 +214,12 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				if (value != null && value.StartsWith("=") && value.Length > 1)
-					Expression = new GenericParser().Parse(value.Substring(1), _worksheet);
+				{
+					Expression expression = new GenericParser().Parse(value.Substring(1), _worksheet);
+					if (Reads(expression, this, this, new HashSet<Cell>()))
+						throw new CircularReferenceException(this);
+					Expression = expression;
+				}
 				else
 					Value = Values.FromText(value);
 			}
@@ -184,6 +231,134 @@ namespace AlroRia.Spreadsheet
 		public string Text
 		{
 			get { return Values.ToText(Value); }
+		}
+
+		/// <summary>
+		/// The formula as the user types it, in the current culture; here the same as Formula.
+		/// </summary>
+		public string LocalizedFormula
+		{
+			get { return Formula; }
+			set { Formula = value; }
+		}
+
+		/// <summary>
+		/// The value as it is edited: dates and times in the current culture when the cell has a
+		/// date or time format, else as Text.
+		/// </summary>
+		public string FormulaFormattedValue
+		{
+			get
+			{
+				object value = Value;
+				Format format = Format;
+				if (value is double && format != null && (format.Category == FormatCategory.Date || format.Category == FormatCategory.Time))
+				{
+					DateTime dt = Workbook.DoubleToDateTime((double)value);
+					return format.Category == FormatCategory.Time ? dt.ToLongTimeString() : dt.TimeOfDay == TimeSpan.Zero ? dt.ToShortDateString() : dt.ToString(CultureInfo.CurrentCulture);
+				}
+				return Text;
+			}
+		}
+
+		/// <summary>
+		/// Whether the user may change the cell: always, unless it is locked on a protected sheet.
+		/// </summary>
+		public bool CanBeEdited
+		{
+			get { return !_worksheet.IsProtected() || (_formattingRecord != null && !_formattingRecord.IsLocked); }
+		}
+
+		/// <summary>
+		/// The table holding the cell; null for none.
+		/// </summary>
+		public Table Table
+		{
+			get { return _worksheet.Tables.FirstOrDefault(t => t.Range.Contains(this)); }
+		}
+
+		/// <summary>
+		/// Whether its row and column are shown.
+		/// </summary>
+		public bool IsVisible
+		{
+			get { return Row.IsVisible && Column.IsVisible; }
+		}
+
+		/// <summary>
+		/// Whether the cell was removed from its worksheet, by a deletion of rows, columns or
+		/// cells.
+		/// </summary>
+		public bool IsDeleted
+		{
+			get { return _worksheet.GetNonVolatileCell(_address.Row, _address.Column) != this; }
+		}
+
+		/// <summary>
+		/// The conditional formatting that applies to the cell; null for none.
+		/// </summary>
+		public IList<ConditionalFormatting> ConditionalFormattings
+		{
+			get
+			{
+				var result = _worksheet.ConditionalFormatting.Where(f => f.Range.Contains(this)).ToList();
+				return result.Count == 0 ? null : result;
+			}
+		}
+
+		public Borders Borders
+		{
+			get { return _formattingRecord != null ? _formattingRecord.Borders : null; }
+		}
+
+		public UnderlineType FontUnderline
+		{
+			get { return _formattingRecord != null && _formattingRecord.Font != null ? _formattingRecord.Font.Underline : UnderlineType.None; }
+		}
+
+		/// <summary>
+		/// The alignment the text is shown with: the one set, or for the general alignment, numbers
+		/// and dates on the right, logical values and errors centred, text on the left.
+		/// </summary>
+		public HorizontalCellAlignment ActualHorizontalAlignment
+		{
+			get
+			{
+				HorizontalCellAlignment? alignment = _formattingRecord != null ? _formattingRecord.HorizontalAlignment : null;
+				if (alignment.HasValue && alignment.Value != HorizontalCellAlignment.General)
+					return alignment.Value;
+				object value = Value;
+				if (value is double || value is DateTime)
+					return HorizontalCellAlignment.Right;
+				return value is bool || value is Error ? HorizontalCellAlignment.Center : HorizontalCellAlignment.Left;
+			}
+		}
+
+		/// <summary>
+		/// The next cell in the direction; the cell itself at the edge of the sheet.
+		/// </summary>
+		public Cell GetNeighbor(NavigationDirection direction)
+		{
+			int row = _address.Row, column = _address.Column;
+			switch (direction)
+			{
+				case NavigationDirection.Left: column--; break;
+				case NavigationDirection.Right: column++; break;
+				case NavigationDirection.Up: row--; break;
+				default: row++; break;
+			}
+			if (row < 0 || column < 0 || row > CellAddress.MaxRowIndex || column > CellAddress.MaxColumnIndex)
+				return this;
+			return _worksheet[row, column];
+		}
+
+		/// <summary>
+		/// Makes the cell the active cell and the selection.
+		/// </summary>
+		public void Select()
+		{
+			_worksheet.Selection = new SingleCellRange(this);
+			_worksheet.ActiveCell = this;
 		}
 
 		public Range ToRange()
@@ -225,6 +400,52 @@ namespace AlroRia.Spreadsheet
 		internal bool DependsOn(Cell cell)
 		{
 			return _precedents != null && _precedents.Any(r => r.Worksheet == cell.Worksheet && r.ContainsAddress(cell.Address));
+		}
+
+		/// <summary>
+		/// Whether the expression reads the cell, directly or through the formulas it reads.
+		/// </summary>
+		private static bool Reads(Expression expression, Cell owner, Cell cell, HashSet<Cell> seen)
+		{
+			foreach (Range range in expression.GetReferencedRanges(new EvaluationContext(owner._worksheet, owner)))
+			{
+				if (range.Contains(cell))
+					return true;
+				foreach (Cell formulaCell in cell.Workbook.GetFormulaCells().Where(c => range.Contains(c) && seen.Add(c)).ToList())
+					if (Reads(formulaCell._expression, formulaCell, cell, seen))
+						return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Keeps for undo the content before a change.
+		/// </summary>
+		private void RecordUndo()
+		{
+			object value = _value;
+			Expression expression = _expression;
+			Workbook.AddUndo(() =>
+			{
+				RecordUndo();
+				SetExpression(expression);
+				_value = value;
+				IsDirty = expression != null;
+				OnChanged();
+			});
+		}
+
+		internal void MoveTo(CellAddress address)
+		{
+			_address = address;
+		}
+
+		/// <summary>
+		/// Works out again the ranges the formula reads, after rows, columns or cells moved.
+		/// </summary>
+		internal void RefreshPrecedents()
+		{
+			_precedents = _expression == null ? null : _expression.GetReferencedRanges(new EvaluationContext(_worksheet, this)).ToList();
 		}
 
 		private void SetExpression(Expression expression)

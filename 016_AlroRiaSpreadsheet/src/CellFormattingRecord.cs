@@ -5,6 +5,13 @@ namespace AlroRia.Spreadsheet
 	/// </summary>
 	public class CellFormattingRecord : FormattingRecord
 	{
+		public CellFormattingRecord Clone()
+		{
+			var record = new CellFormattingRecord();
+			record.CopyFrom(this);
+			return record;
+		}
+
 		public void SetParent(StyleFormattingRecord parent)
 		{
 			Parent = parent;

@@ -6,5 +6,22 @@ namespace AlroRia.Spreadsheet
 	public enum CellProperty
 	{
 		Foreground,
+		Format,
+		HorizontalAlignment,
+		VerticalAlignment,
+		WrapText,
+		Locked,
+		Hidden,
+		BackgroundFill,
+		FontFamily,
+		FontSize,
+		FontBold,
+		FontItalic,
+		FontUnderline,
+		FontForeColor,
+		/// <summary>
+		/// Not a formatting value: setting it recomputes the formulas of the cells.
+		/// </summary>
+		ForceFormulaRecalculation,
 	}
 }

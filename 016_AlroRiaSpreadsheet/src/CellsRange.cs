@@ -22,6 +22,27 @@ namespace AlroRia.Spreadsheet
 		/// <summary>
 		/// A SingleCellRange when the corners meet, otherwise a MultiCellsRange.
 		/// </summary>
+		public bool IsSingleCell
+		{
+			get { return _address.TopLeft == _address.BottomRight; }
+		}
+
+		/// <summary>
+		/// The row or column of the range on the side the direction points to: its last row for
+		/// Down, its first column for Left.
+		/// </summary>
+		public CellsRange GetSlice(NavigationDirection direction)
+		{
+			CellAddress tl = _address.TopLeft, br = _address.BottomRight;
+			switch (direction)
+			{
+				case NavigationDirection.Up: return Create(_worksheet, new RangeAddress(tl, new CellAddress(tl.Row, br.Column)));
+				case NavigationDirection.Down: return Create(_worksheet, new RangeAddress(new CellAddress(br.Row, tl.Column), br));
+				case NavigationDirection.Left: return Create(_worksheet, new RangeAddress(tl, new CellAddress(br.Row, tl.Column)));
+				default: return Create(_worksheet, new RangeAddress(new CellAddress(tl.Row, br.Column), br));
+			}
+		}
+
 		public static CellsRange Create(Worksheet worksheet, RangeAddress address)
 		{
 			if (address.TopLeft == address.BottomRight)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -38,9 +39,36 @@ namespace AlroRia.Spreadsheet
 			get { return _characterWidth; }
 			set
 			{
+				double? old = _characterWidth;
+				Worksheet.Workbook.AddUndo(() => CharacterWidth = old);
 				_characterWidth = value;
 				Worksheet.Columns.OnSizeChanged(this);
+				OnLayoutChanged("Width");
 			}
+		}
+
+		/// <summary>
+		/// The width in pixels.
+		/// </summary>
+		public double Width
+		{
+			get { return ActualWidth; }
+			set { CharacterWidth = Math.Max(0, value) / UnitsPerCharacter; }
+		}
+
+		/// <summary>
+		/// Takes the width of the longest text shown in the column, or the default width for an
+		/// empty column.
+		/// </summary>
+		public void AutoFit()
+		{
+			int longest = GetCells().Select(c => c.Text ?? "").DefaultIfEmpty("").Max(t => t.Length);
+			CharacterWidth = longest == 0 ? (double?)null : longest + 1;
+		}
+
+		public static bool ValidIndex(int index)
+		{
+			return index >= 0 && index <= CellAddress.MaxColumnIndex;
 		}
 
 		/// <summary>

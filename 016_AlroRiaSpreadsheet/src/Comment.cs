@@ -10,7 +10,14 @@ namespace AlroRia.Spreadsheet
 			Cell = cell;
 		}
 
-		public Cell Cell { get; private set; }
+		/// <summary>
+		/// A comment to be given to a cell.
+		/// </summary>
+		public Comment()
+		{
+		}
+
+		public Cell Cell { get; internal set; }
 		public RichTextParagraph Text { get; set; }
 		public string Author { get; set; }
 		public double Width { get; set; } = 108;

@@ -5,6 +5,17 @@ namespace AlroRia.Spreadsheet
 	/// </summary>
 	public class DataBarFormattingRule : ConditionalFormattingRule
 	{
+		public DataBarFormattingRule()
+		{
+		}
+
+		public DataBarFormattingRule(SpreadsheetColor color)
+		{
+			Color = color;
+		}
+
 		public SpreadsheetColor Color { get; set; }
+
+		public DataBar DataBar { get; } = new DataBar();
 	}
 }

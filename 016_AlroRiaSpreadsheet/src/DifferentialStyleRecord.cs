@@ -17,6 +17,11 @@ namespace AlroRia.Spreadsheet
 		public CellAlignment Alignment { get; set; }
 		public CellProtection Protection { get; set; }
 
+		public DifferentialStyleRecord Clone()
+		{
+			return (DifferentialStyleRecord)MemberwiseClone();
+		}
+
 		public CellAlignment EnsureAlignment()
 		{
 			return Alignment ?? (Alignment = new CellAlignment());

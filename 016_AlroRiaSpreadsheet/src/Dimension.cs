@@ -1,14 +1,16 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
 	/// A row or a column of a worksheet.
 	/// </summary>
-	public abstract class Dimension
+	public abstract class Dimension : INotifyPropertyChanged
 	{
 		private readonly Worksheet _worksheet;
-		private readonly int _index;
+		private int _index;
+		private bool _isVisible = true;
 
 		internal Dimension(Worksheet worksheet, int index)
 		{
@@ -28,7 +30,51 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public abstract string Label { get; }
 
-		public bool IsVisible { get; set; } = true;
+		public bool IsVisible
+		{
+			get { return _isVisible; }
+			set
+			{
+				if (_isVisible == value)
+					return;
+				bool old = _isVisible;
+				_worksheet.Workbook.AddUndo(() => IsVisible = old);
+				_isVisible = value;
+				OnLayoutChanged("IsVisible");
+			}
+		}
+
+		internal void SetIndex(int index)
+		{
+			_index = index;
+		}
+
+		/// <summary>
+		/// The borders of the whole row or column; null for none.
+		/// </summary>
+		public Borders Borders
+		{
+			get { return FormattingRecord != null ? FormattingRecord.Borders : null; }
+		}
+
+		/// <summary>
+		/// Tells that the size or visibility changed: the row or column, its collection and the
+		/// worksheet.
+		/// </summary>
+		internal void OnLayoutChanged(string propertyName)
+		{
+			OnPropertyChanged(propertyName);
+			_worksheet.OnLayoutChanged();
+		}
+
+		protected void OnPropertyChanged(string propertyName)
+		{
+			var handler = PropertyChanged;
+			if (handler != null)
+				handler(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
 
 		public bool IsHidden
 		{

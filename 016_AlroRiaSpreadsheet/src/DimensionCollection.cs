@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,6 +48,48 @@ namespace AlroRia.Spreadsheet
 		internal void OnSizeChanged(T item)
 		{
 			_sized[item.Index] = item;
+		}
+
+		public bool ValidIndex(int index)
+		{
+			return index >= 0 && index < Count;
+		}
+
+		/// <summary>
+		/// Raised when a row or column changes size or visibility, or rows or columns are
+		/// inserted or deleted.
+		/// </summary>
+		public event EventHandler LayoutChanged;
+
+		internal void OnLayoutChanged()
+		{
+			var handler = LayoutChanged;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Moves the rows or columns from the index on by the count: forward to make room
+		/// (count above 0), back over deleted ones (below 0, the deleted ones dropped).
+		/// </summary>
+		internal void Shift(int index, int count)
+		{
+			var moved = _items.Values.Where(i => i.Index >= index).OrderBy(i => count > 0 ? -i.Index : i.Index).ToList();
+			foreach (T item in moved)
+			{
+				_items.Remove(item.Index);
+				_sized.Remove(item.Index);
+				if (count < 0 && item.Index < index - count)
+					continue;
+				item.SetIndex(item.Index + count);
+				if (item.Index < Count)
+				{
+					_items[item.Index] = item;
+					if (item.ActualSize != DefaultSize)
+						_sized[item.Index] = item;
+				}
+			}
+			OnLayoutChanged();
 		}
 
 		/// <summary>

@@ -33,6 +33,11 @@ namespace AlroRia.Spreadsheet
 		public bool IsLocked { get; set; } = true;
 
 		/// <summary>
+		/// Whether the formula is hidden while the sheet is protected.
+		/// </summary>
+		public bool IsHidden { get; set; }
+
+		/// <summary>
 		/// The colour of the text when it is not that of the font.
 		/// </summary>
 		public SpreadsheetColor Foreground { get; set; }
@@ -97,6 +102,7 @@ namespace AlroRia.Spreadsheet
 			_wrap = other._wrap;
 			Indentation = other.Indentation;
 			IsLocked = other.IsLocked;
+			IsHidden = other.IsHidden;
 			Foreground = other.Foreground;
 			_fontFamily = other._fontFamily;
 			Parent = other.Parent;
@@ -111,7 +117,7 @@ namespace AlroRia.Spreadsheet
 			return other != null && other.GetType() == GetType() && other.Parent == Parent && FormatCode == other.FormatCode
 				&& Equals(Font, other.Font) && Equals(Background, other.Background) && Equals(Borders, other.Borders)
 				&& VerticalAlignment == other.VerticalAlignment && HorizontalAlignment == other.HorizontalAlignment
-				&& _wrap == other._wrap && Indentation == other.Indentation && IsLocked == other.IsLocked
+				&& _wrap == other._wrap && Indentation == other.Indentation && IsLocked == other.IsLocked && IsHidden == other.IsHidden
 				&& Equals(Foreground, other.Foreground) && Equals(_fontFamily, other._fontFamily);
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using AlroRia.Spreadsheet.Expressions;
 
 namespace AlroRia.Spreadsheet
@@ -31,6 +32,11 @@ namespace AlroRia.Spreadsheet
 		/// <summary>
 		/// "B:D".
 		/// </summary>
+		public IEnumerable<Column> GetDimensions()
+		{
+			return GetColumns();
+		}
+
 		public override string Label
 		{
 			get { return FirstColumn.Label + ":" + LastColumn.Label; }

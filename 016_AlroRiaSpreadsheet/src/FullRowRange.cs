@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using AlroRia.Spreadsheet.Expressions;
 
 namespace AlroRia.Spreadsheet
@@ -31,6 +32,11 @@ namespace AlroRia.Spreadsheet
 		/// <summary>
 		/// "2:4".
 		/// </summary>
+		public IEnumerable<Row> GetDimensions()
+		{
+			return GetRows();
+		}
+
 		public override string Label
 		{
 			get { return FirstRow.Label + ":" + LastRow.Label; }

@@ -11,6 +11,11 @@ namespace AlroRia.Spreadsheet
 		public Cell Target { get; set; }
 
 		/// <summary>
+		/// The cell the link leads to; null for a link outside the workbook.
+		/// </summary>
+		public Cell TargetCell { get { return Target; } }
+
+		/// <summary>
 		/// The text shown for the link; null to show the cell's own.
 		/// </summary>
 		public string Display { get; set; }

@@ -41,6 +41,11 @@ namespace AlroRia.Spreadsheet
 			get { return Color.FromArgb((byte)(_argb >> 24), (byte)(_argb >> 16), (byte)(_argb >> 8), (byte)_argb); }
 		}
 
+		public override Color GetColor(AlroRia.Drawing.ColorScheme scheme)
+		{
+			return Color;
+		}
+
 		public override bool Equals(object obj)
 		{
 			var other = obj as IndexedColor;

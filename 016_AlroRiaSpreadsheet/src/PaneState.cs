@@ -7,5 +7,9 @@ namespace AlroRia.Spreadsheet
 	{
 		Split,
 		Frozen,
+		/// <summary>
+		/// Split panes, which scroll each on their own.
+		/// </summary>
+		Unfrozen = Split,
 	}
 }

@@ -26,6 +26,23 @@ namespace AlroRia.Spreadsheet
 			Type = type;
 		}
 
+		/// <summary>
+		/// A solid fill of the colour given as background colour, as conditional formats keep
+		/// it.
+		/// </summary>
+		public static PatternFill NewBackgroundSolidFill(SpreadsheetColor color)
+		{
+			return new PatternFill(null, color, PatternType.Solid);
+		}
+
+		/// <summary>
+		/// The colour a solid fill shows: its foreground colour, else its background colour.
+		/// </summary>
+		public SpreadsheetColor GetColor()
+		{
+			return ForegroundColor ?? BackgroundColor;
+		}
+
 		public PatternType Type { get; private set; }
 		public SpreadsheetColor ForegroundColor { get; private set; }
 		public SpreadsheetColor BackgroundColor { get; private set; }

@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Media;
+using AlroRia.Core;
 using System.Linq;
 using AlroRia.Spreadsheet.Expressions;
 using AlroRia.Spreadsheet.Extensibility;
@@ -158,6 +163,441 @@ namespace AlroRia.Spreadsheet
 				return null;
 			return new RangeAddress(start, end + new CellRelativeAddress(-rowStep, -columnStep));
 		}
+
+		#region Shape
+
+		/// <summary>
+		/// The number of cells.
+		/// </summary>
+		public long Surface
+		{
+			get { return GetSimpleRanges().Sum(r => (long)r.RowSpan * r.ColumnSpan); }
+		}
+
+		public bool IsFullRow { get { return Address.IsFullRow; } }
+		public bool IsFullColumn { get { return Address.IsFullColumn; } }
+
+		public static bool Intersects(Range a, Range b)
+		{
+			return a.Worksheet == b.Worksheet && a.GetSimpleRanges().Any(x => b.GetSimpleRanges().Any(y => x.Address.Intersects(y.Address)));
+		}
+
+		/// <summary>
+		/// The same cells moved by the offset, on the given worksheet.
+		/// </summary>
+		public Range Projected(Worksheet worksheet, CellRelativeAddress offset)
+		{
+			var ranges = GetSimpleRanges().Select(r => r.ProjectedSimple(worksheet, offset)).ToList();
+			return ranges.Count == 1 ? (Range)ranges[0] : new CompositeRange(ranges);
+		}
+
+		/// <summary>
+		/// The whole rows, or columns, of the range.
+		/// </summary>
+		public FullRowRange ToFullRowRange()
+		{
+			return new FullRowRange(Worksheet.Rows[Address.TopLeft.Row], Worksheet.Rows[Address.BottomRight.Row]);
+		}
+
+		public FullColumnRange ToFullColumnRange()
+		{
+			return new FullColumnRange(Worksheet.Columns[Address.TopLeft.Column], Worksheet.Columns[Address.BottomRight.Column]);
+		}
+
+		public IEnumerable<Row> GetRows()
+		{
+			return GetSimpleRanges().SelectMany(r => Enumerable.Range(r.Address.TopLeft.Row, r.RowSpan)).Distinct().OrderBy(i => i).Select(i => Worksheet.Rows[i]);
+		}
+
+		public IEnumerable<Column> GetColumns()
+		{
+			return GetSimpleRanges().SelectMany(r => Enumerable.Range(r.Address.TopLeft.Column, r.ColumnSpan)).Distinct().OrderBy(i => i).Select(i => Worksheet.Columns[i]);
+		}
+
+		/// <summary>
+		/// Whether the whole column is selected.
+		/// </summary>
+		public bool ContainsColumn(Column column)
+		{
+			return GetSimpleRanges().Any(r => r.Address.IsFullColumn && r.Address.TopLeft.Column <= column.Index && column.Index <= r.Address.BottomRight.Column);
+		}
+
+		public void SetColumnsWidth(double width)
+		{
+			foreach (Column column in GetColumns())
+				column.Width = width;
+		}
+
+		/// <summary>
+		/// The range with the whole column in place of it (None), added to it or taken out of it.
+		/// </summary>
+		public Range MergeColumn(Column column, MergeType type)
+		{
+			var full = new FullColumnRange(column);
+			switch (type)
+			{
+				case MergeType.Add:
+					return new CompositeRange(GetSimpleRanges().Concat(new[] { full }));
+				case MergeType.Subtract:
+					var rest = GetSimpleRanges().Where(r => !(r is FullColumnRange && r.Address.TopLeft.Column == column.Index && r.ColumnSpan == 1)).ToList();
+					return rest.Count == 0 ? (Range)full : rest.Count == 1 ? rest[0] : new CompositeRange(rest);
+				default:
+					return full;
+			}
+		}
+
+		/// <summary>
+		/// Each row (or column) of the range with the following ones, in slices as Extensibility
+		/// asks for them.
+		/// </summary>
+		public IEnumerable<Range> GetRowRanges(RangeType type)
+		{
+			return Enumerable.Range(0, RowSpan).Select(i => (Range)GetRowRange(i, type));
+		}
+
+		public IEnumerable<Range> GetColumnRanges(RangeType type)
+		{
+			return Enumerable.Range(0, ColumnSpan).Select(i => (Range)GetColumnRange(i, type));
+		}
+
+		/// <summary>
+		/// The cell after the given one in the range, row by row (backwards for RightToLeft),
+		/// from the last cell back to the first.
+		/// </summary>
+		public Cell GetNextCell(Cell cell, CellNavigationDirection direction = CellNavigationDirection.LeftToRight)
+		{
+			var cells = GetAllCells().ToList();
+			int index = cells.IndexOf(cell);
+			int step = direction == CellNavigationDirection.LeftToRight ? 1 : -1;
+			return cells[((index < 0 ? 0 : index + step) + cells.Count) % cells.Count];
+		}
+
+		/// <summary>
+		/// Reorders the rows (or the columns) of the range by the comparison, with the contents
+		/// and formatting of their cells.
+		/// </summary>
+		public void Sort(Comparison<PartialRowOrColumnRange> comparison, RowOrColumn rowOrColumn)
+		{
+			RangeAddress a = Address;
+			bool byRow = rowOrColumn == RowOrColumn.Row;
+			int count = byRow ? a.RowSpan : a.ColumnSpan, length = byRow ? a.ColumnSpan : a.RowSpan;
+			var slices = Enumerable.Range(0, count).Select(i => new PartialRowOrColumnRange(Enumerable.Range(0, length)
+				.Select(j => byRow ? this[i, j] : this[j, i]).ToList())).ToList();
+			var sorted = slices.ToList();
+			sorted.Sort(comparison);
+			var contents = sorted.Select(s => s.Cells.Select(c => new CellContent(c)).ToList()).ToList();
+			using (Worksheet.Workbook.CreateUndoScope("Sort"))
+				for (int i = 0; i < count; i++)
+					for (int j = 0; j < length; j++)
+						contents[i][j].ApplyTo(slices[i].Cells[j]);
+		}
+
+		#endregion
+
+		#region Formatting
+
+		/// <summary>
+		/// Changes the formatting of every cell of the range, and of its whole rows or columns.
+		/// </summary>
+		public void ChangeFormatting(Action<CellFormattingRecord> change)
+		{
+			foreach (SimpleRange range in GetSimpleRanges())
+			{
+				IEnumerable<Cell> cells;
+				if (range is FullRowRange || range is FullColumnRange)
+				{
+					IEnumerable<Dimension> dimensions = range is FullRowRange ? range.GetRows().Cast<Dimension>() : range.GetColumns();
+					foreach (Dimension dimension in dimensions)
+						dimension.SetFormattingRecord(Changed(dimension.FormattingRecord, change));
+					cells = Worksheet.GetCells().Where(c => range.Address.Contains(c.Address)).ToList();
+				}
+				else
+					cells = range.GetAllCells();
+				foreach (Cell cell in cells)
+					cell.SetFormattingRecordSafe(Changed(cell.FormattingRecord ?? cell.Row.FormattingRecord ?? cell.Column.FormattingRecord, change));
+			}
+			Worksheet.OnCellBordersOrBackgroundChanged();
+		}
+
+		private static CellFormattingRecord Changed(CellFormattingRecord record, Action<CellFormattingRecord> change)
+		{
+			var result = new CellFormattingRecord();
+			if (record != null)
+				result.CopyFrom(record);
+			change(result);
+			return result;
+		}
+
+		private static void ChangeFont(CellFormattingRecord record, Action<Font> change)
+		{
+			Font font = record.Font != null ? record.Font.Clone() : new Font();
+			change(font);
+			font.Freeze();
+			record.Font = font;
+		}
+
+		/// <summary>
+		/// Sets a property of the formatting of the cells.
+		/// </summary>
+		public void SetCellValue(CellProperty property, object value)
+		{
+			if (property == CellProperty.ForceFormulaRecalculation)
+			{
+				Workbook.Recalculate(GetNonEmptyCells().Where(c => c.Expression != null).ToList());
+				return;
+			}
+			ChangeFormatting(r => SetValue(r, property, value));
+		}
+
+		private static void SetValue(CellFormattingRecord r, CellProperty property, object value)
+		{
+			switch (property)
+			{
+				case CellProperty.Format: r.Format = (Format)value; break;
+				case CellProperty.HorizontalAlignment: r.HorizontalAlignment = (HorizontalCellAlignment?)value; break;
+				case CellProperty.VerticalAlignment: r.VerticalAlignment = value == null ? VerticalCellAlignment.Bottom : (VerticalCellAlignment)value; break;
+				case CellProperty.WrapText: r.TextWrapping = true.Equals(value) ? TextWrapping.Wrap : TextWrapping.NoWrap; break;
+				case CellProperty.Locked: r.IsLocked = !false.Equals(value); break;
+				case CellProperty.Hidden: r.IsHidden = true.Equals(value); break;
+				case CellProperty.BackgroundFill: r.Background = (Fill)value; break;
+				case CellProperty.Foreground: r.Foreground = (SpreadsheetColor)value; break;
+				case CellProperty.FontFamily: ChangeFont(r, f => { f.FontFamily = (FontFamily)value; f.Name = value == null ? null : ((FontFamily)value).Source; }); break;
+				case CellProperty.FontSize: ChangeFont(r, f => f.Size = Convert.ToDouble(value)); break;
+				case CellProperty.FontBold: ChangeFont(r, f => f.FontWeight = true.Equals(value) ? FontWeights.Bold : FontWeights.Normal); break;
+				case CellProperty.FontItalic: ChangeFont(r, f => f.FontStyle = true.Equals(value) ? FontStyles.Italic : FontStyles.Normal); break;
+				case CellProperty.FontUnderline: ChangeFont(r, f => f.Underline = value == null ? UnderlineType.None : (UnderlineType)value); break;
+				case CellProperty.FontForeColor: ChangeFont(r, f => f.Foreground = (SpreadsheetColor)value); break;
+				default: throw new NotSupportedException(property.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Puts a property back to its default.
+		/// </summary>
+		public void ClearCellValue(CellProperty property)
+		{
+			if (property != CellProperty.ForceFormulaRecalculation)
+				SetCellValue(property, GetValue(new CellFormattingRecord(), property));
+		}
+
+		/// <summary>
+		/// The value of a property for the first cell.
+		/// </summary>
+		public object GetFirstCellValue(CellProperty property)
+		{
+			Cell first = FirstCell;
+			return GetValue(first.FormattingRecord ?? first.Row.FormattingRecord ?? first.Column.FormattingRecord ?? new CellFormattingRecord(), property);
+		}
+
+		private static object GetValue(FormattingRecord r, CellProperty property)
+		{
+			Font font = r.Font ?? new Font();
+			switch (property)
+			{
+				case CellProperty.Format: return r.Format;
+				case CellProperty.HorizontalAlignment: return r.HorizontalAlignment;
+				case CellProperty.VerticalAlignment: return r.VerticalAlignment;
+				case CellProperty.WrapText: return r.TextWrapping != TextWrapping.NoWrap;
+				case CellProperty.Locked: return r.IsLocked;
+				case CellProperty.Hidden: return r.IsHidden;
+				case CellProperty.BackgroundFill: return r.Background;
+				case CellProperty.Foreground: return r.Foreground;
+				case CellProperty.FontFamily: return font.FontFamily;
+				case CellProperty.FontSize: return font.Size;
+				case CellProperty.FontBold: return font.FontWeight.ToOpenTypeWeight() >= FontWeights.Bold.ToOpenTypeWeight();
+				case CellProperty.FontItalic: return font.FontStyle == FontStyles.Italic;
+				case CellProperty.FontUnderline: return font.Underline;
+				case CellProperty.FontForeColor: return font.Foreground;
+				default: return null;
+			}
+		}
+
+		/// <summary>
+		/// Switches a property on or off for all the cells, after the first cell: bold, italic,
+		/// wrapping and locking; a single underline on or off.
+		/// </summary>
+		public void ToggleCellValue(CellProperty property)
+		{
+			object value = GetFirstCellValue(property);
+			if (property == CellProperty.FontUnderline)
+				SetCellValue(property, (UnderlineType)value == UnderlineType.None ? UnderlineType.Single : UnderlineType.None);
+			else
+				SetCellValue(property, !(bool)value);
+		}
+
+		public double FontSize
+		{
+			get { return (double)GetFirstCellValue(CellProperty.FontSize); }
+			set { SetCellValue(CellProperty.FontSize, value); }
+		}
+
+		public Fill Background
+		{
+			get { return (Fill)GetFirstCellValue(CellProperty.BackgroundFill); }
+			set { SetCellValue(CellProperty.BackgroundFill, value); }
+		}
+
+		/// <summary>
+		/// Whether the cells are locked: null when some are and some are not.
+		/// </summary>
+		public bool? IsLocked
+		{
+			get { return AllOrNone(r => r.IsLocked); }
+			set { SetCellValue(CellProperty.Locked, value ?? true); }
+		}
+
+		/// <summary>
+		/// Whether the formulas of the cells are hidden on a protected sheet: null when mixed.
+		/// </summary>
+		public bool? IsHidden
+		{
+			get { return AllOrNone(r => r.IsHidden); }
+			set { SetCellValue(CellProperty.Hidden, value ?? false); }
+		}
+
+		private bool? AllOrNone(Func<FormattingRecord, bool> property)
+		{
+			var values = GetAllCells().Take(10000).Select(c => property(c.FormattingRecord ?? (FormattingRecord)new CellFormattingRecord())).Distinct().ToList();
+			return values.Count == 1 ? values[0] : (bool?)null;
+		}
+
+		public CellFormattingRecord GetFormattingRecord()
+		{
+			return FirstCell.FormattingRecord;
+		}
+
+		public void SetStyle(CellStyle style)
+		{
+			ChangeFormatting(r =>
+			{
+				r.CopyFrom(style.Record ?? new StyleFormattingRecord());
+				r.SetParent(style.Record);
+			});
+		}
+
+		public void IncreaseIndentation()
+		{
+			ChangeFormatting(r => { r.Indentation = Math.Min(r.Indentation + 1, 15); if (r.HorizontalAlignment == null) r.HorizontalAlignment = HorizontalCellAlignment.Left; });
+		}
+
+		public void DecreaseIndentation()
+		{
+			ChangeFormatting(r => r.Indentation = Math.Max(r.Indentation - 1, 0));
+		}
+
+		/// <summary>
+		/// Shows one more (or one less) decimal, after the format of the first cell; a general
+		/// format starts from the decimals its value shows.
+		/// </summary>
+		public void IncreaseDecimal()
+		{
+			SetCellValue(CellProperty.Format, Format.Parse(ChangeDecimals(DecimalCode(), 1)));
+		}
+
+		public void DecreaseDecimal()
+		{
+			SetCellValue(CellProperty.Format, Format.Parse(ChangeDecimals(DecimalCode(), -1)));
+		}
+
+		private string DecimalCode()
+		{
+			Format format = FirstCell.Format;
+			if (format != null && !(format is GeneralFormat))
+				return format.Code;
+			string text = FirstCell.Value is double ? ((double)FirstCell.Value).ToString(CultureInfo.InvariantCulture) : "";
+			int dot = text.IndexOf('.');
+			return dot < 0 ? "0" : "0." + new string('0', text.Length - dot - 1);
+		}
+
+		private static string ChangeDecimals(string code, int change)
+		{
+			string section = code.Split(';')[0];
+			int dot = section.IndexOf('.');
+			int last = section.LastIndexOfAny(new[] { '0', '#' });
+			if (change > 0)
+				return last < 0 ? code : code.Insert(last + 1, dot < 0 ? ".0" : "0");
+			if (dot < 0 || last < dot)
+				return code;
+			return last == dot + 1 ? code.Remove(dot, 2) : code.Remove(last, 1);
+		}
+
+		/// <summary>
+		/// Sets a border on edges of the range: its outer edges, or the lines between its cells.
+		/// </summary>
+		public void SetBorder(Border border, BorderType type)
+		{
+			RangeAddress a = Address;
+			foreach (Cell cell in GetAllCells())
+			{
+				CellAddress c = cell.Address;
+				bool left = c.Column == a.TopLeft.Column ? (type & BorderType.Left) != 0 : (type & BorderType.InsideVertical) != 0;
+				bool right = c.Column == a.BottomRight.Column ? (type & BorderType.Right) != 0 : (type & BorderType.InsideVertical) != 0;
+				bool top = c.Row == a.TopLeft.Row ? (type & BorderType.Top) != 0 : (type & BorderType.InsideHorizontal) != 0;
+				bool bottom = c.Row == a.BottomRight.Row ? (type & BorderType.Bottom) != 0 : (type & BorderType.InsideHorizontal) != 0;
+				if (!(left || right || top || bottom))
+					continue;
+				cell.SetFormattingRecordSafe(Changed(cell.FormattingRecord, r =>
+				{
+					Borders old = r.Borders ?? new Borders();
+					r.Borders = new Borders
+					{
+						Left = left ? border : old.Left, Right = right ? border : old.Right, Top = top ? border : old.Top, Bottom = bottom ? border : old.Bottom,
+						Diagonal = old.Diagonal, DiagonalDown = old.DiagonalDown, DiagonalUp = old.DiagonalUp,
+					};
+				}));
+			}
+			Worksheet.OnCellBordersOrBackgroundChanged();
+		}
+
+		public void ClearBorders()
+		{
+			ChangeFormatting(r => r.Borders = null);
+		}
+
+		#endregion
+
+		#region Clearing
+
+		/// <summary>
+		/// Empties the cells: values and formulas.
+		/// </summary>
+		public void ClearValues()
+		{
+			foreach (Cell cell in GetNonEmptyCells().ToList())
+				cell.Value = null;
+		}
+
+		public void ClearContents()
+		{
+			ClearValues();
+		}
+
+		public void ClearFormats()
+		{
+			foreach (Cell cell in Worksheet.GetCells().Where(c => c.FormattingRecord != null && ContainsAddress(c.Address)).ToList())
+				cell.SetFormattingRecordSafe(null);
+			Worksheet.OnCellBordersOrBackgroundChanged();
+		}
+
+		public void ClearHyperlinks()
+		{
+			foreach (Cell cell in Worksheet.GetCells().Where(c => c.Hyperlink != null && ContainsAddress(c.Address)).ToList())
+				cell.Hyperlink = null;
+		}
+
+		/// <summary>
+		/// Empties the cells of everything: contents, formats, comments and links.
+		/// </summary>
+		public void Clear()
+		{
+			ClearContents();
+			ClearFormats();
+			ClearHyperlinks();
+			foreach (Cell cell in Worksheet.GetCells().Where(c => c.Comment != null && ContainsAddress(c.Address)).ToList())
+				cell.Comment = null;
+		}
+
+		#endregion
 
 		#region IRange
 

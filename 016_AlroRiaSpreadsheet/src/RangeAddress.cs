@@ -1,4 +1,5 @@
 using System;
+using AlroRia.Spreadsheet.Extensibility;
 
 namespace AlroRia.Spreadsheet
 {
@@ -36,6 +37,33 @@ namespace AlroRia.Spreadsheet
 		public CellsRange ToRange(Worksheet worksheet)
 		{
 			return CellsRange.Create(worksheet, this);
+		}
+
+		/// <summary>
+		/// Whether the range covers whole rows, or whole columns.
+		/// </summary>
+		public bool IsFullRow
+		{
+			get { return _topLeft.Column == 0 && _bottomRight.Column == CellAddress.MaxColumnIndex; }
+		}
+
+		public bool IsFullColumn
+		{
+			get { return _topLeft.Row == 0 && _bottomRight.Row == CellAddress.MaxRowIndex; }
+		}
+
+		/// <summary>
+		/// From the top-left cell to the bottom-right one.
+		/// </summary>
+		public CellRelativeAddress Offset
+		{
+			get { return _bottomRight - _topLeft; }
+		}
+
+		public bool Intersects(RangeAddress other)
+		{
+			return _topLeft.Row <= other._bottomRight.Row && other._topLeft.Row <= _bottomRight.Row
+				&& _topLeft.Column <= other._bottomRight.Column && other._topLeft.Column <= _bottomRight.Column;
 		}
 
 		public bool Contains(CellAddress address)

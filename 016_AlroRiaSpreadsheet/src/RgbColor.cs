@@ -38,6 +38,11 @@ namespace AlroRia.Spreadsheet
 			get { return Color.FromArgb(_a, _r, _g, _b); }
 		}
 
+		public override Color GetColor(AlroRia.Drawing.ColorScheme scheme)
+		{
+			return Color;
+		}
+
 		public override bool Equals(object obj)
 		{
 			var other = obj as RgbColor;

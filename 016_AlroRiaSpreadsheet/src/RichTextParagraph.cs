@@ -10,6 +10,15 @@ namespace AlroRia.Spreadsheet
 	{
 		private readonly List<RichTextRun> _runs = new List<RichTextRun>();
 
+		public RichTextParagraph()
+		{
+		}
+
+		public RichTextParagraph(string text)
+		{
+			_runs.Add(new RichTextRun(text));
+		}
+
 		public IList<RichTextRun> Runs { get { return _runs; } }
 
 		public string Text

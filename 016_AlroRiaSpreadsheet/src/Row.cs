@@ -33,9 +33,38 @@ namespace AlroRia.Spreadsheet
 			get { return _height; }
 			set
 			{
+				double? old = _height;
+				Worksheet.Workbook.AddUndo(() => Height = old);
 				_height = value;
 				Worksheet.Rows.OnSizeChanged(this);
+				OnLayoutChanged("Height");
 			}
+		}
+
+		/// <summary>
+		/// Whether the height was set rather than taken from the default.
+		/// </summary>
+		public bool CustomHeight
+		{
+			get { return _height.HasValue; }
+		}
+
+		/// <summary>
+		/// Goes back to the default height, which fits one line of text.
+		/// </summary>
+		public void AutoFit()
+		{
+			Height = null;
+		}
+
+		public double BottomOffset
+		{
+			get { return Offset + ActualHeight; }
+		}
+
+		public static bool ValidIndex(int index)
+		{
+			return index >= 0 && index <= CellAddress.MaxRowIndex;
 		}
 
 		/// <summary>

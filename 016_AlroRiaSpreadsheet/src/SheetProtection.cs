@@ -10,9 +10,10 @@ namespace AlroRia.Spreadsheet
 		public bool Scenarios { get; set; }
 
 		/// <summary>
-		/// The 16-bit hash of the password; null without password.
+		/// The 16-bit hash of the password in four hexadecimal digits, as OOXML writes it; null without
+		/// password.
 		/// </summary>
-		public ushort? PasswordHash { get; set; }
+		public string PasswordHash { get; set; }
 
 		public bool FormatCells { get; set; }
 		public bool FormatColumns { get; set; }

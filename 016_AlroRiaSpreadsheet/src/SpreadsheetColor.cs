@@ -1,3 +1,6 @@
+using System.Windows.Media;
+using AlroRia.Drawing;
+
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
@@ -6,5 +9,9 @@ namespace AlroRia.Spreadsheet
 	/// </summary>
 	public abstract class SpreadsheetColor
 	{
+		/// <summary>
+		/// The colour as shown with the given theme colours (the Office ones when null).
+		/// </summary>
+		public abstract Color GetColor(ColorScheme scheme);
 	}
 }

@@ -19,6 +19,19 @@ namespace AlroRia.Spreadsheet
 		public string FileName { get; set; }
 
 		/// <summary>
+		/// The file name without its folder, or a name for a new document.
+		/// </summary>
+		public string Name
+		{
+			get { return string.IsNullOrEmpty(FileName) ? "Book1" : System.IO.Path.GetFileName(FileName); }
+		}
+
+		/// <summary>
+		/// Whether the document changed since it was opened or saved.
+		/// </summary>
+		public bool IsDirty { get; set; }
+
+		/// <summary>
 		/// The format the document was opened from or saved to last; null for a new document.
 		/// </summary>
 		public SpreadsheetFormat Format { get; private set; }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace AlroRia.Spreadsheet
 {
@@ -23,6 +25,35 @@ namespace AlroRia.Spreadsheet
 		public Range Range { get; private set; }
 		public IList<TableColumn> Columns { get { return _columns; } }
 		public TableStyle Style { get; set; }
+
+		/// <summary>
+		/// How the table is shared with the server: published to other users, read only, and which
+		/// changes its rows accept.
+		/// </summary>
+		public bool IsPublic { get; set; }
+		public bool IsReadOnly { get; set; }
+		public bool AllowsUpdate { get; set; } = true;
+		public bool AllowsDelete { get; set; } = true;
+		public bool AllowsInsert { get; set; } = true;
+
+		/// <summary>
+		/// Whether the table is kept in the workbook only.
+		/// </summary>
+		public bool IsLocal { get { return !IsPublic; } }
+
+		public SimpleRange SimpleRange { get { return (SimpleRange)Range.GetSimpleRanges().First(); } }
+
+		/// <summary>
+		/// The rows of data, below the header row.
+		/// </summary>
+		public Range RangeWithoutHeader
+		{
+			get
+			{
+				RangeAddress a = Range.Address;
+				return CellsRange.Create(Range.Worksheet, new RangeAddress(new CellAddress(Math.Min(a.TopLeft.Row + 1, a.BottomRight.Row), a.TopLeft.Column), a.BottomRight));
+			}
+		}
 
 		public bool TotalsRowVisible { get; set; }
 		public bool FirstColumnVisible { get; set; }

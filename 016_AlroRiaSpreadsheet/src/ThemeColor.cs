@@ -1,3 +1,5 @@
+using System;
+using System.Windows.Media;
 using AlroRia.Drawing;
 
 namespace AlroRia.Spreadsheet
@@ -7,7 +9,7 @@ namespace AlroRia.Spreadsheet
 	/// </summary>
 	public class ThemeColor : SpreadsheetColor
 	{
-		public ThemeColor(ColorSchemeIndex index, double tint)
+		public ThemeColor(ColorSchemeIndex index, double tint = 0)
 		{
 			Index = index;
 			Tint = tint;
@@ -15,6 +17,21 @@ namespace AlroRia.Spreadsheet
 
 		public ColorSchemeIndex Index { get; private set; }
 		public double Tint { get; private set; }
+
+		/// <summary>
+		/// The scheme colour lightened towards white by a positive tint, darkened towards black
+		/// by a negative one.
+		/// </summary>
+		public override Color GetColor(ColorScheme scheme)
+		{
+			Color c = (scheme ?? ColorScheme.Office).GetColor((SchemeColorValue)(int)Index);
+			return Color.FromArgb(c.A, Tinted(c.R), Tinted(c.G), Tinted(c.B));
+		}
+
+		private byte Tinted(byte value)
+		{
+			return (byte)Math.Round(Tint < 0 ? value * (1 + Tint) : value + (255 - value) * Tint);
+		}
 
 		public override bool Equals(object obj)
 		{

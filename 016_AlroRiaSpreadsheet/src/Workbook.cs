@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using AlroRia.Core;
 using AlroRia.Drawing;
 using AlroRia.Spreadsheet.Collections;
 using AlroRia.Spreadsheet.Internals;
@@ -25,6 +26,8 @@ namespace AlroRia.Spreadsheet
 		private StyleSheet _styleSheet;
 		private CellStyle _normalStyle;
 		private SharedStrings _sharedStrings;
+		private UndoManager _undoManager;
+		private readonly ObservableCollection<TableDefinedName> _tableDefinedNames = new ObservableCollection<TableDefinedName>();
 		// While above 0, changes recompute nothing (loading).
 		private int _notificationsSuspended;
 
@@ -225,6 +228,165 @@ namespace AlroRia.Spreadsheet
 			return DateTime.FromOADate(d);
 		}
 
+		#region Undo
+
+		public UndoManager UndoManager
+		{
+			get { return _undoManager ?? (_undoManager = new UndoManager(this)); }
+		}
+
+		public bool UndoEnabled { get { return IsUndoEnabled; } }
+		public bool CanUndo { get { return _undoManager != null && _undoManager.UndoStack.Count > 0; } }
+		public bool CanRedo { get { return _undoManager != null && _undoManager.RedoStack.Count > 0; } }
+
+		/// <summary>
+		/// Undoes the last change, or the changes down to the given one.
+		/// </summary>
+		public void Undo(IUndoUnit upTo)
+		{
+			UndoManager.Undo(upTo);
+		}
+
+		public void Redo(IUndoUnit upTo)
+		{
+			UndoManager.Redo(upTo);
+		}
+
+		/// <summary>
+		/// The changes made until the scope is disposed are undone at once, under the given name.
+		/// </summary>
+		public UndoUnitScope CreateUndoScope(string name)
+		{
+			return new UndoUnitScope(UndoManager, name);
+		}
+
+		/// <summary>
+		/// Keeps a change for undo unless it is made while loading.
+		/// </summary>
+		internal void AddUndo(Action undo)
+		{
+			if (_notificationsSuspended > 0)
+				return;
+			if (_document != null)
+				_document.IsDirty = true;
+			if (IsUndoEnabled)
+				UndoManager.Add(new ActionUndoUnit(undo));
+		}
+
+		#endregion
+
+		#region Names
+
+		/// <summary>
+		/// Whether the name can be given to a new defined name of the worksheet: it starts with a
+		/// letter, an underscore or a backslash, holds letters, digits, dots and underscores, is no
+		/// cell label, and is not already defined for the same sheet.
+		/// </summary>
+		public bool IsValidName(string name, Worksheet worksheet)
+		{
+			if (string.IsNullOrEmpty(name) || !(char.IsLetter(name[0]) || name[0] == '_' || name[0] == '\\')
+				|| !name.All(c => char.IsLetterOrDigit(c) || c == '_' || c == '.' || c == '\\')
+				|| System.Text.RegularExpressions.Regex.IsMatch(name, @"^[A-Za-z]{1,3}\d+$"))
+				return false;
+			return !_definedNames.Any(n => string.Equals(n.Name, name, StringComparison.OrdinalIgnoreCase) && (n.Worksheet == null || n.Worksheet == worksheet));
+		}
+
+		public void AddDefinedName(DefinedName name)
+		{
+			_definedNames.Add(name);
+		}
+
+		/// <summary>
+		/// Defines a name of the workbook for a formula text such as "Sheet1!$A$1:$B$2".
+		/// </summary>
+		public DefinedName DefineName(string name, string formula)
+		{
+			var definedName = new DefinedName(this) { Name = name, Formula = formula };
+			_definedNames.Add(definedName);
+			return definedName;
+		}
+
+		public void RemoveDefinedName(string name)
+		{
+			foreach (DefinedName definedName in _definedNames.Where(n => n.Name == name).ToList())
+				_definedNames.Remove(definedName);
+		}
+
+		/// <summary>
+		/// The names of the tables of the workbook known to the server.
+		/// </summary>
+		public ObservableCollection<TableDefinedName> TableDefinedNames { get { return _tableDefinedNames; } }
+
+		/// <summary>
+		/// Raised when a table of data from the server is added to a sheet, with its kind of data.
+		/// </summary>
+		public event EventHandler<BigDataTableAddedEventArgs> BigDataTableAdded;
+
+		public void NotifyBigDataTableAdded(Table table, string kind)
+		{
+			var handler = BigDataTableAdded;
+			if (handler != null)
+				handler(this, new BigDataTableAddedEventArgs(table, kind));
+		}
+
+		#endregion
+
+		#region Sheets
+
+		public WorkbookProtection Protection { get; set; }
+
+		/// <summary>
+		/// Whether the protection of the workbook forbids adding, removing or moving sheets.
+		/// </summary>
+		public bool AreSheetsProtected
+		{
+			get { return Protection != null && Protection.LockStructure; }
+		}
+
+		/// <summary>
+		/// While true, the sheets are shown as printed pages.
+		/// </summary>
+		public bool InPreviewMode { get; set; }
+
+		public Worksheet InsertWorksheet(int index)
+		{
+			var worksheet = new Worksheet(this, GetAvailableName(1, "Sheet{0}"));
+			_sheets.Insert(index, worksheet);
+			return worksheet;
+		}
+
+		public Worksheet GetWorksheet(string name)
+		{
+			return _sheets[name] as Worksheet;
+		}
+
+		/// <summary>
+		/// The nearest visible sheet after the active one (step 1) or before it (step -1); the
+		/// active sheet when there is none.
+		/// </summary>
+		public Sheet GetNextVisibleSheet(int step)
+		{
+			int index = _sheets.IndexOf(_view.ActiveSheet);
+			for (int i = index + step; i >= 0 && i < _sheets.Count; i += step)
+				if (_sheets[i].IsVisible)
+					return _sheets[i];
+			return _view.ActiveSheet;
+		}
+
+		/// <summary>
+		/// Raised when a link of a cell to somewhere outside the workbook is followed.
+		/// </summary>
+		public event EventHandler<LinkNavigateEventArgs> CellLinkNavigate;
+
+		public void InvokeCellLinkNavigate(LinkNavigateEventArgs args)
+		{
+			var handler = CellLinkNavigate;
+			if (handler != null)
+				handler(this, args);
+		}
+
+		#endregion
+
 		internal bool IsAutomatic
 		{
 			get { return _calculationProperties.CalculationMode != CalculationMode.Manual && _notificationsSuspended == 0; }
@@ -236,6 +398,11 @@ namespace AlroRia.Spreadsheet
 				_formulaCells.Add(cell);
 			else
 				_formulaCells.Remove(cell);
+		}
+
+		internal IEnumerable<Cell> GetFormulaCells()
+		{
+			return _formulaCells;
 		}
 
 		internal void RemoveFormulaCells(Worksheet worksheet)

@@ -31,6 +31,8 @@ namespace AlroRia.Spreadsheet
 		private readonly RowGroup _rootRowGroup = new RowGroup(null, null, null);
 		private readonly ColumnGroup _rootColumnGroup = new ColumnGroup(null, null, null);
 		private WorksheetView _view;
+		private PageSetup _pageSetup;
+		private PageMargins _pageMargins;
 		// While above 0, cell changes do not recompute the formulas that read them (loading).
 		private int _notificationsSuspended;
 
@@ -161,7 +163,7 @@ namespace AlroRia.Spreadsheet
 
 		public WorksheetPane EnsurePane(PaneType type)
 		{
-			return GetPane(type) ?? (_panes[type] = new WorksheetPane(type));
+			return GetPane(type) ?? (_panes[type] = new WorksheetPane(this, type));
 		}
 
 		/// <summary>
@@ -204,6 +206,486 @@ namespace AlroRia.Spreadsheet
 		public IDisposable CreateWorksheetCellAddedEventDisabler()
 		{
 			return SuspendNotifications();
+		}
+
+		#endregion
+
+		#region Editing
+
+		/// <summary>
+		/// Whether the sheet is protected and its protection does not allow what the selector
+		/// picks (anything, without selector).
+		/// </summary>
+		public bool IsProtected(Func<SheetProtection, bool> allowed = null)
+		{
+			return Protection != null && Protection.Sheet && (allowed == null || !allowed(Protection));
+		}
+
+		public UndoUnitScope CreateUndoScope(string name)
+		{
+			return Workbook.CreateUndoScope(name);
+		}
+
+		public Cell GetNonVolatileCell(int row, int column)
+		{
+			return _cells.GetNonVolatileCell(new CellAddress(row, column));
+		}
+
+		public Range GetRange(RangeAddress address)
+		{
+			return Range.Create(this, address, true);
+		}
+
+		/// <summary>
+		/// Makes the cell the active cell and the selection of its worksheet.
+		/// </summary>
+		public static void SetActiveCell(Cell cell)
+		{
+			cell.Select();
+		}
+
+		/// <summary>
+		/// Inserts empty columns (rows) from the first index to the last, moving the following
+		/// ones, with their cells, right (down).
+		/// </summary>
+		public void InsertColumnRange(int first, int last)
+		{
+			_columns.Shift(first, last - first + 1);
+			Shift(new RangeAddress(new CellAddress(0, first), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), 0, last - first + 1);
+		}
+
+		public void InsertColumnRange(RangeAddress address)
+		{
+			InsertColumnRange(address.TopLeft.Column, address.BottomRight.Column);
+		}
+
+		public void InsertRowRange(int first, int last)
+		{
+			_rows.Shift(first, last - first + 1);
+			Shift(new RangeAddress(new CellAddress(first, 0), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), last - first + 1, 0);
+		}
+
+		public void InsertRowRange(RangeAddress address)
+		{
+			InsertRowRange(address.TopLeft.Row, address.BottomRight.Row);
+		}
+
+		/// <summary>
+		/// Inserts empty cells in place of the address, moving the cells beside them right
+		/// (LeftToRight) or down (RightToLeft); the selection becomes the new cells.
+		/// </summary>
+		public void InsertCellsRange(RangeAddress address, CellMoveOrientationHint hint, Range selection)
+		{
+			if (hint == CellMoveOrientationHint.LeftToRight)
+				Shift(new RangeAddress(address.TopLeft, new CellAddress(address.BottomRight.Row, CellAddress.MaxColumnIndex)), 0, address.ColumnSpan);
+			else
+				Shift(new RangeAddress(address.TopLeft, new CellAddress(CellAddress.MaxRowIndex, address.BottomRight.Column)), address.RowSpan, 0);
+			Selection = CellsRange.Create(this, address);
+		}
+
+		/// <summary>
+		/// Deletes the cells of the range, moving the cells beside them left (LeftToRight) or up
+		/// (RightToLeft).
+		/// </summary>
+		public void DeleteRange(Range range, CellMoveOrientationHint hint)
+		{
+			RangeAddress a = range.Address;
+			if (range is FullRange)
+			{
+				DeleteFullRange((FullRange)range);
+				return;
+			}
+			if (hint == CellMoveOrientationHint.LeftToRight)
+				Shift(new RangeAddress(new CellAddress(a.TopLeft.Row, a.BottomRight.Column + 1), new CellAddress(a.BottomRight.Row, CellAddress.MaxColumnIndex)), 0, -a.ColumnSpan);
+			else
+				Shift(new RangeAddress(new CellAddress(a.BottomRight.Row + 1, a.TopLeft.Column), new CellAddress(CellAddress.MaxRowIndex, a.BottomRight.Column)), -a.RowSpan, 0);
+		}
+
+		/// <summary>
+		/// Deletes whole rows or columns, moving the following ones up or left.
+		/// </summary>
+		public void DeleteFullRange(FullRange range)
+		{
+			RangeAddress a = range.Address;
+			if (range is FullRowRange)
+			{
+				_rows.Shift(a.TopLeft.Row, -a.RowSpan);
+				Shift(new RangeAddress(new CellAddress(a.BottomRight.Row + 1, 0), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), -a.RowSpan, 0);
+			}
+			else
+			{
+				_columns.Shift(a.TopLeft.Column, -a.ColumnSpan);
+				Shift(new RangeAddress(new CellAddress(0, a.BottomRight.Column + 1), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), 0, -a.ColumnSpan);
+			}
+		}
+
+		/// <summary>
+		/// Moves the cells of the block by the offset; the cells in the way (those the block
+		/// leaves behind when it moves back) are dropped. Insertions and deletions are not undone
+		/// cell by cell, so they empty the undo stacks.
+		/// </summary>
+		private void Shift(RangeAddress block, int rows, int columns)
+		{
+			var offset = new CellRelativeAddress(rows, columns);
+			_cells.Move(block, offset);
+			foreach (Cell cell in Workbook.GetFormulaCells())
+				cell.RefreshPrecedents();
+			_activeCell = null;
+			_selection = null;
+			if (Workbook.UndoManager.OpenScope == null)
+			{
+				Workbook.UndoManager.UndoStack.Clear();
+				Workbook.UndoManager.RedoStack.Clear();
+			}
+			OnLayoutChanged();
+		}
+
+		/// <summary>
+		/// Merges each range of the selection into one cell, which keeps the value of the top-left
+		/// cell.
+		/// </summary>
+		public void Merge(Range range)
+		{
+			foreach (SimpleRange r in range.GetSimpleRanges())
+				MergeCells(r.Address);
+		}
+
+		/// <summary>
+		/// Merges each row of the range apart.
+		/// </summary>
+		public void MergeAcross(Range range)
+		{
+			foreach (SimpleRange r in range.GetSimpleRanges())
+				for (int row = r.Address.TopLeft.Row; row <= r.Address.BottomRight.Row; row++)
+					MergeCells(new RangeAddress(new CellAddress(row, r.Address.TopLeft.Column), new CellAddress(row, r.Address.BottomRight.Column)));
+		}
+
+		public void Unmerge(Range range)
+		{
+			foreach (Cell cell in GetCells().Where(c => c.HasSpan && range.ContainsAddress(c.Address)).ToList())
+				cell.SetSpan(1, 1);
+			OnLayoutChanged();
+		}
+
+		private void MergeCells(RangeAddress address)
+		{
+			if (address.RowSpan == 1 && address.ColumnSpan == 1)
+				return;
+			foreach (Cell cell in GetCells().Where(c => address.Contains(c.Address) && c.Address != address.TopLeft && !c.IsEmpty).ToList())
+				cell.Value = null;
+			this[address.TopLeft].SetSpan(address.RowSpan, address.ColumnSpan);
+			OnLayoutChanged();
+		}
+
+		/// <summary>
+		/// Groups the rows (columns) from the first to the one before firstAfter, inside the
+		/// group that holds them.
+		/// </summary>
+		public void GroupRows(Row first, Row firstAfter)
+		{
+			new RowGroup(FindGroup(_rootRowGroup, first.Index, firstAfter.Index - 1), first, _rows[firstAfter.Index - 1]);
+			OnLayoutChanged();
+		}
+
+		public void GroupColumns(Column first, Column firstAfter)
+		{
+			new ColumnGroup(FindGroup(_rootColumnGroup, first.Index, firstAfter.Index - 1), first, _columns[firstAfter.Index - 1]);
+			OnLayoutChanged();
+		}
+
+		public void UngroupRows(Row first, Row firstAfter)
+		{
+			Ungroup(_rootRowGroup, first.Index, firstAfter.Index - 1);
+		}
+
+		public void UngroupColumns(Column first, Column firstAfter)
+		{
+			Ungroup(_rootColumnGroup, first.Index, firstAfter.Index - 1);
+		}
+
+		private static DimensionGroup FindGroup(DimensionGroup group, int first, int last)
+		{
+			DimensionGroup child = group.Children.FirstOrDefault(g => g.First.Index <= first && last <= g.Last.Index);
+			return child == null ? group : FindGroup(child, first, last);
+		}
+
+		/// <summary>
+		/// Removes the innermost group lying within the rows or columns; its groups go to its
+		/// parent.
+		/// </summary>
+		private void Ungroup(DimensionGroup root, int first, int last)
+		{
+			DimensionGroup group = FindGroup(root, first, last);
+			if (group == root)
+				group = root.Children.FirstOrDefault(g => first <= g.First.Index && g.Last.Index <= last);
+			if (group == null)
+				return;
+			int index = group.Parent.Children.IndexOf(group);
+			group.Parent.Children.RemoveAt(index);
+			foreach (DimensionGroup child in group.Children)
+				group.Parent.Children.Insert(index++, child);
+			OnLayoutChanged();
+		}
+
+		#endregion
+
+		#region Tables, rules, pasting
+
+		public Table AddTable(Range range, TableStyle style, string name, string comment, bool isPublic = false, bool isReadOnly = false,
+			bool allowsUpdate = true, bool allowsDelete = true, bool allowsInsert = true)
+		{
+			var table = new Table(range)
+			{
+				Id = Workbook.Sheets.OfType<Worksheet>().SelectMany(w => w.Tables).Select(t => t.Id).DefaultIfEmpty(0).Max() + 1,
+				Name = name, Comment = comment, Style = style,
+				IsPublic = isPublic, IsReadOnly = isReadOnly, AllowsUpdate = allowsUpdate, AllowsDelete = allowsDelete, AllowsInsert = allowsInsert,
+			};
+			_tables.Add(table);
+			OnCellBordersOrBackgroundChanged();
+			return table;
+		}
+
+		public void RemoveTable(Table table)
+		{
+			_tables.Remove(table);
+			OnCellBordersOrBackgroundChanged();
+		}
+
+		/// <summary>
+		/// Adds the rule to the conditional formatting of the range, which is made when missing.
+		/// </summary>
+		public void ApplyFormattingRule(ConditionalFormattingRule rule, Range range)
+		{
+			ConditionalFormatting formatting = _conditionalFormatting.FirstOrDefault(f => f.Range.Address.Equals(range.Address) && f.Range.Surface == range.Surface);
+			if (formatting == null)
+			{
+				formatting = new ConditionalFormatting { Range = range };
+				_conditionalFormatting.Add(formatting);
+			}
+			if (rule is StandardConditionalFormattingRule)
+				((StandardConditionalFormattingRule)rule).Bind(range.TopLeftCell);
+			formatting.Rules.Add(rule);
+			OnCellBordersOrBackgroundChanged();
+		}
+
+		/// <summary>
+		/// Removes the conditional formatting of the sheet, or that touching the range.
+		/// </summary>
+		public void ClearRules(Range range = null)
+		{
+			_conditionalFormatting.RemoveAll(f => range == null || Range.Intersects(f.Range, range));
+			OnCellBordersOrBackgroundChanged();
+		}
+
+		/// <summary>
+		/// Pastes the copied cells onto the selection, repeated as many times as they fit in it.
+		/// </summary>
+		public void Paste(Range source, PasteInfo info)
+		{
+			RangeAddress s = source.Address, target = Selection.Address;
+			int rows = info.Transpose ? s.ColumnSpan : s.RowSpan, columns = info.Transpose ? s.RowSpan : s.ColumnSpan;
+			int timesDown = target.RowSpan % rows == 0 ? target.RowSpan / rows : 1;
+			int timesAcross = target.ColumnSpan % columns == 0 ? target.ColumnSpan / columns : 1;
+			var sources = source.GetAllCells().Select(c => new KeyValuePair<CellRelativeAddress, Cell>(c.Address - s.TopLeft, c)).ToList();
+			using (CreateUndoScope("Paste"))
+				for (int down = 0; down < timesDown; down++)
+					for (int across = 0; across < timesAcross; across++)
+						foreach (var pair in sources)
+						{
+							var offset = info.Transpose ? new CellRelativeAddress(pair.Key.Column, pair.Key.Row) : pair.Key;
+							info.Function.Apply(pair.Value, this[target.TopLeft + new CellRelativeAddress(down * rows + offset.Row, across * columns + offset.Column)]);
+						}
+		}
+
+		/// <summary>
+		/// Takes the cells, sizes and tables of another worksheet, as a copy of a sheet does.
+		/// </summary>
+		public void CopyFrom(Worksheet other, PasteInfo info)
+		{
+			foreach (Cell cell in other.GetCells().ToList())
+				info.Function.Apply(cell, this[cell.Address]);
+			foreach (Row row in other.Rows.Where(r => r.IsCustom))
+			{
+				_rows[row.Index].Height = row.Height;
+				_rows[row.Index].IsVisible = row.IsVisible;
+			}
+			foreach (Column column in other.Columns.Where(c => c.IsCustom))
+			{
+				_columns[column.Index].CharacterWidth = column.CharacterWidth;
+				_columns[column.Index].IsVisible = column.IsVisible;
+			}
+			foreach (Table table in other.Tables)
+				AddTable(table.Range.Projected(this, new CellRelativeAddress(0, 0)), table.Style, table.Name + "_" + Name, table.Comment,
+					table.IsPublic, table.IsReadOnly, table.AllowsUpdate, table.AllowsDelete, table.AllowsInsert);
+		}
+
+		/// <summary>
+		/// The cells below the cell to fill down to: as far as the column on its left, or else on
+		/// its right, holds values; null when neither does.
+		/// </summary>
+		public Range GetAutoIncrementRange(Cell cell)
+		{
+			foreach (int column in new[] { cell.Address.Column - 1, cell.Address.Column + 1 })
+			{
+				if (column < 0)
+					continue;
+				int row = cell.Address.Row;
+				while (row < CellAddress.MaxRowIndex && !IsEmptyAt(row + 1, column))
+					row++;
+				if (row > cell.Address.Row)
+					return CellsRange.Create(this, new RangeAddress(cell.Address, new CellAddress(row, cell.Address.Column)));
+			}
+			return null;
+		}
+
+		private bool IsEmptyAt(int row, int column)
+		{
+			Cell cell = GetNonVolatileCell(row, column);
+			return cell == null || cell.IsEmpty;
+		}
+
+		#endregion
+
+		#region Layout, panes, printing
+
+		private readonly List<SparkLineGroup> _sparkLineGroups = new List<SparkLineGroup>();
+
+		public IList<SparkLineGroup> SparkLineGroups { get { return _sparkLineGroups; } }
+
+		public WorksheetProperties Properties { get; set; }
+
+		public WorksheetProperties EnsureProperties()
+		{
+			return Properties ?? (Properties = new WorksheetProperties());
+		}
+
+		public PageSetup PageSetup
+		{
+			get { return _pageSetup ?? (_pageSetup = new PageSetup()); }
+		}
+
+		public PageMargins PageMargins
+		{
+			get { return _pageMargins ?? (_pageMargins = new PageMargins()); }
+			set { _pageMargins = value; }
+		}
+
+		/// <summary>
+		/// The texts of the printed pages; null for none.
+		/// </summary>
+		public HeaderFooter HeaderFooter { get; set; }
+
+		/// <summary>
+		/// Raised when row or column sizes, visibility, merges or the rows and columns themselves
+		/// change.
+		/// </summary>
+		public event EventHandler LayoutChanged;
+
+		/// <summary>
+		/// Raised when the borders or fills shown may have changed.
+		/// </summary>
+		public event EventHandler CellBordersOrBackgroundChanged;
+
+		internal void OnLayoutChanged()
+		{
+			if (NotificationsSuspended)
+				return;
+			foreach (WorksheetPane pane in _panes.Values)
+				pane.Refresh();
+			_rows.OnLayoutChanged();
+			_columns.OnLayoutChanged();
+			var handler = LayoutChanged;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
+		internal void OnCellBordersOrBackgroundChanged()
+		{
+			var handler = CellBordersOrBackgroundChanged;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// The pane that receives the keyboard.
+		/// </summary>
+		public WorksheetPane ActivePane
+		{
+			get { return View.Pane == null ? EnsurePane(PaneType.TopLeft) : GetPane(View.Pane.ActivePane) ?? EnsurePane(PaneType.TopLeft); }
+		}
+
+		/// <summary>
+		/// The pane the scroll bars move: the bottom-right one of those there are.
+		/// </summary>
+		public WorksheetPane ScrollPane
+		{
+			get { return BottomRightPane ?? BottomLeftPane ?? TopRightPane ?? EnsurePane(PaneType.TopLeft); }
+		}
+
+		/// <summary>
+		/// The pane showing the cell: with frozen panes, after the rows and columns frozen.
+		/// </summary>
+		public WorksheetPane GetPaneFor(Cell cell)
+		{
+			Pane pane = View.Pane;
+			if (pane == null || pane.State != PaneState.Frozen)
+				return ActivePane;
+			bool below = pane.YSplit > 0 && cell.Address.Row >= pane.YSplit;
+			bool right = pane.XSplit > 0 && cell.Address.Column >= pane.XSplit;
+			PaneType type = below ? (right ? PaneType.BottomRight : PaneType.BottomLeft) : (right ? PaneType.TopRight : PaneType.TopLeft);
+			return GetPane(type) ?? ActivePane;
+		}
+
+		/// <summary>
+		/// Keeps the given number of rows and columns in view (none for null); neither removes the
+		/// division of the window.
+		/// </summary>
+		public void FreezePanes(int? rows, int? columns)
+		{
+			Divide(rows, columns, PaneState.Frozen);
+		}
+
+		/// <summary>
+		/// Divides the window before the given row and column (none for null); neither removes the
+		/// division.
+		/// </summary>
+		public void SplitPanes(int? row, int? column)
+		{
+			Divide(row, column, PaneState.Split);
+		}
+
+		private void Divide(int? rows, int? columns, PaneState state)
+		{
+			WorksheetPane topLeft = EnsurePane(PaneType.TopLeft);
+			foreach (PaneType type in new[] { PaneType.TopRight, PaneType.BottomLeft, PaneType.BottomRight })
+				_panes.Remove(type);
+			if (!rows.HasValue && !columns.HasValue)
+			{
+				View.Pane = null;
+				OnLayoutChanged();
+				return;
+			}
+			int r = rows ?? 0, c = columns ?? 0;
+			View.Pane = new Pane
+			{
+				State = state, XSplit = c, YSplit = r, TopLeftCell = new CellAddress(topLeft.Top + r, topLeft.Left + c),
+				ActivePane = rows.HasValue ? (columns.HasValue ? PaneType.BottomRight : PaneType.BottomLeft) : PaneType.TopRight,
+			};
+			if (columns.HasValue)
+			{
+				WorksheetPane topRight = EnsurePane(PaneType.TopRight);
+				topRight.Top = topLeft.Top;
+				topRight.Left = topLeft.Left + c;
+			}
+			if (rows.HasValue)
+				EnsurePane(PaneType.BottomLeft).Top = topLeft.Top + r;
+			if (rows.HasValue && columns.HasValue)
+			{
+				WorksheetPane bottomRight = EnsurePane(PaneType.BottomRight);
+				bottomRight.Top = topLeft.Top + r;
+				bottomRight.Left = topLeft.Left + c;
+			}
+			OnLayoutChanged();
 		}
 
 		#endregion

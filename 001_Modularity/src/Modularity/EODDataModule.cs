@@ -115,7 +115,7 @@ namespace Modularity
 
                     if (eodQueryTimeInterval.end != null)
                     {
-                        mappedQuery.TimeIntervals[indexTimeLine].begin = eodQueryTimeInterval.end.Value;
+                        mappedQuery.TimeIntervals[indexTimeLine].end = eodQueryTimeInterval.end.Value;
                     }
 
                     indexTimeLine++;

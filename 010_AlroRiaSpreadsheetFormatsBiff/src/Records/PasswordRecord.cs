@@ -11,8 +11,11 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		{
 		}
 
-		public PasswordRecord(ushort? passwordHash)
-			: base(passwordHash ?? 0)
+		/// <summary>
+		/// The hash as the engine keeps it: four hexadecimal digits.
+		/// </summary>
+		public PasswordRecord(string passwordHash)
+			: base(ushort.Parse(passwordHash, System.Globalization.NumberStyles.HexNumber))
 		{
 		}
 
@@ -24,7 +27,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		void IWorksheetLevelRecord.Apply(BiffReaderWorksheetContext context)
 		{
 			if (Value != 0)
-				context.Worksheet.EnsureProtection().PasswordHash = Value;
+				context.Worksheet.EnsureProtection().PasswordHash = Value.ToString("X4");
 		}
 	}
 }

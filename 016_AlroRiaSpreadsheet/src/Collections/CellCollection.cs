@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using AlroRia.Spreadsheet.Extensibility;
 
 namespace AlroRia.Spreadsheet.Collections
 {
@@ -31,6 +32,37 @@ namespace AlroRia.Spreadsheet.Collections
 		/// <summary>
 		/// The cells kept so far, whether or not they hold anything.
 		/// </summary>
+		/// <summary>
+		/// Moves the cells of the block by the offset, replacing the cells where they arrive;
+		/// the cells of the block moved out of the sheet are dropped.
+		/// </summary>
+		internal void Move(RangeAddress block, CellRelativeAddress offset)
+		{
+			var moved = _cells.Values.Where(c => block.Contains(c.Address)).ToList();
+			foreach (Cell cell in moved)
+				_cells.Remove(cell.Address);
+			var target = new RangeAddress(block.TopLeft + offset, block.BottomRight + offset);
+			foreach (Cell cell in _cells.Values.Where(c => target.Contains(c.Address)).ToList())
+				Drop(cell);
+			foreach (Cell cell in moved)
+			{
+				CellAddress address = cell.Address + offset;
+				if (address.Row < 0 || address.Column < 0 || address.Row > CellAddress.MaxRowIndex || address.Column > CellAddress.MaxColumnIndex)
+				{
+					_worksheet.Workbook.SetFormulaCell(cell, false);
+					continue;
+				}
+				cell.MoveTo(address);
+				_cells[address] = cell;
+			}
+		}
+
+		private void Drop(Cell cell)
+		{
+			_cells.Remove(cell.Address);
+			_worksheet.Workbook.SetFormulaCell(cell, false);
+		}
+
 		public ICollection<Cell> NonVolatileCells
 		{
 			get { return _cells.Values; }

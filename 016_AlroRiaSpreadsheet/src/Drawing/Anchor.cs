@@ -1,3 +1,6 @@
+using System;
+using System.Windows.Controls;
+
 namespace AlroRia.Spreadsheet.Drawing
 {
 	/// <summary>
@@ -28,5 +31,59 @@ namespace AlroRia.Spreadsheet.Drawing
 
 		public virtual double ActualWidth { get; set; }
 		public virtual double ActualHeight { get; set; }
+
+		/// <summary>
+		/// How the drawing behaves with the sheet; null for the default.
+		/// </summary>
+		public ClientData ClientData { get; set; }
+
+		/// <summary>
+		/// Moves the drawing by the given amounts, keeping its size.
+		/// </summary>
+		public void Drag(double horizontalChange, double verticalChange)
+		{
+			double width = ActualWidth, height = ActualHeight;
+			MoveTo(Worksheet.Columns[Cell.Column].Offset + ColumnOffset + horizontalChange, Worksheet.Rows[Cell.Row].Offset + RowOffset + verticalChange);
+			ActualWidth = width;
+			ActualHeight = height;
+		}
+
+		/// <summary>
+		/// Moves one side of the drawing by the amount, the opposite side staying.
+		/// </summary>
+		public void DragSide(double amount, Dock side)
+		{
+			switch (side)
+			{
+				case Dock.Left:
+					double width = ActualWidth;
+					MoveTo(Worksheet.Columns[Cell.Column].Offset + ColumnOffset + amount, Worksheet.Rows[Cell.Row].Offset + RowOffset);
+					ActualWidth = Math.Max(0, width - amount);
+					break;
+				case Dock.Top:
+					double height = ActualHeight;
+					MoveTo(Worksheet.Columns[Cell.Column].Offset + ColumnOffset, Worksheet.Rows[Cell.Row].Offset + RowOffset + amount);
+					ActualHeight = Math.Max(0, height - amount);
+					break;
+				case Dock.Right:
+					ActualWidth = Math.Max(0, ActualWidth + amount);
+					break;
+				default:
+					ActualHeight = Math.Max(0, ActualHeight + amount);
+					break;
+			}
+		}
+
+		/// <summary>
+		/// Puts the top-left corner at a point of the sheet; the size follows the anchoring.
+		/// </summary>
+		private void MoveTo(double x, double y)
+		{
+			int column = Worksheet.Columns.GetIndexForOffset(Math.Max(0, x));
+			int row = Worksheet.Rows.GetIndexForOffset(Math.Max(0, y));
+			Cell = new CellAddress(row, column);
+			ColumnOffset = Math.Max(0, x) - Worksheet.Columns.GetOffset(column);
+			RowOffset = Math.Max(0, y) - Worksheet.Rows.GetOffset(row);
+		}
 	}
 }

@@ -14,6 +14,8 @@ namespace AlroRia.Spreadsheet.Drawing
 		/// </summary>
 		public object Element { get; private set; }
 
+		public AlroRia.Graphics.AnchorFrameType FrameType { get; set; } = AlroRia.Graphics.AnchorFrameType.TwoCell;
+
 		public static XamlElement FromPicture(Picture picture, object element)
 		{
 			return new XamlElement { Picture = picture, Element = element };

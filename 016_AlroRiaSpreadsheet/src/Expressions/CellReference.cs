@@ -1,3 +1,5 @@
+using AlroRia.Spreadsheet.Extensibility;
+
 namespace AlroRia.Spreadsheet.Expressions
 {
 	/// <summary>
@@ -31,6 +33,35 @@ namespace AlroRia.Spreadsheet.Expressions
 		/// <summary>
 		/// "$A$1", "B3" ...
 		/// </summary>
+		public CellAddress Address { get { return Cell.Address; } }
+		public string Label { get { return GetText(null); } }
+
+		/// <summary>
+		/// The label as the formula shows it; references carry no names here.
+		/// </summary>
+		public string NameOrlabel { get { return Label; } }
+
+		/// <summary>
+		/// The reference to the cell so far away, with the same locks.
+		/// </summary>
+		public CellReference Offset(CellRelativeAddress offset)
+		{
+			return new DynamicCellReference((RowReference)Row.OffsetDim(offset), (ColumnReference)Column.OffsetDim(offset));
+		}
+
+		/// <summary>
+		/// The next form of the reference in the order $A$1, A$1, $A1, A1, as F4 steps through
+		/// them.
+		/// </summary>
+		public CellReference ToggleLock()
+		{
+			bool row = Row.IsAbsolute, column = Column.IsAbsolute;
+			bool newRow = column ? row : !row;
+			bool newColumn = !column;
+			Cell cell = Cell;
+			return new DynamicCellReference(new AnchoredRowReference(cell.Row, newRow), new AnchoredColumnReference(cell.Column, newColumn));
+		}
+
 		internal string GetText(Cell context)
 		{
 			return Column.GetText(context) + Row.GetText(context);

@@ -5,5 +5,7 @@ namespace AlroRia.Spreadsheet.Expressions
 	/// </summary>
 	public abstract class CellsRangeReference : RangeReference
 	{
+		public abstract CellReference TopLeft { get; }
+		public abstract CellReference BottomRight { get; }
 	}
 }

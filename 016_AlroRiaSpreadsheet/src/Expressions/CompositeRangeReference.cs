@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using AlroRia.Spreadsheet.Extensibility;
 
 namespace AlroRia.Spreadsheet.Expressions
 {
@@ -18,6 +19,11 @@ namespace AlroRia.Spreadsheet.Expressions
 		public IList<RangeReference> References { get { return _references.AsReadOnly(); } }
 
 		public override Worksheet Worksheet { get { return _references[0].Worksheet; } }
+
+		public override RangeReference Offset(CellRelativeAddress offset)
+		{
+			return new CompositeRangeReference(_references.Select(r => r.Offset(offset)));
+		}
 
 		public override Range GetRange(Cell context)
 		{

@@ -1,3 +1,5 @@
+using AlroRia.Spreadsheet.Extensibility;
+
 namespace AlroRia.Spreadsheet.Expressions
 {
 	/// <summary>
@@ -22,6 +24,18 @@ namespace AlroRia.Spreadsheet.Expressions
 		/// reference does not depend on its cell).
 		/// </summary>
 		public abstract T GetDimension(Cell context);
+
+		/// <summary>
+		/// The row or column referred to, from no particular cell.
+		/// </summary>
+		public T Anchor { get { return GetDimension(null); } }
+
+		public string Label { get { return GetText(null); } }
+
+		/// <summary>
+		/// The reference to the row or column so far away, absolute or not as this one.
+		/// </summary>
+		public abstract DimensionReference<T, TOther> OffsetDim(CellRelativeAddress offset);
 
 		internal string GetText(Cell context)
 		{

@@ -1,3 +1,5 @@
+using AlroRia.Spreadsheet.Extensibility;
+
 namespace AlroRia.Spreadsheet.Expressions
 {
 	public class FullColumnRangeReference : FullRangeReference<Column, Row>
@@ -5,6 +7,11 @@ namespace AlroRia.Spreadsheet.Expressions
 		public FullColumnRangeReference(DimensionReference<Column, Row> first, DimensionReference<Column, Row> last)
 			: base(first, last)
 		{
+		}
+
+		public override RangeReference Offset(CellRelativeAddress offset)
+		{
+			return new FullColumnRangeReference(First.OffsetDim(offset), Last.OffsetDim(offset));
 		}
 
 		public override Range GetRange(Cell context)

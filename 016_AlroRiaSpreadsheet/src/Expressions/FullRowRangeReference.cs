@@ -1,3 +1,5 @@
+using AlroRia.Spreadsheet.Extensibility;
+
 namespace AlroRia.Spreadsheet.Expressions
 {
 	public class FullRowRangeReference : FullRangeReference<Row, Column>
@@ -5,6 +7,11 @@ namespace AlroRia.Spreadsheet.Expressions
 		public FullRowRangeReference(DimensionReference<Row, Column> first, DimensionReference<Row, Column> last)
 			: base(first, last)
 		{
+		}
+
+		public override RangeReference Offset(CellRelativeAddress offset)
+		{
+			return new FullRowRangeReference(First.OffsetDim(offset), Last.OffsetDim(offset));
 		}
 
 		public override Range GetRange(Cell context)

@@ -1,3 +1,5 @@
+using AlroRia.Spreadsheet.Extensibility;
+
 namespace AlroRia.Spreadsheet.Expressions
 {
 	/// <summary>
@@ -13,6 +15,14 @@ namespace AlroRia.Spreadsheet.Expressions
 
 		public CellReference First { get; private set; }
 		public CellReference Last { get; private set; }
+
+		public override CellReference TopLeft { get { return First; } }
+		public override CellReference BottomRight { get { return Last; } }
+
+		public override RangeReference Offset(CellRelativeAddress offset)
+		{
+			return new MultiCellsRangeReference(First.Offset(offset), Last.Offset(offset));
+		}
 
 		public override Worksheet Worksheet { get { return First.Worksheet; } }
 

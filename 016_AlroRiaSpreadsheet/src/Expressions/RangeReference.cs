@@ -1,3 +1,5 @@
+using AlroRia.Spreadsheet.Extensibility;
+
 namespace AlroRia.Spreadsheet.Expressions
 {
 	/// <summary>
@@ -15,5 +17,12 @@ namespace AlroRia.Spreadsheet.Expressions
 		public Range Range { get { return GetRange(null); } }
 
 		internal abstract string GetText(Cell context);
+
+		public string Label { get { return GetText(null); } }
+
+		/// <summary>
+		/// The reference to the same shape so far away.
+		/// </summary>
+		public abstract RangeReference Offset(CellRelativeAddress offset);
 	}
 }

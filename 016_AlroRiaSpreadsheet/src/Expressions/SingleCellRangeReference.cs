@@ -1,3 +1,5 @@
+using AlroRia.Spreadsheet.Extensibility;
+
 namespace AlroRia.Spreadsheet.Expressions
 {
 	public class SingleCellRangeReference : CellsRangeReference
@@ -8,6 +10,14 @@ namespace AlroRia.Spreadsheet.Expressions
 		}
 
 		public CellReference CellReference { get; private set; }
+
+		public override CellReference TopLeft { get { return CellReference; } }
+		public override CellReference BottomRight { get { return CellReference; } }
+
+		public override RangeReference Offset(CellRelativeAddress offset)
+		{
+			return new SingleCellRangeReference(CellReference.Offset(offset));
+		}
 
 		public override Worksheet Worksheet { get { return CellReference.Worksheet; } }
 

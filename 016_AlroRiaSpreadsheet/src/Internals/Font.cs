@@ -46,6 +46,16 @@ namespace AlroRia.Spreadsheet.Internals
 
 		public bool IsFrozen { get { return _isFrozen; } }
 
+		/// <summary>
+		/// A copy that can be changed.
+		/// </summary>
+		public Font Clone()
+		{
+			var font = (Font)MemberwiseClone();
+			font._isFrozen = false;
+			return font;
+		}
+
 		public void Freeze()
 		{
 			_isFrozen = true;

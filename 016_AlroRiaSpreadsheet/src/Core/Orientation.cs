@@ -1,0 +1,8 @@
+namespace AlroRia.Core
+{
+	public enum Orientation
+	{
+		Portrait,
+		Landscape,
+	}
+}

@@ -1,0 +1,35 @@
+namespace AlroRia.Spreadsheet.Internals
+{
+	/// <summary>
+	/// What a cell holds, taken aside to be put into another cell: value or formula, formatting,
+	/// comment and link.
+	/// </summary>
+	internal class CellContent
+	{
+		private readonly object _value;
+		private readonly string _formula;
+		private readonly CellFormattingRecord _record;
+		private readonly Comment _comment;
+		private readonly Hyperlink _hyperlink;
+
+		public CellContent(Cell cell)
+		{
+			_formula = cell.Formula;
+			_value = _formula == null ? cell.Value : null;
+			_record = cell.FormattingRecord;
+			_comment = cell.Comment;
+			_hyperlink = cell.Hyperlink;
+		}
+
+		public void ApplyTo(Cell cell)
+		{
+			if (_formula != null)
+				cell.Formula = _formula;
+			else
+				cell.Value = _value;
+			cell.SetFormattingRecordSafe(_record);
+			cell.Comment = _comment;
+			cell.Hyperlink = _hyperlink;
+		}
+	}
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Linq;
+
+namespace AlroRia.Spreadsheet
+{
+	/// <summary>
+	/// What pasting copies from a cell to another: its value, its formula, its formatting (with
+	/// or without borders), its comment and link.
+	/// </summary>
+	public class RangeFunction
+	{
+		[Flags]
+		internal enum Parts
+		{
+			Value = 1,
+			Formula = 2,
+			Format = 4,
+			Borders = 8,
+			Extras = 16,
+			All = Value | Formula | Format | Borders | Extras,
+		}
+
+		private readonly Parts _parts;
+
+		internal RangeFunction(Parts parts)
+		{
+			_parts = parts;
+			TableFunction = new TableFunction((parts & Parts.All) == Parts.All);
+		}
+
+		/// <summary>
+		/// What becomes of the tables of the copied cells.
+		/// </summary>
+		public TableFunction TableFunction { get; private set; }
+
+		private bool Has(Parts part)
+		{
+			return (_parts & part) != 0;
+		}
+
+		/// <summary>
+		/// Copies into the target what the function takes from the source.
+		/// </summary>
+		public void Apply(Cell source, Cell target)
+		{
+			if (Has(Parts.Formula) && source.Formula != null)
+				target.Formula = source.Formula;
+			else if (Has(Parts.Value) || Has(Parts.Formula))
+				target.Value = source.Value;
+			if (Has(Parts.Format))
+			{
+				CellFormattingRecord record = source.FormattingRecord;
+				if (!Has(Parts.Borders) && (record != null || target.FormattingRecord != null))
+				{
+					var copy = new CellFormattingRecord();
+					if (record != null)
+						copy.CopyFrom(record);
+					copy.Borders = target.FormattingRecord != null ? target.FormattingRecord.Borders : null;
+					record = copy;
+				}
+				target.SetFormattingRecordSafe(record);
+			}
+			if (Has(Parts.Extras))
+			{
+				target.Comment = source.Comment;
+				target.Hyperlink = source.Hyperlink;
+			}
+		}
+
+		/// <summary>
+		/// Removes from the cell what the function copies, as cutting does.
+		/// </summary>
+		public void ClearCell(Cell cell)
+		{
+			if (Has(Parts.Value) || Has(Parts.Formula))
+				cell.Value = null;
+			if (Has(Parts.Format))
+				cell.SetFormattingRecordSafe(null);
+			if (Has(Parts.Extras))
+			{
+				cell.Comment = null;
+				cell.Hyperlink = null;
+			}
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace AlroRia.Spreadsheet
+{
+	public enum RowOrColumn
+	{
+		Row,
+		Column,
+	}
+}

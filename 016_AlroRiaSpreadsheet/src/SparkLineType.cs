@@ -1,0 +1,9 @@
+namespace AlroRia.Spreadsheet
+{
+	public enum SparkLineType
+	{
+		Line,
+		Column,
+		Stacked,
+	}
+}

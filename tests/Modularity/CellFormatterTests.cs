@@ -1,0 +1,20 @@
+using AlroRia.Spreadsheet;
+using Xunit;
+
+namespace AlroRia.Tests
+{
+	public class CellFormatterTests
+	{
+		// ApplyDateFormat reads AlroRia.Core's formats, whose clauses hold WPF colours: not under Mono.
+		[Fact]
+		public void NumberTextBecomesANumberAndOtherTextLeavesTheCell()
+		{
+			Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+			CellFormatter.TrySetDouble(sheet[0, 0], 12.5.ToString());
+			Assert.Equal(12.5, sheet[0, 0].Value);
+			sheet[1, 0].Value = "x";
+			CellFormatter.TrySetDouble(sheet[1, 0], "n/a");
+			Assert.Equal("x", sheet[1, 0].Value);
+		}
+	}
+}
