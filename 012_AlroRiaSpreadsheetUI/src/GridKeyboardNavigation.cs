@@ -278,7 +278,7 @@ namespace AlroRia.Spreadsheet.UI
                     // Inside a multi-cell selection, Tab cycles the active cell within the
                     // selection and leaves the selection itself unchanged. Otherwise Tab is just a
                     // move one cell to the right.
-                    if (ws.Selection != null && ws.Selection.Surface != Surface.InnerUsedBorders)
+                    if (ws.Selection != null && ws.Selection.Surface != 1)
                     {
                         // If there is no active cell yet, cycling starts from the selection's
                         // first cell.
@@ -300,7 +300,7 @@ namespace AlroRia.Spreadsheet.UI
                 (sender, args) =>
                 {
                     Worksheet ws = getWorksheet(sender);
-                    if (ws.Selection != null && ws.Selection.Surface != Surface.InnerUsedBorders)
+                    if (ws.Selection != null && ws.Selection.Surface != 1)
                     {
                         ws.ActiveCell = ws.Selection.GetNextCell(ws.ActiveCell, CellNavigationDirection.RightToLeft);
                     }

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using AlroRia.Spreadsheet.UI.Properties;
 using AlroRia.Spreadsheet.UI.ViewModels;
+using AlroRia.UI;
 using AlroRia.UI.Interfaces;
 
 

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Editors;
 using AlroRia.Spreadsheet.UI.ViewModels;
+using AlroRia.UI;
 using AlroRia.UI.Interfaces;
 
 namespace AlroRia.Spreadsheet.UI

@@ -18,6 +18,7 @@ namespace AlroRia.Spreadsheet.UI
 	public delegate void MouseContainerEventHandler(object sender, MouseContainerEventArgs args);
 	#endregion
 	#region.Routed Event Args."
+#if false // stands twice: RangeChangedEventArgs.cs is the copy built
 	/// <summary>
 	/// Range and ActiveCell are public fields. They hold what the raiser passed in, not the
 	/// worksheet's resulting values.
@@ -40,6 +41,7 @@ namespace AlroRia.Spreadsheet.UI
 	}
 
 
+#endif
 	#endregion
 	/// <summary>
 	/// Holds the attached properties and routed events that spreadsheet views share. Most

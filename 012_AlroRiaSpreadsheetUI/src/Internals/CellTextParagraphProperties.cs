@@ -91,5 +91,16 @@ namespace AlroRia.Spreadsheet.UI.Internals
                 return 0;
             }
         }
+
+        /// <summary>
+        /// Cell text has no list marker.
+        /// </summary>
+        public override TextMarkerProperties TextMarkerProperties
+        {
+            get
+            {
+                return null;
+            }
+        }
     }
 }

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Media;
 using AlroRia.Core;
 using AlroRia.Drawing;
+using Geometry = System.Windows.Media.Geometry;
 using System.Linq;
 
 using AlroRia.Spreadsheet.UI.Properties;

@@ -1,0 +1,4 @@
+namespace AlroRia.Spreadsheet.UI
+{
+	public delegate void DragSideDeltaEventHandler(object sender, DragSideDeltaEventArgs args);
+}

@@ -1,0 +1,50 @@
+namespace AlroRia.Spreadsheet.UI
+{
+	/// <summary>
+	/// The themed brushes and window parts that SpreadsheetUIResourceKey keys.
+	/// </summary>
+	internal enum SpreadsheetUIResourceId
+	{
+		ApplicationMenu,
+		ColumnBackground,
+		ColumnBorderBrush,
+		ColumnFullSelectedBackground,
+		ColumnHoverBackground,
+		ColumnLightBorderBrush,
+		ColumnSelectedBackground,
+		ColumnSelectedBorderBrush,
+		ColumnSelectedHoverBackground,
+		DefaultSheetTabsContextMenu,
+		DefaultWorksheetCellsContextMenu,
+		DefaultWorksheetColumnsContextMenu,
+		DefaultWorksheetRowsContextMenu,
+		FormulaBackground,
+		FormulaBorderBrush,
+		GridLineBrush,
+		GroupBackground,
+		GroupLightBackground,
+		QuickAccessToolbar,
+		RowBackground,
+		RowBorderBrush,
+		RowFullSelectedBackground,
+		RowHoverBackground,
+		RowLightBorderBrush,
+		RowSelectedBackground,
+		RowSelectedBorderBrush,
+		RowSelectedHoverBackground,
+		SelectionBackground,
+		SheetBackground,
+		SheetTabBackground,
+		SheetTabBorderBrush,
+		SheetTabSelectedBackground,
+		SheetTabsContextMenu,
+		StatusBar,
+		WorksheetButtonBrush1,
+		WorksheetButtonBrush2,
+		WorksheetButtonBrush3,
+		WorksheetButtonBrush4,
+		WorksheetCellsContextMenu,
+		WorksheetColumnsContextMenu,
+		WorksheetRowsContextMenu,
+	}
+}
