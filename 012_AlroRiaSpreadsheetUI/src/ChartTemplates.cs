@@ -278,7 +278,7 @@ namespace AlroRia.Spreadsheet.UI
             // Standard comes last here so that the first three entries match
             // GetBarGroupingsNoStandard.
             yield return BarGrouping.Stacked;
-            yield return BarGrouping.Stacked100;
+            yield return BarGrouping.PercentStacked;
             yield return BarGrouping.Clustered;
             yield return BarGrouping.Standard;
         }
@@ -292,7 +292,7 @@ namespace AlroRia.Spreadsheet.UI
         private static IEnumerable<BarGrouping> GetBarGroupingsNoStandard()
         {
             yield return BarGrouping.Stacked;
-            yield return BarGrouping.Stacked100;
+            yield return BarGrouping.PercentStacked;
             yield return BarGrouping.Clustered;
         }
 
@@ -308,7 +308,7 @@ namespace AlroRia.Spreadsheet.UI
             // clustered option.
             yield return Grouping.Standard;
             yield return Grouping.Stacked;
-            yield return Grouping.Stacked100;
+            yield return Grouping.PercentStacked;
         }
     }
 }

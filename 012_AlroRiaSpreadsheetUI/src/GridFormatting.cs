@@ -8,17 +8,11 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using AlroRia.Drawing;
 using AlroRia.UI;
-using AlroRia.UI.Dialogs;
 
-using Microsoft.Windows.Data;
 using AlroRia.Spreadsheet.UI.Internals;
-using AlroRia.Windows.Data.Snapshotting;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.Internals;
 using AlroRia.Spreadsheet.UI.Internals.Resources;
-using AlroRia.Windows;
-using AlroRia.Internals;
-using AlroRia.Spreadsheet.Windows;
 using AlroRia.Spreadsheet.Expressions;
 using AlroRia.Drawing.UI;
 using GenericGridControl.Model;

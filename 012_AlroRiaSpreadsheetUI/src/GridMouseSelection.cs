@@ -76,7 +76,7 @@ namespace AlroRia.Spreadsheet.UI {
                 // create range
                 SpreadsheetElement.SetCurrentRangeForRoot(sender, activeRange, anchor);
 
-                var sheetView = SpreadsheetElement.GetWorksheetPane(sender);
+                var sheetView = SpreadsheetElement.GetWorksheetPane((DependencyObject)sender);
                 sheetView.EnsureVisible(cellAddress);
 
                 // The selection has changed, so any cell editing still open is ended without
@@ -93,7 +93,7 @@ namespace AlroRia.Spreadsheet.UI {
                 return;
 
             {
-                var view = SpreadsheetElement.GetWorksheetPane(sender);
+                var view = SpreadsheetElement.GetWorksheetPane((DependencyObject)sender);
                 view.Activate();
             }
 

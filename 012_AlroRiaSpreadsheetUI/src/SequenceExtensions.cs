@@ -10,6 +10,14 @@ namespace AlroRia.Spreadsheet.UI
 	internal static class SequenceExtensions
 	{
 		/// <summary>
+		/// The largest number, or the default for an empty sequence.
+		/// </summary>
+		public static int Max(this IEnumerable<int> items, int defaultValue)
+		{
+			return items.DefaultIfEmpty(defaultValue).Max();
+		}
+
+		/// <summary>
 		/// Each item with the next one: 0, 5, 9 gives (0, 5), (5, 9).
 		/// </summary>
 		public static IEnumerable<Pair<T, T>> GetNeighbors<T>(this IEnumerable<T> items)

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using AlroRia.Drawing;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.UI.Internals;
-using AlroRia.UI.Common;
 using AlroRia.Spreadsheet.UI.Internals.Resources;
 using System.Windows.Media.TextFormatting;
 

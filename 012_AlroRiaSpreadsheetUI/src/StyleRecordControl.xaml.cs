@@ -2,7 +2,6 @@
 
 using System.Windows.Controls;
 using System.Windows;
-using AlroRia.Spreadsheet.Formats.Biff;
 using AlroRia.Drawing;
 
 #endregion

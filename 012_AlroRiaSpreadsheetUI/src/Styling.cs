@@ -1,5 +1,6 @@
 using System.Linq; 
 using System.Windows; 
+using AlroRia.UI;
 
 namespace AlroRia.Spreadsheet.UI
 {

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using AlroRia.UI.Interfaces;
+using AlroRia.UI;
 
 namespace AlroRia.Spreadsheet.UI
 {

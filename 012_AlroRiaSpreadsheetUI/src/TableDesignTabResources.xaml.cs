@@ -12,7 +12,6 @@ using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Data;
-using AlroRia.UI.Common;
 
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.Extensibility;

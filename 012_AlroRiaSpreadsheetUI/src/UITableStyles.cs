@@ -1,7 +1,6 @@
 using System.Collections.Generic; 
 using System.Windows; 
 using AlroRia.Spreadsheet.UI.Internals;
-using AlroRia.UI.Common; 
 using AlroRia.Drawing;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.UI.Internals.Resources;

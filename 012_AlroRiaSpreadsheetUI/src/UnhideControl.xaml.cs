@@ -1,6 +1,7 @@
 using System.Windows.Controls;
 using DevExpress.Xpf.Docking;
 using System.Windows;
+using AlroRia.UI;
 
 namespace AlroRia.Spreadsheet.UI
 {

@@ -492,9 +492,9 @@ namespace AlroRia.Spreadsheet.UI
                 switch (Orientation)
                 {
                     case SlicerOrientation.Vertical:
-                        return Range.GetColumnRanges(Spreadsheet.Extensibility.RangeType.Copmosite);
+                        return Range.GetColumnRanges(Spreadsheet.Extensibility.RangeType.Dynamic);
                     case SlicerOrientation.Horizontal:
-                        return Range.GetRowRanges(Spreadsheet.Extensibility.RangeType.Copmosite);
+                        return Range.GetRowRanges(Spreadsheet.Extensibility.RangeType.Dynamic);
                     default:
                         throw new NotSupportedException();
                 }
@@ -531,7 +531,7 @@ namespace AlroRia.Spreadsheet.UI
 
                 // A non-empty cell that is not a double counts as text. Empty cells count as
                 // numeric.
-                Func<Cell, bool> nonNumeric = c => c.Value != null && !(c.Value is double);
+                System.Func<Cell, bool> nonNumeric = c => c.Value != null && !(c.Value is double);
                 bool firstRangeIsCategory = false;
 
                 // A category slice needs at least one other slice to hold values. A single slice

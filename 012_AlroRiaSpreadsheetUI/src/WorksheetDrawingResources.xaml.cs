@@ -1,8 +1,6 @@
 using AlroRia.Chart;
-using AlroRia.Data;
 using AlroRia.Drawing;
 using AlroRia.Spreadsheet.Drawing;
-using AlroRia.Spreadsheet.UI.CustomObjects;
 using AlroRia.Spreadsheet.UI.Internals;
 using AlroRia.UI;
 using System.Windows;

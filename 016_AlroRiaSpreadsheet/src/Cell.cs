@@ -311,6 +311,14 @@ namespace AlroRia.Spreadsheet
 			get { return _formattingRecord != null ? _formattingRecord.Borders : null; }
 		}
 
+		/// <summary>
+		/// The borders drawn for the cell: its own, since conditional formats are not evaluated here.
+		/// </summary>
+		public Borders ActualBorders
+		{
+			get { return Borders; }
+		}
+
 		public UnderlineType FontUnderline
 		{
 			get { return _formattingRecord != null && _formattingRecord.Font != null ? _formattingRecord.Font.Underline : UnderlineType.None; }
@@ -332,6 +340,98 @@ namespace AlroRia.Spreadsheet
 					return HorizontalCellAlignment.Right;
 				return value is bool || value is Error ? HorizontalCellAlignment.Center : HorizontalCellAlignment.Left;
 			}
+		}
+
+		/// <summary>
+		/// How the text is aligned where it is drawn, from the alignment shown.
+		/// </summary>
+		public System.Windows.TextAlignment TextAlignment
+		{
+			get
+			{
+				switch (ActualHorizontalAlignment)
+				{
+					case HorizontalCellAlignment.Right: return System.Windows.TextAlignment.Right;
+					case HorizontalCellAlignment.Center:
+					case HorizontalCellAlignment.CenterContinuous: return System.Windows.TextAlignment.Center;
+					case HorizontalCellAlignment.Justify:
+					case HorizontalCellAlignment.Distributed: return System.Windows.TextAlignment.Justify;
+					default: return System.Windows.TextAlignment.Left;
+				}
+			}
+		}
+
+		public VerticalCellAlignment VerticalAlignment
+		{
+			get { return _formattingRecord != null ? _formattingRecord.VerticalAlignment : VerticalCellAlignment.Bottom; }
+		}
+
+		public System.Windows.TextWrapping TextWrapping
+		{
+			get { return _formattingRecord != null ? _formattingRecord.TextWrapping : System.Windows.TextWrapping.NoWrap; }
+		}
+
+		public int Indentation
+		{
+			get { return _formattingRecord != null ? _formattingRecord.Indentation : 0; }
+		}
+
+		/// <summary>
+		/// Whether the text may run over the empty cells beside it: only unwrapped text does;
+		/// numbers too wide for the cell show as #### instead.
+		/// </summary>
+		public bool CanOverflow
+		{
+			get { return Value is string && TextWrapping == System.Windows.TextWrapping.NoWrap; }
+		}
+
+		/// <summary>
+		/// The colour of the text: the font's, else the one set for the cell, else automatic (black).
+		/// </summary>
+		public SpreadsheetColor ActualForeground
+		{
+			get
+			{
+				Font font = _formattingRecord != null ? _formattingRecord.Font : null;
+				return (font != null ? font.Foreground : null) ?? (_formattingRecord != null ? _formattingRecord.Foreground : null) ?? new AutomaticColor(true);
+			}
+		}
+
+		/// <summary>
+		/// The font size in pixels (1/96 inch); the font's points, 10 without a font.
+		/// </summary>
+		public double ActualFontSizeInPixel
+		{
+			get { return (_formattingRecord != null && _formattingRecord.Font != null ? _formattingRecord.Font.Size : 10) * 96 / 72; }
+		}
+
+		/// <summary>
+		/// The typeface of the text: the font's family, else the cell's, else the theme's body
+		/// font, else Calibri.
+		/// </summary>
+		public System.Windows.Media.Typeface Typeface
+		{
+			get
+			{
+				Font font = _formattingRecord != null ? _formattingRecord.Font : null;
+				var family = (font != null ? font.FontFamily : null) ?? (_formattingRecord != null ? _formattingRecord.FontFamily : null)
+					?? (Workbook.Theme != null ? Workbook.Theme.FontScheme.MinorFont.Latin : null) ?? new System.Windows.Media.FontFamily("Calibri");
+				return new System.Windows.Media.Typeface(family, font != null ? font.FontStyle : System.Windows.FontStyles.Normal,
+					font != null ? font.FontWeight : System.Windows.FontWeights.Normal, System.Windows.FontStretches.Normal);
+			}
+		}
+
+		/// <summary>
+		/// The rows, and the columns, that the cell spans.
+		/// </summary>
+		public IEnumerable<Row> GetRows()
+		{
+			return Enumerable.Range(_address.Row, _rowSpan).Select(i => _worksheet.Rows[i]);
+		}
+
+		public IEnumerable<Column> GetColumns()
+		{
+			return Enumerable.Range(_address.Column, _columnSpan).Select(i => _worksheet.Columns[i]);
 		}
 
 		/// <summary>

@@ -62,6 +62,11 @@ namespace AlroRia.Spreadsheet
 			return new CellAddress(address.Row + offset.Row, address.Column + offset.Column);
 		}
 
+		public static CellAddress operator -(CellAddress address, CellRelativeAddress offset)
+		{
+			return new CellAddress(address.Row - offset.Row, address.Column - offset.Column);
+		}
+
 		public static CellRelativeAddress operator -(CellAddress a, CellAddress b)
 		{
 			return new CellRelativeAddress(a.Row - b.Row, a.Column - b.Column);

@@ -50,6 +50,14 @@ namespace AlroRia.Spreadsheet
 		/// <summary>
 		/// The width in pixels.
 		/// </summary>
+		/// <summary>
+		/// The width in characters, the sheet's default when none is set.
+		/// </summary>
+		public double ActualCharacterWidth
+		{
+			get { return _characterWidth ?? Worksheet.DefaultCharacterWidth; }
+		}
+
 		public double Width
 		{
 			get { return ActualWidth; }

@@ -24,5 +24,10 @@ namespace AlroRia.Spreadsheet
 		IEnumerable<Row> GetRows();
 		IEnumerable<Column> GetColumns();
 		IEnumerable<Cell> GetCells();
+
+		/// <summary>
+		/// Whether the cell lies in the part shown.
+		/// </summary>
+		bool Contains(Cell cell);
 	}
 }

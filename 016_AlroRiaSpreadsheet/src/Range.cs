@@ -87,6 +87,28 @@ namespace AlroRia.Spreadsheet
 			return cell.Worksheet == Worksheet && ContainsAddress(cell.Address);
 		}
 
+		public bool Contains(CellAddress address)
+		{
+			return ContainsAddress(address);
+		}
+
+		/// <summary>
+		/// Whether every area of the other range lies within one area of this range.
+		/// </summary>
+		public bool Contains(Range range)
+		{
+			return range.Worksheet == Worksheet && range.GetSimpleRanges().All(r => GetSimpleRanges()
+				.Any(s => s.Address.Contains(r.Address.TopLeft) && s.Address.Contains(r.Address.BottomRight)));
+		}
+
+		/// <summary>
+		/// Whether the whole column is in the range.
+		/// </summary>
+		public bool Contains(Column column)
+		{
+			return column.Worksheet == Worksheet && ContainsColumn(column);
+		}
+
 		public bool ContainsAddress(CellAddress address)
 		{
 			return GetSimpleRanges().Any(r => r.Address.Contains(address));
@@ -176,6 +198,14 @@ namespace AlroRia.Spreadsheet
 
 		public bool IsFullRow { get { return Address.IsFullRow; } }
 		public bool IsFullColumn { get { return Address.IsFullColumn; } }
+
+		/// <summary>
+		/// The cells of both ranges, as one range of the areas of a then those of b.
+		/// </summary>
+		public static Range Union(Range a, Range b)
+		{
+			return new CompositeRange(a.GetSimpleRanges().Concat(b.GetSimpleRanges()));
+		}
 
 		public static bool Intersects(Range a, Range b)
 		{

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
@@ -11,6 +13,14 @@ namespace AlroRia.Spreadsheet
 		}
 
 		public string Name { get; private set; }
+
+		/// <summary>
+		/// The formats of the parts of a table (header row, stripes...); the built-in styles
+		/// start with none.
+		/// </summary>
+		public IList<TableStyleElement> Elements { get { return _elements; } }
+
+		private readonly List<TableStyleElement> _elements = new List<TableStyleElement>();
 
 		public override string ToString()
 		{

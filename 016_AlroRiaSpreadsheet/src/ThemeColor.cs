@@ -15,6 +15,14 @@ namespace AlroRia.Spreadsheet
 			Tint = tint;
 		}
 
+		/// <summary>
+		/// No tint (null) is the plain scheme colour.
+		/// </summary>
+		public ThemeColor(ColorSchemeIndex index, double? tint)
+			: this(index, tint ?? 0)
+		{
+		}
+
 		public ColorSchemeIndex Index { get; private set; }
 		public double Tint { get; private set; }
 

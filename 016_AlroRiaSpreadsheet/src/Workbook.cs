@@ -70,6 +70,14 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public Theme Theme { get; set; }
 
+		/// <summary>
+		/// The theme's colours; null without a theme.
+		/// </summary>
+		public AlroRia.Drawing.ColorScheme ColorScheme
+		{
+			get { return Theme != null ? Theme.ColorScheme : null; }
+		}
+
 		public StyleSheet StyleSheet
 		{
 			get { return _styleSheet ?? (_styleSheet = new StyleSheet()); }

@@ -237,6 +237,14 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
+		/// The range that an A1 reference text names; null when it names none.
+		/// </summary>
+		public Range GetRange(string reference)
+		{
+			return GetRange(reference, true) as Range;
+		}
+
+		/// <summary>
 		/// Makes the cell the active cell and the selection of its worksheet.
 		/// </summary>
 		public static void SetActiveCell(Cell cell)

@@ -80,17 +80,14 @@ namespace AlroRia.Spreadsheet
 		public ObservableCollection<Column> Columns { get { return _columns; } }
 
 		/// <summary>
-		/// The cells shown.
+		/// The cells shown, following the pane as it scrolls.
 		/// </summary>
-		public RangeAddress Window
+		public CellsWindow Window
 		{
-			get
-			{
-				int bottom = _rows.Count > 0 ? _rows[_rows.Count - 1].Index : _top;
-				int right = _columns.Count > 0 ? _columns[_columns.Count - 1].Index : _left;
-				return new RangeAddress(new CellAddress(_top, _left), new CellAddress(bottom, right));
-			}
+			get { return _window ?? (_window = new CellsWindow(this)); }
 		}
+
+		private CellsWindow _window;
 
 		double? IWorksheetFragment.DesiredWidth { get { return null; } }
 		double? IWorksheetFragment.DesiredHeight { get { return null; } }
@@ -100,8 +97,7 @@ namespace AlroRia.Spreadsheet
 
 		public IEnumerable<Cell> GetCells()
 		{
-			RangeAddress window = Window;
-			return _worksheet.GetCells().Where(c => window.Contains(c.Address));
+			return Window.GetCells();
 		}
 
 		public bool Contains(Cell cell)

@@ -40,6 +40,14 @@ namespace AlroRia.Core.Serialization
             _namespaceUri = namespaceUri;
         }
 
+        /// <summary>
+        /// Reads a document whose elements are in no namespace.
+        /// </summary>
+        public ReadContext(XmlReader reader, PackagePart part = null)
+            : this(reader, part, null)
+        {
+        }
+
         ReadContext(ReadContext parent, string namespaceUri, bool inheritData, bool enterElement)
         {
             _parent = parent;

@@ -35,6 +35,20 @@ namespace AlroRia.Core.Serialization
             _isOpenXml = ns == null || ns.IsOpenXml;
         }
 
+        /// <summary>
+        /// Starts a document's root element, ended when the context is disposed; the namespaces
+        /// given are declared on it.
+        /// </summary>
+        public WriteContext(XmlName name, XmlNamespace ns, PackagePart part, XmlWriter writer, params XmlNamespace[] namespaces)
+            : this(writer, ns, part)
+        {
+            StartElement(NamespaceOf(name), name.LocalName);
+            _ownsElement = true;
+            if (namespaces != null)
+                foreach (var n in namespaces)
+                    DeclareNamespace(n);
+        }
+
         WriteContext(WriteContext parent, XmlNamespace ns, bool ownsElement, bool isOpenXml)
             : this(parent._writer, ns, parent._part)
         {

@@ -3,7 +3,6 @@ using System.Windows;
 using AlroRia.Core;
 using AlroRia.Drawing;
 using AlroRia.Spreadsheet.UI.Properties;
-using AlroRia.Spreadsheet.Properties;
 
 namespace AlroRia.Spreadsheet.UI.Internals
 {

@@ -3,13 +3,11 @@ using System.Linq;
 using System.Text;
 using System.Diagnostics.Contracts;
 using System.Windows;
-using AlroRia.Windows;
 using AlroRia.Spreadsheet.Parsing;
 using AlroRia.Spreadsheet.Expressions;
 
 namespace AlroRia.Spreadsheet.UI.Internals
 {
-	using Spreadsheets;
 	/// <summary>
 	/// A formula token that refers either to one cell or to a cell range; at least one of the two
 	/// references is set, and most members read the range first.

@@ -5,7 +5,6 @@ using AlroRia.Spreadsheet.Parsing;
 namespace AlroRia.Spreadsheet.UI.Internals
 {
 	using AlroRia.UI;
-	using Spreadsheets;
 	/// <summary>
 	/// Whole-column formula reference; the anchor column is the left edge, or the column the
 	/// reference was built from.

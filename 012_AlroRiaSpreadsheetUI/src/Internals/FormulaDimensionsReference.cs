@@ -3,11 +3,9 @@ using System.Diagnostics.Contracts;
 using AlroRia.Spreadsheet.Expressions;
 using AlroRia.Spreadsheet.Parsing;
 using System.Windows;
-using AlroRia.Windows;
 
 namespace AlroRia.Spreadsheet.UI.Internals
 {
-	using Spreadsheets;
 	/// <summary>
 	/// A formula element which can address entire rows or columns.
 	/// </summary>

@@ -1,4 +1,3 @@
-using AlroRia.Spreadsheet.Text;
 
 namespace AlroRia.Spreadsheet.UI.Internals
 {

@@ -8,7 +8,6 @@ using Geometry = System.Windows.Media.Geometry;
 using System.Linq;
 
 using AlroRia.Spreadsheet.UI.Properties;
-using AlroRia.Spreadsheet.Properties;
 using System.Diagnostics.Contracts;
 using System.Windows.Controls;
 using AlroRia.Spreadsheet.UI;

@@ -7,6 +7,7 @@ namespace AlroRia.UI.Internals
     {
         public const string Exit = "Exit";
         public const string Options = "Options";
+        public const string Insert = "Insert";
         public const string CheckSpelling = "Spelling";
         public const string SetForeground = "Font Color";
         public const string SetBackground = "Fill Color";

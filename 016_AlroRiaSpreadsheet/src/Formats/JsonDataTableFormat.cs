@@ -17,6 +17,35 @@ namespace AlroRia.Spreadsheet.Formats
     {
         readonly object[,] _values;
 
+        /// <summary>
+        /// A sheet table: its header row gives the field ids and the rows below it the values, a
+        /// number in a date-formatted cell as a DateTime.
+        /// </summary>
+        public JsonDataTableFormat(Table table)
+            : this(table.Name, table.Comment, HeaderTexts(table.Range), CellValues(table.RangeWithoutHeader))
+        {
+        }
+
+        static IList<string> HeaderTexts(Range range)
+        {
+            RangeAddress a = range.Address;
+            return Enumerable.Range(a.TopLeft.Column, a.ColumnSpan).Select(col => Convert.ToString(range.Worksheet[a.TopLeft.Row, col].Value)).ToList();
+        }
+
+        static object[,] CellValues(Range range)
+        {
+            RangeAddress a = range.Address;
+            var values = new object[a.RowSpan, a.ColumnSpan];
+            for (int row = 0; row < a.RowSpan; row++)
+                for (int col = 0; col < a.ColumnSpan; col++)
+                {
+                    Cell cell = range.Worksheet[a.TopLeft.Row + row, a.TopLeft.Column + col];
+                    bool isDate = cell.Value is double && cell.Format != null && cell.Format.Category == AlroRia.Core.FormatCategory.Date;
+                    values[row, col] = isDate ? DateTime.FromOADate((double)cell.Value) : cell.Value;
+                }
+            return values;
+        }
+
         /// <param name="fieldIds">The header text of each column.</param>
         /// <param name="values">The data rows, without the header row, one array column per field.</param>
         public JsonDataTableFormat(string tableName, string tableComment, IList<string> fieldIds, object[,] values)

@@ -37,6 +37,15 @@ namespace AlroRia.Spreadsheet.Internals
 		/// <summary>
 		/// A font of the family changed by the initializer, then frozen.
 		/// </summary>
+		/// <summary>
+		/// A font of the default family set up by the initializer, then frozen.
+		/// </summary>
+		public Font(Action<Font> initializer)
+		{
+			initializer(this);
+			Freeze();
+		}
+
 		public Font(FontFamily fontFamily, Action<Font> initializer)
 			: this(fontFamily)
 		{

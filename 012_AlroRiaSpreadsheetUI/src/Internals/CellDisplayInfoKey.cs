@@ -1,0 +1,27 @@
+namespace AlroRia.Spreadsheet.UI.Internals
+{
+	/// <summary>
+	/// Identifies how one cell is displayed: the cell and the colour mode it is drawn in.
+	/// </summary>
+	internal struct CellDisplayInfoKey
+	{
+		public CellDisplayInfoKey(Cell cell, ColorMode mode)
+		{
+			Cell = cell;
+			Mode = mode;
+		}
+
+		public Cell Cell { get; private set; }
+		public ColorMode Mode { get; private set; }
+
+		public override bool Equals(object obj)
+		{
+			return obj is CellDisplayInfoKey && ((CellDisplayInfoKey)obj).Cell == Cell && ((CellDisplayInfoKey)obj).Mode == Mode;
+		}
+
+		public override int GetHashCode()
+		{
+			return (Cell != null ? Cell.GetHashCode() : 0) ^ (int)Mode;
+		}
+	}
+}

@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml;
+using AlroRia.Core;
+using AlroRia.Spreadsheet;
+using AlroRia.Spreadsheet.UI;
+using Xunit;
+
+namespace AlroRia.Tests
+{
+	public class ViewHelperTests
+	{
+		private static Worksheet NewSheet()
+		{
+			return new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+		}
+
+		private static Range Cells(Worksheet sheet, int row, int column, int rows, int columns)
+		{
+			return CellsRange.Create(sheet, new RangeAddress(new CellAddress(row, column), new CellAddress(row + rows - 1, column + columns - 1)));
+		}
+
+		[Fact]
+		public void PasteTargetIsTheCopySizeAtOneCellOrARepeatingSelection()
+		{
+			Worksheet sheet = NewSheet();
+			Range copied = Cells(sheet, 0, 0, 2, 3);
+			Assert.Equal(Cells(sheet, 4, 1, 2, 3).Address, PasteManager.GetPasteTarget(copied, Cells(sheet, 4, 1, 1, 1)).Address);
+			Range twice = Cells(sheet, 10, 0, 4, 6);
+			Assert.Equal(twice.Address, PasteManager.GetPasteTarget(copied, twice).Address);
+			Assert.Throws<ApplicationException>(() => PasteManager.GetPasteTarget(copied, Cells(sheet, 10, 0, 3, 3)));
+		}
+
+		[Fact]
+		public void TableLayoutPicksTheCoveringElementOfHighestPrecedence()
+		{
+			var style = new TableStyle("Test");
+			Func<TableStyleElementType, TableStyleElement> add = type =>
+			{
+				var e = new TableStyleElement(type, new DifferentialStyleRecord { Background = new PatternFill(PatternType.Solid) });
+				style.Elements.Add(e);
+				return e;
+			};
+			var whole = add(TableStyleElementType.WholeTable);
+			var header = add(TableStyleElementType.HeaderRow);
+			var stripe = add(TableStyleElementType.FirstRowStripe);
+			var firstColumn = add(TableStyleElementType.FirstColumn);
+			style.Elements.Add(new TableStyleElement(TableStyleElementType.TotalRow, new DifferentialStyleRecord()));
+			var info = new TableLayoutInfo(style, new RangeAddress(new CellAddress(0, 0), new CellAddress(4, 4)), true, true, 1, 1, true, true);
+			Func<int, int, TableStyleElement> at = (r, c) => info.GetElementFor(new CellAddress(r, c), d => d.Background != null);
+			Assert.Same(header, at(0, 0));
+			Assert.Same(firstColumn, at(1, 0));
+			Assert.Same(stripe, at(1, 2));
+			Assert.Same(whole, at(2, 2));
+			// The total row's format has no background, so the test passes over it.
+			Assert.Same(whole, at(4, 2));
+			Assert.Null(at(5, 2));
+		}
+
+		[Fact]
+		public void PaperSizeIsInPixelsAndTurnsForLandscape()
+		{
+			Assert.Equal(new System.Windows.Size(816, 1056), PaperSizeToSizeConverter.GetSize(PaperSize.Letter, Orientation.Portrait));
+			var a4 = PaperSizeToSizeConverter.GetSize(PaperSize.A4, Orientation.Landscape);
+			Assert.Equal(1122.5, a4.Width, 1);
+			Assert.Equal(793.7, a4.Height, 1);
+		}
+
+		[Fact]
+		public void RecentDocumentsAreSavedAndReadBackNewestFirst()
+		{
+			var manager = RecentlyUsedDocumentManager.Retrieved;
+			manager.Documents.Clear();
+			manager.Documents.Add(new RecentlyUsedDocument(@"C:\old.xls") { Date = new DateTime(2020, 1, 1) });
+			manager.Documents.Add(new RecentlyUsedDocument(@"C:\new.xls") { Date = new DateTime(2021, 1, 1) });
+			var xml = new StringBuilder();
+			using (var writer = XmlWriter.Create(xml))
+				manager.WriteXml(writer);
+
+			var read = RecentlyUsedDocumentManager.Retrieved;
+			using (var reader = XmlReader.Create(new StringReader(xml.ToString())))
+				read.ReadXml(reader);
+			Assert.Equal(new[] { @"C:\new.xls", @"C:\old.xls" }, read.Documents.Select(d => d.FullName));
+			Assert.Equal(new DateTime(2020, 1, 1), read.Documents[1].Date);
+		}
+
+		[Fact]
+		public void PaneWindowFollowsScrollingAndHoldsTheCellsShown()
+		{
+			Worksheet sheet = NewSheet();
+			sheet[0, 0].Value = 1d;
+			sheet[5, 0].Value = 2d;
+			WorksheetPane pane = sheet.ActivePane;
+			foreach (var row in Enumerable.Range(0, 3))
+				pane.Rows.Add(sheet.Rows[row]);
+			pane.Columns.Add(sheet.Columns[0]);
+			Assert.Equal(new[] { sheet[0, 0] }, pane.Window.GetCells());
+
+			int changes = 0;
+			pane.Window.Changed += (s, e) => changes++;
+			pane.Top = 4;
+			pane.Rows.Clear();
+			foreach (var row in Enumerable.Range(4, 3))
+				pane.Rows.Add(sheet.Rows[row]);
+			Assert.True(changes >= 4);
+			Assert.Equal(new[] { sheet[5, 0] }, pane.GetCells());
+		}
+	}
+}
