@@ -15,6 +15,32 @@ namespace AlroRia.Spreadsheet.UI {
 	/// Represents a panel that lays out the cells of a worksheet.
 	/// </summary>
 	public sealed class WorksheetGrid : Panel {
+		/// <summary>
+		/// Each Grid part binds its commands and input handlers to the grid it serves.
+		/// </summary>
+		public WorksheetGrid() {
+			GridSelection.EnableCommands(this);
+			GridMouseSelection.EnableCommands(this);
+			GridKeyboardNavigation.EnableCommands(this);
+			GridEditing.EnableCommands(this);
+			GridFormulaEditing.EnableCommands(this);
+			GridFormatting.EnableCommands(this);
+			GridBorders.EnableCommands(this);
+			GridClipboard.EnableCommands(this);
+			GridUndoRedo.EnableCommands(this);
+			GridCalculations.EnableCommands(this);
+			GridComments.EnableCommands(this);
+			GridConditionalFormatting.EnableCommands(this);
+			GridFiltering.EnableCommands(this);
+			GridGetData.EnableCommands(this);
+			GridGrouping.EnableCommands(this);
+			GridPageSetup.EnableCommands(this);
+			GridPanes.EnableCommands(this);
+			GridProtection.EnableCommands(this);
+			GridValidation.EnableCommands(this);
+			WorksheetCharting.EnableCommands(this);
+		}
+
 		public static readonly DependencyProperty ColumnsProperty =
 			DependencyProperty.Register("Columns", typeof(ColumnCollection), typeof(WorksheetGrid),
 		                            new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsArrange, OnColumnsChanged));

@@ -18,11 +18,12 @@ namespace AlroRia.Spreadsheet.Formats
         readonly object[,] _values;
 
         /// <summary>
-        /// A sheet table: its header row gives the field ids and the rows below it the values, a
-        /// number in a date-formatted cell as a DateTime.
+        /// A sheet table under the name and comment its module gives: the header row gives the
+        /// field ids and the rows below it the values, a number in a date-formatted cell as a
+        /// DateTime.
         /// </summary>
-        public JsonDataTableFormat(Table table)
-            : this(table.Name, table.Comment, HeaderTexts(table.Range), CellValues(table.RangeWithoutHeader))
+        public JsonDataTableFormat(Table table, string tableName, string tableComment)
+            : this(tableName, tableComment, HeaderTexts(table.Range), CellValues(table.RangeWithoutHeader))
         {
         }
 
