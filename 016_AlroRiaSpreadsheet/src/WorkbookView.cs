@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Linq;
 
 namespace AlroRia.Spreadsheet
@@ -5,7 +6,7 @@ namespace AlroRia.Spreadsheet
 	/// <summary>
 	/// What the workbook shows: its active sheet.
 	/// </summary>
-	public class WorkbookView
+	public class WorkbookView : INotifyPropertyChanged
 	{
 		private readonly Workbook _workbook;
 		private Sheet _activeSheet;
@@ -26,7 +27,18 @@ namespace AlroRia.Spreadsheet
 					return _activeSheet;
 				return _workbook.Sheets.FirstOrDefault();
 			}
-			set { _activeSheet = value; }
+			set
+			{
+				_activeSheet = value;
+				var handler = PropertyChanged;
+				if (handler != null)
+					handler(this, new PropertyChangedEventArgs("ActiveSheet"));
+			}
 		}
+
+		/// <summary>
+		/// Raised when the active sheet is set, so the views showing it follow.
+		/// </summary>
+		public event PropertyChangedEventHandler PropertyChanged;
 	}
 }

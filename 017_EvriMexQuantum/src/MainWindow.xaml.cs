@@ -12,8 +12,8 @@ namespace EvriMex.Quantum
     /// <summary>
     /// The main window: the ribbon and status bar of a spreadsheet window over a new document,
     /// the login and register dialogs, and the two data modules with the grids they fill from the
-    /// sheet table under the active cell and copy back into the sheet. The worksheet grid holds the
-    /// sheet's commands.
+    /// sheet table under the active cell and copy back into the sheet. The workbook view shows the
+    /// document's workbook; its worksheet grid holds the sheet's commands.
     /// </summary>
     public partial class MainWindow
     {
@@ -28,10 +28,7 @@ namespace EvriMex.Quantum
             SpreadsheetElement.SetWorkbook(this, _document.Workbook);
             Worksheet worksheet = _document.Workbook.GetActiveWorksheet();
             SpreadsheetElement.SetWorksheet(this, worksheet);
-            // The grid takes the ribbon's commands on the sheet while it has the focus.
-            grid.Rows = worksheet.Rows;
-            grid.Columns = worksheet.Columns;
-            grid.Focus();
+            workbook.Content = _document.Workbook;
             bigDataGrid.Tag = _bigData;
             eodGrid.Tag = _eod;
         }

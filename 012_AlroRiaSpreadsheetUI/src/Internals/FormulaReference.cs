@@ -29,6 +29,12 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		public abstract bool IsFullColumn { get; }
 
 		/// <summary>
+		/// Row and column of the top-left cell, where the frame is placed on the grid.
+		/// </summary>
+		public int Row { get { return AsRangeAddress().TopLeft.Row; } }
+		public int Column { get { return AsRangeAddress().TopLeft.Column; } }
+
+		/// <summary>
 		/// The reference without its sheet, such as A1 or $B$2:C4.
 		/// </summary>
 		protected abstract string Label { get; }
