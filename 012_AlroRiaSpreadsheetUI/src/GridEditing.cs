@@ -336,6 +336,7 @@ namespace AlroRia.Spreadsheet.UI
 				return;
 
 			var child = (ContentPresenter)VisualTreeHelper.GetChild(tag, 0);
+			((UIElement)child.ContentTemplate.FindName("editedCellTB", child)).Focus();
 		}
 
 		/// <summary>

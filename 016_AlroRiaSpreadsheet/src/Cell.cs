@@ -75,9 +75,15 @@ namespace AlroRia.Spreadsheet
 			get { return _comment; }
 			set
 			{
+				if (_comment != null)
+					_worksheet.Comments.Remove(_comment);
 				_comment = value;
 				if (value != null)
+				{
 					value.Cell = this;
+					_worksheet.Comments.Add(value);
+				}
+				_worksheet.OnCellContentChanged();
 			}
 		}
 		public Hyperlink Hyperlink { get; set; }
@@ -108,6 +114,7 @@ namespace AlroRia.Spreadsheet
 			CellFormattingRecord old = _formattingRecord;
 			Workbook.AddUndo(() => SetFormattingRecordSafe(old));
 			_formattingRecord = record == null ? null : Workbook.StyleSheet.LookupNewCellFormattingRecord(record);
+			_worksheet.OnCellBordersOrBackgroundChanged();
 		}
 
 		/// <summary>
@@ -560,6 +567,7 @@ namespace AlroRia.Spreadsheet
 		{
 			if (Workbook.IsAutomatic && !_worksheet.NotificationsSuspended)
 				Workbook.Recalculate(Workbook.GetDependents(new[] { this }));
+			_worksheet.OnCellContentChanged();
 		}
 
 		#region ICell

@@ -594,6 +594,16 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public event EventHandler CellBordersOrBackgroundChanged;
 
+		/// <summary>
+		/// The comments of the cells, in the order they were given.
+		/// </summary>
+		public System.Collections.ObjectModel.ObservableCollection<Comment> Comments { get; } = new System.Collections.ObjectModel.ObservableCollection<Comment>();
+
+		/// <summary>
+		/// Raised when a cell's value, formula or comment changes.
+		/// </summary>
+		public event EventHandler CellContentChanged;
+
 		internal void OnLayoutChanged()
 		{
 			if (NotificationsSuspended)
@@ -610,6 +620,13 @@ namespace AlroRia.Spreadsheet
 		internal void OnCellBordersOrBackgroundChanged()
 		{
 			var handler = CellBordersOrBackgroundChanged;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
+		internal void OnCellContentChanged()
+		{
+			var handler = CellContentChanged;
 			if (handler != null)
 				handler(this, EventArgs.Empty);
 		}

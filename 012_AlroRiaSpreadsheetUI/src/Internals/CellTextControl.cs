@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Windows;
+using System.Windows.Media;
+using AlroRia.Core;
+
+namespace AlroRia.Spreadsheet.UI.Internals
+{
+    /// <summary>
+    /// Draws the values (and comment markers) of the cells a pane shows, each through
+    /// TempDrawingHelper.RenderCell.
+    /// </summary>
+    internal class CellTextControl : ClusteredCellControl
+    {
+        public CellTextControl()
+        {
+            this.Unloaded += (s, e) => DisposeView();
+        }
+
+        private CellsWindowView _view;
+
+        protected override IEnumerable<Cell> GetCells()
+        {
+            // Only cells with something to draw; rebuilt after a change of values or formats.
+            if (!(WorksheetPane is WorksheetPane))
+                return base.GetCells();
+            if (_view == null)
+                _view = new CellsWindowView(((WorksheetPane)WorksheetPane).Window, c => c.Value != null || c.Comment != null);
+            return _view.GetCells();
+        }
+
+        internal override void OnWorksheetPaneChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var old = (IWorksheetFragment)e.OldValue;
+            var value = (IWorksheetFragment)e.NewValue;
+            if (old != null)
+            {
+                old.Worksheet.CellContentChanged -= Worksheet_CellsChanged;
+                old.Worksheet.CellBordersOrBackgroundChanged -= Worksheet_CellsChanged;
+                old.Worksheet.LayoutChanged -= Worksheet_CellsChanged;
+            }
+            if (value != null)
+            {
+                value.Worksheet.CellContentChanged += Worksheet_CellsChanged;
+                value.Worksheet.CellBordersOrBackgroundChanged += Worksheet_CellsChanged;
+                value.Worksheet.LayoutChanged += Worksheet_CellsChanged;
+            }
+            base.OnWorksheetPaneChanged(d, e);
+            DisposeView();
+        }
+
+        private void DisposeView()
+        {
+            if (_view != null)
+                _view.Dispose();
+            _view = null;
+        }
+
+        /// <summary>
+        /// Values, formats, comments or moved cells: the cached cell set may be stale.
+        /// </summary>
+        private void Worksheet_CellsChanged(object sender, EventArgs e)
+        {
+            DisposeView();
+            InvalidateSelf(null);
+        }
+
+        protected override void OnRender(DrawingContext drawingContext)
+        {
+            if (WorksheetPane == null)
+                return;
+            foreach (var cell in GetCells().Where(c => !c.IsDeleted).ToList())
+                TempDrawingHelper.RenderCell(drawingContext, Arrange(cell), GetTextInformation, ColorMode.Normal, GetRelativeRect);
+        }
+
+        /// <summary>
+        /// The cell's rectangle, and the span its text may run over: rightwards across empty
+        /// cells, and leftwards too for centred text.
+        /// </summary>
+        private CellArrangeInfo Arrange(Cell cell)
+        {
+            var rect = GetRelativeRect(cell);
+            double min = rect.Left, max = rect.Right;
+            if (cell.CanOverflow)
+            {
+                int row = cell.Address.Row, last = WorksheetPane.GetColumns().Select(c => c.Index).DefaultIfEmpty(0).Max();
+                for (int c = cell.Address.Column + cell.ColumnSpan; c <= last && IsFree(row, c); c++)
+                    max = GetRect(new CellAddress(row, c)).Right;
+                var alignment = cell.ActualHorizontalAlignment;
+                if (alignment == HorizontalCellAlignment.Center || alignment == HorizontalCellAlignment.CenterContinuous)
+                    for (int c = cell.Address.Column - 1; c >= WorksheetPane.Left && IsFree(row, c); c--)
+                        min = GetRect(new CellAddress(row, c)).Left;
+            }
+            return new CellArrangeInfo(cell, rect, new CellArrangeInfo.Span(min, max));
+        }
+
+        private bool IsFree(int row, int column)
+        {
+            var cell = Worksheet.GetNonVolatileCell(row, column);
+            return cell == null || cell.Value == null;
+        }
+
+        /// <summary>
+        /// The cell's value as its format shows it, in its font and colour; a general-format
+        /// number gets as many digits as the column is wide in characters.
+        /// </summary>
+        private static CellTextRenderingInformation GetTextInformation(Cell cell)
+        {
+            object value = cell.Value;
+            double width = cell.Column.ActualCharacterWidth;
+            object text;
+            if (value is double && (cell.Format == null || cell.Format is GeneralFormat))
+                text = AlroRia.Core.Formats.General.GetFormattedValue(value, Math.Max(1, (int)width));
+            else if (cell.Format != null && !(value is Error))
+                text = cell.Format.GetFormattedValue(value);
+            else
+                text = cell.Text;
+            var composite = text as CompositeFormattedValue;
+            var repeat = composite == null ? null : composite.Items.OfType<RepeatText>().FirstOrDefault();
+            string main = composite == null ? Convert.ToString(text, CultureInfo.CurrentCulture)
+                : string.Concat(composite.Items.Where(i => !(i is RepeatText)).Select(i => i.ToString()));
+            var formattedText = new FormattedText(main, CultureInfo.CurrentCulture, FlowDirection.LeftToRight, cell.Typeface, cell.ActualFontSizeInPixel,
+                ColorToBrushConverter.GetBrush(cell.ActualForeground, cell.Workbook.ColorScheme) ?? Brushes.Black)
+            {
+                TextAlignment = repeat != null ? TextAlignment.Left : cell.TextAlignment
+            };
+            if (cell.FontUnderline != UnderlineType.None)
+                formattedText.SetTextDecorations(TextDecorations.Underline);
+            return new CellTextRenderingInformation(formattedText, width)
+            {
+                RepeatText = repeat == null ? null : repeat.Text,
+                IsSpecial = repeat != null
+            };
+        }
+
+        protected override bool IsRenderProperty(string name)
+        {
+            switch (name)
+            {
+                case "Width":
+                case "ActualWidth":
+                case "Height":
+                case "ActualHeight":
+                case "IsVisible":
+                case "CharacterWidth":
+                case "ActualCharacterWidth":
+                    return true;
+                default:
+                    return false;
+            }
+        }
+    }
+}
