@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.Formats;
 using EvriMex.SessionManager;
 using Xunit;
@@ -12,8 +13,14 @@ namespace AlroRia.Tests
         [Fact]
         public void TableBecomesRowObjectsAndColumnNames()
         {
-            var values = new object[,] { { "AAPL", 1.5 }, { "MSFT", 2.0 }, { "IBM \"x\"", null } };
-            var format = new JsonDataTableFormat("Quotes", "closing prices", new[] { "TICKER", "PRICE" }, values);
+            // A sheet table, handed on as the start does: header row, then the data rows.
+            var sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+            var values = new object[,] { { "TICKER", "PRICE" }, { "AAPL", 1.5 }, { "MSFT", 2.0 }, { "IBM \"x\"", null } };
+            for (int row = 0; row < 4; row++)
+                for (int col = 0; col < 2; col++)
+                    sheet[row, col].Value = values[row, col];
+            var table = sheet.AddTable(CellsRange.Create(sheet, new RangeAddress(new CellAddress(0, 0), new CellAddress(3, 1))), null, "Quotes", null);
+            var format = new JsonDataTableFormat(table, "Quotes", "closing prices");
 
             var rows = CodeSession.Instance.GetDataGridRowsExternal(format);
             var names = CodeSession.Instance.GetDataGridColumnsNames();
