@@ -186,12 +186,6 @@ namespace AlroRia.Core.Serialization
                 SetInteger(name, value.Value);
         }
 
-        public void SetOptionalUInteger(XmlName name, uint? value)
-        {
-            if (value != null)
-                SetInteger(name, value.Value);
-        }
-
         public void SetOptionalInteger64(XmlName name, long value, long defaultValue)
         {
             if (value != defaultValue)
@@ -324,12 +318,6 @@ namespace AlroRia.Core.Serialization
         {
             if (value != defaultValue)
                 WriteElementIntegerAttribute(name, value);
-        }
-
-        public void WriteOptionalElementUIntegerAttribute(XmlName name, uint? value)
-        {
-            if (value != null)
-                WriteElementIntegerAttribute(name, value.Value);
         }
 
         public void WriteOptionalElementDoubleAttribute(XmlName name, double? value)
