@@ -75,8 +75,9 @@ namespace EvriMex.Quantum
         }
 
         /// <summary>
-        /// Hands the module the sheet table under the active cell, named as the module's fields
-        /// say, with the workbook and the grid it fills.
+        /// Hands the module the sheet table under the active cell under the table's own name and
+        /// comment, which the module's text boxes then show, with the workbook and the grid it
+        /// fills. A table the module refuses is told in a message.
         /// </summary>
         void DefineTable<T>(ModuleViewModel<T> module, GridControl grid) where T : IDataModule, new()
         {
@@ -84,11 +85,18 @@ namespace EvriMex.Quantum
             if (table == null)
                 return;
             module.CurrentTable = table;
-            if (string.IsNullOrEmpty(module.TableName))
-                module.TableName = table.Name;
+            module.TableName = table.Name;
+            module.TableComment = table.Comment;
             module.CurrentDataModule.CurrentWorkbook = _document.Workbook;
             module.CurrentDataModule.CurrentGridControl = grid;
-            module.CurrentDataModule.DefineTableJsonFormat(new JsonDataTableFormat(table, module.TableName, module.TableComment));
+            try
+            {
+                module.CurrentDataModule.DefineTableJsonFormat(new JsonDataTableFormat(table, module.TableName, module.TableComment));
+            }
+            catch (System.ArgumentException ex)
+            {
+                MessageBox.Show(this, ex.Message, Title);
+            }
         }
     }
 }
