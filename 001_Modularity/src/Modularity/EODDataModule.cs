@@ -69,8 +69,35 @@ namespace Modularity
 
         #region private stuff
 
+        /// <summary>
+        /// Merges the queries that ask for the same market, tickers and time intervals into the
+        /// first of them, which keeps the row indexes of all; the others are dropped, so a table
+        /// defined twice asks for each price once.
+        /// </summary>
         private void ReduceQueries()
         {
+            List<EODQuery> reducedQueries = new List<EODQuery>();
+
+            foreach (EODQuery query in _AllQueries)
+            {
+                EODQuery sameQuery = reducedQueries.FirstOrDefault(reduced =>
+                    reduced.Market == query.Market
+                    && reduced.FullMarketQuery == query.FullMarketQuery
+                    && reduced.FullTimeLine == query.FullTimeLine
+                    && (reduced.Tickers ?? new List<String>()).SequenceEqual(query.Tickers ?? new List<String>())
+                    && reduced.TimeIntervals.SequenceEqual(query.TimeIntervals));
+
+                if (sameQuery == null)
+                {
+                    reducedQueries.Add(query);
+                }
+                else
+                {
+                    sameQuery.OriginalQueryRowIndexes.AddRange(query.OriginalQueryRowIndexes);
+                }
+            }
+
+            _AllQueries = reducedQueries;
         }
 
         /// <summary>
