@@ -18,12 +18,12 @@ namespace AlroRia.Spreadsheet.Formats
         readonly object[,] _values;
 
         /// <summary>
-        /// A sheet table under the name and comment its module gives: the header row gives the
-        /// field ids and the rows below it the values, a number in a date-formatted cell as a
-        /// DateTime.
+        /// A sheet table under the name and comment its module gives, public or not as the table
+        /// is: the header row gives the field ids and the rows below it the values, a number in a
+        /// date-formatted cell as a DateTime.
         /// </summary>
         public JsonDataTableFormat(Table table, string tableName, string tableComment)
-            : this(tableName, tableComment, HeaderTexts(table.Range), CellValues(table.RangeWithoutHeader))
+            : this(tableName, tableComment, HeaderTexts(table.Range), CellValues(table.RangeWithoutHeader), table.IsPublic)
         {
         }
 
@@ -49,11 +49,12 @@ namespace AlroRia.Spreadsheet.Formats
 
         /// <param name="fieldIds">The header text of each column.</param>
         /// <param name="values">The data rows, without the header row, one array column per field.</param>
-        public JsonDataTableFormat(string tableName, string tableComment, IList<string> fieldIds, object[,] values)
+        /// <param name="isPublic">Whether the table is shared with other users.</param>
+        public JsonDataTableFormat(string tableName, string tableComment, IList<string> fieldIds, object[,] values, bool isPublic = false)
         {
             _values = values;
             NumberOfColumns = fieldIds.Count;
-            var table = new JsonTable { Name = tableName, Comment = tableComment, TableFields = new List<JsonTableField>() };
+            var table = new JsonTable { Name = tableName, Comment = tableComment, IsPublic = isPublic, TableFields = new List<JsonTableField>() };
             for (int col = 0; col < NumberOfColumns; col++)
                 table.TableFields.Add(new JsonTableField { Id = fieldIds[col], Type = FieldType(col) });
             using (var stream = new MemoryStream())
