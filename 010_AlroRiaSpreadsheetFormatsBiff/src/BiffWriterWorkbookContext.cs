@@ -39,6 +39,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff
 		private readonly Dictionary<ObjRecord, ushort> _objectIds = new Dictionary<ObjRecord, ushort>();
 		private readonly Dictionary<Comment, ObjRecord> _commentObjects = new Dictionary<Comment, ObjRecord>();
 		private readonly Dictionary<Functions.Function, ushort> _externNames = new Dictionary<Functions.Function, ushort>();
+		private readonly List<Functions.AddIn> _addIns = new List<Functions.AddIn>();
 		private readonly PictureContext _pictureContext = new PictureContext();
 		private readonly List<string> _names = new List<string>();
 
@@ -293,6 +294,20 @@ namespace AlroRia.Spreadsheet.Formats.Biff
 		public bool TryGetExternName(Functions.Function function, out ushort index)
 		{
 			return _externNames.TryGetValue(function, out index);
+		}
+
+		/// <summary>
+		/// The add-ins in the order of their SupBook records, which come before the workbook's own.
+		/// </summary>
+		public List<Functions.AddIn> AddIns { get { return _addIns; } }
+
+		/// <summary>
+		/// The XTI of the SupBook of the function's add-in: the ExternSheet record lists one XTI
+		/// per sheet, then one per add-in.
+		/// </summary>
+		public ushort GetExternSheetIndex(Functions.Function function)
+		{
+			return (ushort)(_workbook.Sheets.Count + _addIns.IndexOf(((Functions.AddInFunction)function).AddIn));
 		}
 
 		#endregion

@@ -127,7 +127,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff
             if (Worksheet.Protection == null) yield break;
 
             if (Worksheet.Protection.Sheet)
-                yield return new ProtectRecord();
+                yield return new ProtectRecord(1);
 
             if (Worksheet.Protection.Scenarios)
                 yield return new ScenarioProtectRecord(1);

@@ -8,6 +8,7 @@ using AlroRia.Spreadsheet.Formats.Biff;
 using AlroRia.Spreadsheet.Formats.Biff.OfficeArt;
 using AlroRia.Spreadsheet.Formats.Biff.Records;
 using AlroRia.Spreadsheet.Formats.Biff.Tokens;
+using AlroRia.Spreadsheet.Functions;
 using Xunit;
 
 namespace AlroRia.Tests
@@ -144,6 +145,76 @@ namespace AlroRia.Tests
 			}
 			((Worksheet)read.Sheets[1])[0, 0].Value = 50;
 			Assert.Equal(52.5, readSheet[1, 1].Value);
+		}
+
+		[Fact]
+		public void ErrorValueRoundTrip()
+		{
+			Workbook workbook = NewWorkbook();
+			var sheet = (Worksheet)workbook.Sheets[0];
+			sheet[0, 0].Value = Errors.NaError;
+
+			var written = new List<BiffRecord>();
+			byte[] bytes = Write(workbook, (context, records) => records.Add(CellRecord.Create(sheet[0, 0], context)), written);
+			var readSheet = (Worksheet)NewWorkbook().Sheets[0];
+			Apply(Read(bytes, written), readSheet);
+
+			Assert.Same(Errors.NaError, readSheet[0, 0].Value);
+		}
+
+		/// <summary>
+		/// The SupBook records of the add-ins come before the workbook's own, as the workbook
+		/// globals are written: a reference to another sheet still names that sheet.
+		/// </summary>
+		[Fact]
+		public void AddInFunctionBesideOtherSheetReferenceRoundTrip()
+		{
+			Workbook workbook = NewWorkbook();
+			var sheet = (Worksheet)workbook.Sheets[0];
+			((Worksheet)workbook.Sheets[1])[0, 0].Value = 40;
+			sheet[0, 0].Formula = "=Sheet2!A1+EFFECT(0.1,4)";
+			var effect = (AddInFunction)workbook.Document.Context.GetFunction("EFFECT", false);
+
+			var written = new List<BiffRecord>();
+			byte[] bytes = Write(workbook, (context, records) =>
+			{
+				records.Add(new SupBookRecord(effect.AddIn));
+				records.Add(new ExternNameRecord(effect, 0));
+				records.Add(new SupBookRecord { IsSelfReferencing = true });
+				records.Add(new ExternSheetRecord(context, null));
+				records.Add(CellRecord.Create(sheet[0, 0], context));
+			}, written);
+			Workbook read = NewWorkbook();
+			((Worksheet)read.Sheets[1])[0, 0].Value = 40;
+			var readSheet = (Worksheet)read.Sheets[0];
+			Apply(Read(bytes, written), readSheet);
+
+			Assert.Equal("=Sheet2!A1+EFFECT(0.1,4)", readSheet[0, 0].Formula);
+			Assert.Equal(sheet[0, 0].Value, readSheet[0, 0].Value);
+		}
+
+		[Fact]
+		public void SheetProtectionRoundTrip()
+		{
+			Workbook workbook = NewWorkbook();
+			var sheet = (Worksheet)workbook.Sheets[0];
+			sheet.EnsureProtection().Sheet = true;
+
+			var written = new List<BiffRecord>();
+			byte[] bytes = Write(workbook, (context, records) =>
+			{
+				context.SheetToBoundSheet[sheet] = BoundSheetRecord.FromWorksheet(sheet);
+				records.Add(Flatten(new WorksheetSequencer(context, sheet).GetWorksheetRecords()).OfType<ProtectRecord>().First());
+			}, written);
+			var readSheet = (Worksheet)NewWorkbook().Sheets[0];
+			Apply(Read(bytes, written), readSheet);
+
+			Assert.True(readSheet.Protection.Sheet);
+		}
+
+		private static IEnumerable<BiffRecord> Flatten(IEnumerable<object> items)
+		{
+			return items.SelectMany(item => item is BiffRecord ? new[] { (BiffRecord)item } : Flatten((IEnumerable<object>)item));
 		}
 
 		/// <summary>

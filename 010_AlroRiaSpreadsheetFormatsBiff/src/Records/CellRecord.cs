@@ -148,7 +148,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 				else
 				    return new NumberRecord(n, cell, context);
 			}
-			else if (value is bool)
+			else if (value is bool || value is Error)
 			{
 				return new BoolOrErrorRecord(cell, context);
 			}

@@ -51,12 +51,16 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		public ExternSheetRecord(BiffWriterWorkbookContext context, ExternalLink link)
 		{
 			//one reference per sheet of the workbook
-			this._data = new Xti[context.Workbook.Sheets.Count];
+			this._data = new Xti[context.Workbook.Sheets.Count + context.AddIns.Count];
+			// The sheets are in the workbook's own SupBook, written after those of the add-ins;
+			// then one reference per add-in, to its SupBook as a whole (0xFFFE).
+			ushort self = (ushort)context.AddIns.Count;
+			ushort sheetCount = (ushort)context.Workbook.Sheets.Count;
 
 			// The ushort counter fits the 16-bit count written by WriteContent.
 			for (ushort i = 0; i < this._data.Length; i++)
 			{
-				this._data[i] = new Xti(0, i, i);
+				this._data[i] = i < sheetCount ? new Xti(self, i, i) : new Xti((ushort)(i - sheetCount), 0xFFFE, 0xFFFE);
 			}
 		}
 

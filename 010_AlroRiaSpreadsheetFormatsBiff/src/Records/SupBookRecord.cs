@@ -20,6 +20,8 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		{
 			// The add-in marker, so WriteContent skips the virtual path for add-in records.
 			this._cch = 0x3A01;
+			if (BiffWriterWorkbookContext.Current != null)
+				BiffWriterWorkbookContext.Current.AddIns.Add(addin);
 		}
 
 		internal override BiffRecordType RecordType { get { return BiffRecordType.SupBook; } }

@@ -137,7 +137,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
                 ushort nameIndex;
                 if (!_context.TryGetExternName(function, out nameIndex))
                     throw new NotSupportedException("The function " + function.Name + " has no BIFF8 number and belongs to no add-in.");
-                _tokens.Push(new NameXToken(AccessorType.Reference, 0, nameIndex));
+                _tokens.Push(new NameXToken(AccessorType.Reference, _context.GetExternSheetIndex(function), nameIndex));
             }
             foreach (Expression argument in invoke.Arguments)
                 Add(argument, AccessorType.Reference);
