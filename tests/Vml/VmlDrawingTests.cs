@@ -82,6 +82,15 @@ namespace AlroRia.Tests
         }
 
         [Fact]
+        public void ShapeInAGroupFindsItsShapeType()
+        {
+            var items = Read(ShapeType + "<v:group id=\"_x0000_s1024\">" + Comment + "</v:group>");
+            ((ShapeType)items[0]).AllCoreAttributes.CoreAttributes.Id = "_x0000_t1";
+
+            Assert.Contains("<v:group id=\"_x0000_s1024\"><v:shape type=\"#_x0000_t1\" id=\"_x0000_s1025\"", Write(items));
+        }
+
+        [Fact]
         public void BadInputThrows()
         {
             Assert.Throws<XmlException>(() => Read("<v:shape><x:ClientData/></v:shape>"));

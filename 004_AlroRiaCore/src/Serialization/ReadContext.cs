@@ -17,7 +17,6 @@ namespace AlroRia.Core.Serialization
     public class ReadContext : IDisposable
     {
         readonly ReadContext _parent;
-        readonly bool _inheritData;
         readonly Dictionary<Type, object> _data = new Dictionary<Type, object>();
         readonly Dictionary<string, string> _attributes = new Dictionary<string, string>();
         readonly PackagePart _part;
@@ -48,13 +47,12 @@ namespace AlroRia.Core.Serialization
         {
         }
 
-        ReadContext(ReadContext parent, string namespaceUri, bool inheritData, bool enterElement)
+        ReadContext(ReadContext parent, string namespaceUri, bool enterElement)
         {
             _parent = parent;
             _reader = parent.Reader;
             _part = parent.Part;
             _namespaceUri = namespaceUri;
-            _inheritData = inheritData;
             if (!enterElement)
             {
                 _depth = parent._depth;
@@ -129,7 +127,7 @@ namespace AlroRia.Core.Serialization
         {
             if (!IsAt(name))
                 throw new XmlException("Expected element " + name + " but found " + (ReaderLocalName ?? "the end of " + Reader.LocalName));
-            return new ReadContext(this, Reader.NamespaceURI, true, true);
+            return new ReadContext(this, Reader.NamespaceURI, true);
         }
 
         /// <summary>
@@ -139,16 +137,17 @@ namespace AlroRia.Core.Serialization
         {
             if (!IsAt(name))
                 throw new XmlException("Expected element " + name);
-            return new ReadContext(this, namespaceUri, inheritData, true);
+            return new ReadContext(this, namespaceUri, true);
         }
 
         /// <summary>
-        /// Reads on in another namespace at the same place; with inheritData the new context
-        /// sees the data added to this one.
+        /// Reads on in another namespace at the same place. The new context sees the data added
+        /// to this one and to its parents whatever inheritData says, so data shared by the
+        /// readers of a part stays reachable below it.
         /// </summary>
         public ReadContext SwitchNamespace(string namespaceUri, bool inheritData)
         {
-            return new ReadContext(this, namespaceUri, inheritData, false);
+            return new ReadContext(this, namespaceUri, false);
         }
 
         public virtual void Dispose()
@@ -181,7 +180,7 @@ namespace AlroRia.Core.Serialization
         public T GetData<T>() where T : class
         {
             object o;
-            for (var c = this; c != null; c = c._inheritData ? c._parent : null)
+            for (var c = this; c != null; c = c._parent)
                 if (c._data.TryGetValue(typeof(T), out o))
                     return (T)o;
             return null;
