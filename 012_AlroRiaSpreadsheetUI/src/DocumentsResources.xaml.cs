@@ -25,7 +25,7 @@ namespace AlroRia.Spreadsheet.UI
         private void OnClick(object sender, RoutedEventArgs args)
         {
             MenuItem item = (MenuItem)sender;
-            SpreadsheetDocument document = (SpreadsheetDocument)item.DataContext;
+            DocumentContainer document = (DocumentContainer)item.DataContext;
             object documents = SpreadsheetElement.GetDocuments(item);
             ICollectionView view = CollectionViewSource.GetDefaultView(documents);
             view.MoveCurrentTo(document);

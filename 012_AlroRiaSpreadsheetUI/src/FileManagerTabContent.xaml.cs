@@ -1,6 +1,8 @@
 using AlroRia.Spreadsheet.UI.Internals.Resources;
 using AlroRia.UI;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace AlroRia.Spreadsheet.UI
 {
@@ -38,17 +40,21 @@ namespace AlroRia.Spreadsheet.UI
 
         private void SaveAs_Click(object sender, RoutedEventArgs e)
         {
+            ApplicationCommands.SaveAs.Execute(null, this);
         }
 
         private void Save_Click(object sender, RoutedEventArgs e)
         {
+            ApplicationCommands.Save.Execute(null, this);
         }
 
         private void Open_Click(object sender, RoutedEventArgs e)
         {
+            ApplicationCommands.Open.Execute(null, this);
         }
         private void Close_Click(object sender, RoutedEventArgs e)
         {
+            ApplicationCommands.Close.Execute(null, this);
         }
 
         private void PublishCommunity_Click(object sender, RoutedEventArgs e)
@@ -57,6 +63,14 @@ namespace AlroRia.Spreadsheet.UI
 
         private void PublishPublic_Click(object sender, RoutedEventArgs e)
         {
+        }
+
+        /// <summary>
+        /// The recent documents are read again each time the tab is shown, newest first.
+        /// </summary>
+        private void RecentDocuments_Loaded(object sender, RoutedEventArgs e)
+        {
+            ((ItemsControl)sender).ItemsSource = RecentlyUsedDocumentManager.Retrieved.Documents;
         }
 
         
