@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using AlroRia.UI.Themes;
 
 namespace AlroRia.UI
@@ -8,7 +9,9 @@ namespace AlroRia.UI
     /// The tab strip of a ribbon window; each TabItem holds the groups of one tab. Clicks and
     /// double-clicks on the tabs (TabItemResources) move State between Expanded, Minimized and
     /// Open; a minimized ribbon shows its tabs only. Tooltips inside it are placed below it
-    /// (ToolTipResources).
+    /// (ToolTipResources). The ribbon is a focus scope, so a command sent from a tab without a
+    /// target goes on to the element focused in the window (the worksheet grid) when nothing in the
+    /// ribbon handles it.
     /// </summary>
     public class Ribbon : TabControl
     {
@@ -20,6 +23,7 @@ namespace AlroRia.UI
         {
             Resources.MergedDictionaries.Add(new TabItemResources());
             Resources.MergedDictionaries.Add(new ToolTipResources());
+            FocusManager.SetIsFocusScope(this, true);
         }
 
         public RibbonState State
