@@ -59,6 +59,9 @@ namespace AlroRia.Spreadsheet.UI
 				onFill,
 				WorksheetHelper.OnAlways));
 
+			g.CommandBindings.Add(new CommandBinding(SpreadsheetEditingCommands.SelectAll,
+				onSelectAll,
+				WorksheetHelper.OnAlways));
 			g.InputBindings.Add(new InputBinding(SpreadsheetEditingCommands.SelectAll,
 				new KeyGesture(Key.A, ModifierKeys.Control)));
 
@@ -211,6 +214,18 @@ namespace AlroRia.Spreadsheet.UI
 			var ws = getWorksheet(sender);
 
 			ws.Selection = ws.Selection.ToFullRowRange();
+
+			args.Handled = true;
+		}
+
+		/// <summary>
+		/// Selects the whole sheet, every row with all its columns; the active cell stays.
+		/// </summary>
+		private static void onSelectAll(object sender, ExecutedRoutedEventArgs args)
+		{
+			var ws = getWorksheet(sender);
+
+			ws.Selection = new FullRowRange(ws.Rows[0], ws.Rows[CellAddress.MaxRowIndex]);
 
 			args.Handled = true;
 		}
