@@ -193,17 +193,22 @@ namespace AlroRia.Spreadsheet.UI.Internals
             updateEditedCell();
         }
 
+        /// <summary>
+        /// Toggles the locking of the reference at the caret: the one that holds the caret or
+        /// ends at it, with i the offset of each token in the text.
+        /// </summary>
         public override void OnToggleLockReference()
         {
             var index = SelectionIndex;
             int i = 0;
             foreach (var token in _cell.Formula.Tokens)
             {
-                if (token is FormulaReference && i + token.Text.Length <= index)
+                if (token is FormulaReference && i <= index && index <= i + token.Text.Length)
                 {
                     ((FormulaReference)token).ToggleLock();
                     return;
                 }
+                i += token.Text.Length;
             }
         }
         #endregion
