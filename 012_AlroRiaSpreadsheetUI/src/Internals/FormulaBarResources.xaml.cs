@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -84,6 +85,36 @@ namespace AlroRia.Spreadsheet.UI.Internals {
             newArgs.RoutedEvent = Control.MouseDownEvent;
             tb.RaiseEvent(newArgs);
             args.Handled = true;
+        }
+
+        /// <summary>
+        /// Enter and Escape in the editor commit and cancel, as the check and cross buttons do.
+        /// </summary>
+        void onEditorKeyDown(object sender, KeyEventArgs args) {
+            if (args.Key == Key.Return) {
+                onEnter(sender, args);
+                args.Handled = true;
+            } else if (args.Key == Key.Escape) {
+                onCancel(sender, args);
+                args.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// The formula box follows the contents of its worksheet's cells as well as the active
+        /// cell: a change of a cell reads the active cell's text again.
+        /// </summary>
+        void onFormulaInitialized(object sender, EventArgs args) {
+            var tb = (TextBox)sender;
+            EventHandler refresh = delegate { tb.GetBindingExpression(TextBox.TextProperty).UpdateTarget(); };
+            tb.DataContextChanged += (s, e) => {
+                var old = e.OldValue as Worksheet;
+                if (old != null)
+                    old.CellContentChanged -= refresh;
+                var worksheet = e.NewValue as Worksheet;
+                if (worksheet != null)
+                    worksheet.CellContentChanged += refresh;
+            };
         }
 
         void onAlways(object sender, CanExecuteRoutedEventArgs args) {
