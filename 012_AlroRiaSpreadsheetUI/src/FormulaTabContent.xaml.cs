@@ -11,5 +11,19 @@ namespace AlroRia.Spreadsheet.UI {
         public FormulaTabContent() {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// The name managers show the names of the workbook of the worksheet they are given as
+        /// DataContext, and start new names from its selection.
+        /// </summary>
+        void onNameManager(object sender, RoutedEventArgs e) {
+            var control = new NameManagerControl { DataContext = SpreadsheetElement.GetWorksheet(sender) };
+            WindowServices.ShowDialog(control, "Name Manager", sender as UIElement, o => { }, o => false);
+        }
+
+        void onTableNameManager(object sender, RoutedEventArgs e) {
+            var control = new TableNameManagerControl { DataContext = SpreadsheetElement.GetWorksheet(sender) };
+            WindowServices.ShowDialog(control, "Table Name Manager", sender as UIElement, o => { }, o => false);
+        }
     }
 }

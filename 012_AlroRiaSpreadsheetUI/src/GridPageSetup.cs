@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
 using System.Windows.Input;
+using System.Windows.Media;
 using AlroRia.UI;
 using AlroRia.Spreadsheet.UI.Internals;
 
@@ -21,6 +25,45 @@ namespace AlroRia.Spreadsheet.UI
             grid.CommandBindings.Add(new CommandBinding(AlroRia.UI.ViewCommands.SetOrientation, onSetOrientation, onHasWorksheet));
             grid.CommandBindings.Add(new CommandBinding(AlroRia.Spreadsheet.SpreadsheetCommands.SetPrintArea, onSetPrintArea, onHasWorksheet));
             grid.CommandBindings.Add(new CommandBinding(AlroRia.Spreadsheet.SpreadsheetCommands.ClearPrintArea, onClearPrintArea, onHasWorksheet));
+            grid.CommandBindings.Add(new CommandBinding(ApplicationCommands.Print, onPrint, onHasWorksheet));
+        }
+
+        /// <summary>
+        /// Prints the worksheet on the printer the print dialog chooses, one sheet of paper for each
+        /// page WorksheetPaginator cuts: the page's cell borders and text, at the top-left margins
+        /// and at the page setup's scale.
+        /// </summary>
+        private static void onPrint(Object sender, ExecutedRoutedEventArgs e)
+        {
+            Worksheet worksheet = getWorksheet(sender);
+            e.Handled = true;
+            var dialog = new PrintDialog();
+            if (dialog.ShowDialog() != true)
+                return;
+            Size paper = PaperSizeToSizeConverter.GetSize(worksheet.PageSetup.PaperSize, worksheet.PageSetup.Orientation);
+            PageMargins margins = worksheet.PageMargins;
+            double scale = worksheet.PageSetup.Scale / 100.0;
+            var document = new FixedDocument();
+            var controls = new List<CellControl>();
+            foreach (WorksheetPage page in WorksheetPaginator.GetPaginator(worksheet).GetPages())
+            {
+                var borders = new CellBordersControl { WorksheetPane = page };
+                var text = new CellTextControl { WorksheetPane = page };
+                controls.Add(borders);
+                controls.Add(text);
+                var cells = new Grid { Width = page.DesiredWidth.Value, Height = page.DesiredHeight.Value, LayoutTransform = new ScaleTransform(scale, scale) };
+                cells.Children.Add(borders);
+                cells.Children.Add(text);
+                FixedPage.SetLeft(cells, margins.Left);
+                FixedPage.SetTop(cells, margins.Header + margins.Top);
+                var fixedPage = new FixedPage { Width = paper.Width, Height = paper.Height };
+                fixedPage.Children.Add(cells);
+                document.Pages.Add(new PageContent { Child = fixedPage });
+            }
+            dialog.PrintDocument(document.DocumentPaginator, worksheet.Name);
+            // The controls stop following the worksheet's changes.
+            foreach (CellControl control in controls)
+                control.WorksheetPane = null;
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 namespace AlroRia.Spreadsheet.UI
 {
     /// <summary>
-    /// Home tab: clipboard, cells, editing and sorting commands.
+    /// Home tab: clipboard, font, alignment, number, style, cells, editing and sorting commands.
     /// </summary>
     public partial class HomeTabContent : GroupPanel
     {
