@@ -26,6 +26,7 @@ namespace AlroRia.Spreadsheet.UI
       // leaves the sheet unfiltered.
       if (w.AutoFilter != null)
       {
+        w.AutoFilter.Clear();
         w.AutoFilter = null;
       }
       else
@@ -35,6 +36,8 @@ namespace AlroRia.Spreadsheet.UI
     private static void OnClearFilter(object sender, ExecutedRoutedEventArgs args)
     {
       Worksheet w = GetWorksheet(sender);
+      if (w.AutoFilter != null)
+        w.AutoFilter.Clear();
       w.AutoFilter = null;
       args.Handled = true;
     }

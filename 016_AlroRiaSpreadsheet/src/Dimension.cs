@@ -40,6 +40,10 @@ namespace AlroRia.Spreadsheet
 				bool old = _isVisible;
 				_worksheet.Workbook.AddUndo(() => IsVisible = old);
 				_isVisible = value;
+				// A hidden row has no height, so it is kept with the rows not of the default size.
+				Row row = this as Row;
+				if (row != null)
+					_worksheet.Rows.OnSizeChanged(row);
 				OnLayoutChanged("IsVisible");
 			}
 		}

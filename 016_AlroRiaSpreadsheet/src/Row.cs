@@ -93,9 +93,12 @@ namespace AlroRia.Spreadsheet
 			get { return ActualSize; }
 		}
 
+		/// <summary>
+		/// Nothing for a hidden row, so the rows below it move up.
+		/// </summary>
 		public override double ActualSize
 		{
-			get { return (_height ?? Worksheet.DefaultRowHeight) * 96 / 72; }
+			get { return IsVisible ? (_height ?? Worksheet.DefaultRowHeight) * 96 / 72 : 0; }
 		}
 
 		public override double Offset
