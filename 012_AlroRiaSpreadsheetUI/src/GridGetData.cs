@@ -27,8 +27,7 @@ namespace AlroRia.Spreadsheet.UI
 
         /// <summary>
         /// When the dialog is cancelled or closed, ShowDialog returns null or false and nothing
-        /// happens. After a file is picked, its name and a new TextConnection are created locally;
-        /// neither is used further here.
+        /// happens. After a file is picked, a TextConnection to it hands its rows to the sheet.
         /// </summary>
         private static void OnGetData(Object sender, ExecutedRoutedEventArgs e)
         {
@@ -36,8 +35,26 @@ namespace AlroRia.Spreadsheet.UI
             if (d.ShowDialog().GetValueOrDefault())
             {
                 String text = d.FileName;
-                Spreadsheet.Data.TextConnection cn = new Spreadsheet.Data.TextConnection();
+                Spreadsheet.Data.TextConnection cn = new Spreadsheet.Data.TextConnection(text);
+                WriteRows(SpreadsheetElement.GetWorksheet(sender), cn);
             }
+        }
+
+        /// <summary>
+        /// Writes the rows of the connection into the worksheet from its active cell on, each
+        /// value read as typed text is.
+        /// </summary>
+        internal static void WriteRows(Worksheet worksheet, Spreadsheet.Data.TextConnection connection)
+        {
+            int row = worksheet.ActiveCell.Row.Index;
+            int column = worksheet.ActiveCell.Column.Index;
+            using (worksheet.CreateUndoScope("Get Data"))
+                foreach (string[] values in connection.GetRows())
+                {
+                    for (int i = 0; i < values.Length; i++)
+                        worksheet[row, column + i].LocalizedFormula = values[i];
+                    row++;
+                }
         }
         #endregion
     }
