@@ -149,12 +149,12 @@ namespace AlroRia.Spreadsheet
 
 		#region Panes
 
-		public WorksheetPane TopLeftPane { get { return GetPane(PaneType.TopLeft); } }
+		public WorksheetPane TopLeftPane { get { return EnsurePane(PaneType.TopLeft); } }
 		public WorksheetPane TopRightPane { get { return GetPane(PaneType.TopRight); } }
 		public WorksheetPane BottomLeftPane { get { return GetPane(PaneType.BottomLeft); } }
 		public WorksheetPane BottomRightPane { get { return GetPane(PaneType.BottomRight); } }
 
-		private WorksheetPane GetPane(PaneType type)
+		internal WorksheetPane GetPane(PaneType type)
 		{
 			WorksheetPane pane;
 			_panes.TryGetValue(type, out pane);
@@ -703,7 +703,11 @@ namespace AlroRia.Spreadsheet
 				topRight.Left = topLeft.Left + c;
 			}
 			if (rows.HasValue)
-				EnsurePane(PaneType.BottomLeft).Top = topLeft.Top + r;
+			{
+				WorksheetPane bottomLeft = EnsurePane(PaneType.BottomLeft);
+				bottomLeft.Top = topLeft.Top + r;
+				bottomLeft.Left = topLeft.Left;
+			}
 			if (rows.HasValue && columns.HasValue)
 			{
 				WorksheetPane bottomRight = EnsurePane(PaneType.BottomRight);

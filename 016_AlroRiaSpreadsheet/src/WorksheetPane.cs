@@ -30,16 +30,40 @@ namespace AlroRia.Spreadsheet
 		public Worksheet Worksheet { get { return _worksheet; } }
 		public PaneType PaneType { get; private set; }
 
+		/// <summary>
+		/// Panes side by side show the same rows, and panes one above the other the same columns,
+		/// so each scrolls with the other. A PaneType value holds top in its first bit and left in
+		/// its second: the pane beside has the second bit turned over (TopLeft and TopRight), the
+		/// pane above or below the first (TopLeft and BottomLeft).
+		/// </summary>
 		public int Top
 		{
 			get { return _top; }
-			set { Set(ref _top, Math.Max(0, Math.Min(value, CellAddress.MaxRowIndex)), "Top"); }
+			set
+			{
+				int top = Math.Max(0, Math.Min(value, CellAddress.MaxRowIndex));
+				if (top == _top)
+					return;
+				Set(ref _top, top, "Top");
+				WorksheetPane beside = _worksheet.GetPane((PaneType)((int)PaneType ^ 2));
+				if (beside != null)
+					beside.Top = top;
+			}
 		}
 
 		public int Left
 		{
 			get { return _left; }
-			set { Set(ref _left, Math.Max(0, Math.Min(value, CellAddress.MaxColumnIndex)), "Left"); }
+			set
+			{
+				int left = Math.Max(0, Math.Min(value, CellAddress.MaxColumnIndex));
+				if (left == _left)
+					return;
+				Set(ref _left, left, "Left");
+				WorksheetPane aboveOrBelow = _worksheet.GetPane((PaneType)((int)PaneType ^ 1));
+				if (aboveOrBelow != null)
+					aboveOrBelow.Left = left;
+			}
 		}
 
 		public double Width
@@ -89,8 +113,32 @@ namespace AlroRia.Spreadsheet
 
 		private CellsWindow _window;
 
-		double? IWorksheetFragment.DesiredWidth { get { return null; } }
-		double? IWorksheetFragment.DesiredHeight { get { return null; } }
+		/// <summary>
+		/// In a divided window the panes left of the division take the width of the columns they
+		/// keep, and those above it the height of the rows they keep; the others take what they
+		/// are given.
+		/// </summary>
+		double? IWorksheetFragment.DesiredWidth
+		{
+			get
+			{
+				Pane pane = _worksheet.View.Pane;
+				if (pane == null || pane.XSplit == 0 || PaneType == PaneType.TopRight || PaneType == PaneType.BottomRight)
+					return null;
+				return _worksheet.Columns.GetOffset(_left + (int)pane.XSplit) - _worksheet.Columns.GetOffset(_left);
+			}
+		}
+
+		double? IWorksheetFragment.DesiredHeight
+		{
+			get
+			{
+				Pane pane = _worksheet.View.Pane;
+				if (pane == null || pane.YSplit == 0 || PaneType == PaneType.BottomLeft || PaneType == PaneType.BottomRight)
+					return null;
+				return _worksheet.Rows.GetOffset(_top + (int)pane.YSplit) - _worksheet.Rows.GetOffset(_top);
+			}
+		}
 
 		public IEnumerable<Row> GetRows() { return _rows; }
 		public IEnumerable<Column> GetColumns() { return _columns; }

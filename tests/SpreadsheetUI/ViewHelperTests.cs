@@ -107,5 +107,25 @@ namespace AlroRia.Tests
 			Assert.True(changes >= 4);
 			Assert.Equal(new[] { sheet[5, 0] }, pane.GetCells());
 		}
+
+		[Fact]
+		public void FrozenPanesKeepTheirRowsAndColumnsWhileTheOthersScrollTogether()
+		{
+			Worksheet sheet = NewSheet();
+			sheet.ScrollPane.Left = 2;
+			sheet.FreezePanes(1, 2);
+			IWorksheetFragment topLeft = sheet.TopLeftPane;
+			Assert.Equal(sheet.Rows[0].ActualHeight, topLeft.DesiredHeight);
+			Assert.Equal(sheet.Columns[2].ActualWidth + sheet.Columns[3].ActualWidth, topLeft.DesiredWidth);
+			Assert.Null(((IWorksheetFragment)sheet.BottomRightPane).DesiredWidth);
+			Assert.Equal(2, sheet.BottomLeftPane.Left);
+
+			sheet.ScrollPane.Top = 40;
+			sheet.ScrollPane.Left = 10;
+			Assert.Equal(40, sheet.BottomLeftPane.Top);
+			Assert.Equal(10, sheet.TopRightPane.Left);
+			Assert.Equal(0, sheet.TopLeftPane.Top);
+			Assert.Equal(2, sheet.TopLeftPane.Left);
+		}
 	}
 }
