@@ -9,61 +9,46 @@ using AlroRia.Core;
 namespace AlroRia.Spreadsheet.UI.Internals
 {
     /// <summary>
-    /// Draws the values (and comment markers) of the cells a pane shows, each through
-    /// TempDrawingHelper.RenderCell.
+    /// Draws the cells a pane shows: the gridlines (as ShowGridLines says), each cell's fill through
+    /// FillPainter, the borders as CellBordersControl draws them, and the values (and comment
+    /// markers), each through TempDrawingHelper.RenderCell.
     /// </summary>
-    internal class CellTextControl : ClusteredCellControl
+    internal class CellTextControl : CellBordersControl
     {
-        public CellTextControl()
+        public static readonly DependencyProperty ShowGridLinesProperty = DependencyProperty.Register("ShowGridLines", typeof(bool), typeof(CellTextControl),
+            new FrameworkPropertyMetadata(true, FrameworkPropertyMetadataOptions.AffectsRender));
+
+        public bool ShowGridLines
         {
-            this.Unloaded += (s, e) => DisposeView();
+            get { return (bool)GetValue(ShowGridLinesProperty); }
+            set { SetValue(ShowGridLinesProperty, value); }
         }
 
-        private CellsWindowView _view;
-
+        /// <summary>
+        /// Every cell kept in the pane's window, of which the borders drawn are those that have some.
+        /// </summary>
         protected override IEnumerable<Cell> GetCells()
         {
-            // Only cells with something to draw; rebuilt after a change of values or formats.
-            if (!(WorksheetPane is WorksheetPane))
-                return base.GetCells();
-            if (_view == null)
-                _view = new CellsWindowView(((WorksheetPane)WorksheetPane).Window, c => c.Value != null || c.Comment != null);
-            return _view.GetCells();
+            return WorksheetPane == null ? Enumerable.Empty<Cell>() : WorksheetPane.GetCells();
         }
 
+        /// <summary>
+        /// Fills, borders and layout changes redraw through CellBordersControl; values and comments
+        /// here.
+        /// </summary>
         internal override void OnWorksheetPaneChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var old = (IWorksheetFragment)e.OldValue;
             var value = (IWorksheetFragment)e.NewValue;
             if (old != null)
-            {
-                old.Worksheet.CellContentChanged -= Worksheet_CellsChanged;
-                old.Worksheet.CellBordersOrBackgroundChanged -= Worksheet_CellsChanged;
-                old.Worksheet.LayoutChanged -= Worksheet_CellsChanged;
-            }
+                old.Worksheet.CellContentChanged -= Worksheet_CellContentChanged;
             if (value != null)
-            {
-                value.Worksheet.CellContentChanged += Worksheet_CellsChanged;
-                value.Worksheet.CellBordersOrBackgroundChanged += Worksheet_CellsChanged;
-                value.Worksheet.LayoutChanged += Worksheet_CellsChanged;
-            }
+                value.Worksheet.CellContentChanged += Worksheet_CellContentChanged;
             base.OnWorksheetPaneChanged(d, e);
-            DisposeView();
         }
 
-        private void DisposeView()
+        private void Worksheet_CellContentChanged(object sender, EventArgs e)
         {
-            if (_view != null)
-                _view.Dispose();
-            _view = null;
-        }
-
-        /// <summary>
-        /// Values, formats, comments or moved cells: the cached cell set may be stale.
-        /// </summary>
-        private void Worksheet_CellsChanged(object sender, EventArgs e)
-        {
-            DisposeView();
             InvalidateSelf(null);
         }
 
@@ -71,7 +56,20 @@ namespace AlroRia.Spreadsheet.UI.Internals
         {
             if (WorksheetPane == null)
                 return;
-            foreach (var cell in GetCells().Where(c => !c.IsDeleted).ToList())
+            if (ShowGridLines)
+            {
+                var pen = new Pen((Brush)TryFindResource(SpreadsheetBrushes.GridLineBrushKey), 1);
+                foreach (var column in WorksheetPane.GetColumns())
+                    drawingContext.DrawLine(pen, GetRect(column).TopRight, GetRect(column).BottomRight);
+                foreach (var row in WorksheetPane.GetRows())
+                    drawingContext.DrawLine(pen, GetRect(row).BottomLeft, GetRect(row).BottomRight);
+            }
+            var cells = GetCells().Where(c => !c.IsDeleted).ToList();
+            var fillPainter = new FillPainter(this, drawingContext, Worksheet.Workbook.ColorScheme, ColorMode.Normal);
+            foreach (var cell in cells.Where(c => c.FormattingRecord != null))
+                fillPainter.DrawRectangle(cell.FormattingRecord.Background, GetRelativeRect(cell));
+            base.OnRender(drawingContext);
+            foreach (var cell in cells.Where(c => c.Value != null || c.Comment != null))
                 TempDrawingHelper.RenderCell(drawingContext, Arrange(cell), GetTextInformation, ColorMode.Normal, GetRelativeRect);
         }
 
