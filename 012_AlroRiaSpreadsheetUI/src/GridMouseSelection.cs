@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
@@ -12,6 +13,57 @@ namespace AlroRia.Spreadsheet.UI {
             g.MouseDown += gridMouseDown;
             g.MouseMove += gridMouseMove;
             g.MouseUp += gMouseUp;
+            g.AllowDrop = true;
+            g.Drop += gridDrop;
+        }
+
+        /// <summary>
+        /// The selection dragged by its outline (RangeResources) moves to where it is dropped: the
+        /// cell it was held by comes under the mouse. Whole rows move only up or down, whole
+        /// columns only sideways.
+        /// </summary>
+        private static void gridDrop(object sender, DragEventArgs e) {
+            var grid = (WorksheetGrid)sender;
+            var worksheet = WorksheetHelper.GetWorksheet(sender);
+            var source = DragDropManager.DragSourceElement;
+            if (source == null || !e.Data.GetDataPresent(DragDropFormats.SpreadsheetSelection))
+                return;
+            var offset = DragDropManager.GetDragOffset(source) as CellRelativeAddress?;
+            if (offset == null)
+                return;
+            var range = worksheet.GetRange((string)e.Data.GetData(DragDropFormats.SpreadsheetSelection));
+            var at = grid.GetCellAddressFrom(e.GetPosition);
+            var delta = new CellRelativeAddress(range.IsFullColumn ? 0 : at.Row - offset.Value.Row - range.Row,
+                                                range.IsFullRow ? 0 : at.Column - offset.Value.Column - range.Column);
+            // The cells can't go above the first row or left of the first column.
+            if (range.Row + delta.Row < 0 || range.Column + delta.Column < 0)
+                return;
+            var activeCell = worksheet[worksheet.ActiveCell.Address + delta];
+            MoveCells(range, delta);
+            SpreadsheetElement.SetCurrentRangeForRoot(sender, range.Projected(worksheet, delta), activeCell);
+            e.Effects = DragDropEffects.Move;
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// Moves what the cells of the range hold (values, formulas, formats, comments and links)
+        /// by the offset, as one undo step; the cells left behind, and those of the target that
+        /// nothing moves into, end empty. The cells are taken from the side the range moves
+        /// towards, so that none is written over before it has moved.
+        /// </summary>
+        internal static void MoveCells(Range range, CellRelativeAddress delta) {
+            var worksheet = range.Worksheet;
+            var target = range.Projected(worksheet, delta);
+            int rows = delta.Row > 0 ? -1 : 1, columns = delta.Column > 0 ? -1 : 1;
+            var moved = worksheet.GetCells().Where(c => range.Contains(c))
+                .OrderBy(c => c.Address.Row * rows).ThenBy(c => c.Address.Column * columns).ToList();
+            var written = new HashSet<CellAddress>(moved.Select(c => c.Address + delta));
+            using (worksheet.CreateUndoScope("Move")) {
+                foreach (var cell in moved)
+                    RangeFunctions.ApplyAll.Apply(cell, worksheet[cell.Address + delta]);
+                foreach (var cell in worksheet.GetCells().Where(c => (range.Contains(c) || target.Contains(c)) && !written.Contains(c.Address)).ToList())
+                    RangeFunctions.ApplyAll.ClearCell(cell);
+            }
         }
         private static void gMouseUp(object sender, MouseButtonEventArgs e) {
             var grid = (WorksheetGrid)sender;

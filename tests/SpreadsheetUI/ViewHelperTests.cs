@@ -127,5 +127,23 @@ namespace AlroRia.Tests
 			Assert.Equal(0, sheet.TopLeftPane.Top);
 			Assert.Equal(2, sheet.TopLeftPane.Left);
 		}
+
+		[Fact]
+		public void DroppedSelectionMovesItsCellsAndEmptiesThoseLeftBehind()
+		{
+			Worksheet sheet = NewSheet();
+			sheet[1, 1].Value = 1d;
+			sheet[2, 1].Value = 2d;
+			sheet[2, 2].Value = "x";
+			sheet[2, 3].Value = "old";
+			// B2:C3 one row down and one column right, onto C3:D4: C3 moves on before B2 comes in.
+			GridMouseSelection.MoveCells(Cells(sheet, 1, 1, 2, 2), new CellRelativeAddress(1, 1));
+			Assert.Equal(1d, sheet[2, 2].Value);
+			Assert.Equal(2d, sheet[3, 2].Value);
+			Assert.Equal("x", sheet[3, 3].Value);
+			Assert.Null(sheet[2, 3].Value);
+			Assert.Null(sheet[1, 1].Value);
+			Assert.Null(sheet[2, 1].Value);
+		}
 	}
 }

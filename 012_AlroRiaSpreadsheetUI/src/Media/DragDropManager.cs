@@ -36,6 +36,11 @@ namespace AlroRia.Media
 			obj.SetValue(StartPointProperty, value);
 		}
 
+		public static object GetDragOffset(DependencyObject obj)
+		{
+			return obj.GetValue(DragOffsetProperty);
+		}
+
 		public static void SetDragOffset(DependencyObject obj, object value)
 		{
 			obj.SetValue(DragOffsetProperty, value);
