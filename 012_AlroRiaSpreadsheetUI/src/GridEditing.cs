@@ -121,6 +121,9 @@ namespace AlroRia.Spreadsheet.UI
 			g.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.CustomSort, OnCustomSort, OnCanSort));
 
 			g.MouseWheel += OnMouseWheel;
+			g.CommandBindings.Add(new CommandBinding(ViewCommands.SetZoom, onSetZoom, WorksheetHelper.OnAlways));
+			g.CommandBindings.Add(new CommandBinding(ViewCommands.SetZoom100, onSetZoom100, WorksheetHelper.OnAlways));
+			g.CommandBindings.Add(new CommandBinding(ViewCommands.ZoomToSelection, onZoomToSelection, WorksheetHelper.OnHasSelection));
 
 			g.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.SelectRow, onSelectRow, WorksheetHelper.OnHasSelection));
 			g.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.SelectColumn, onSelectColumn, WorksheetHelper.OnHasSelection));
@@ -300,6 +303,46 @@ namespace AlroRia.Spreadsheet.UI
 			// at either end.
 			k = Math.Max(Math.Min(k, 400), 10);
 			return k;
+		}
+
+		/// <summary>
+		/// The parameter is the zoom in percent, a number or its text.
+		/// </summary>
+		private static void onSetZoom(object sender, ExecutedRoutedEventArgs args)
+		{
+			setZoom(sender, Convert.ToInt32(args.Parameter, System.Globalization.CultureInfo.InvariantCulture));
+			args.Handled = true;
+		}
+
+		private static void onSetZoom100(object sender, ExecutedRoutedEventArgs args)
+		{
+			setZoom(sender, 100);
+			args.Handled = true;
+		}
+
+		/// <summary>
+		/// Zooms so that the selection fills the pane, and scrolls the pane to it. The pane's size
+		/// is in the sheet's own pixels: Width * ZoomScale / 100 on the screen.
+		/// </summary>
+		private static void onZoomToSelection(object sender, ExecutedRoutedEventArgs args)
+		{
+			var ws = getWorksheet(sender);
+			var pane = SpreadsheetElement.GetWorksheetPane((DependencyObject)sender);
+			RangeAddress address = ws.Selection.Address;
+			double width = ws.Columns.GetOffset(address.BottomRight.Column + 1) - ws.Columns.GetOffset(address.TopLeft.Column);
+			double height = ws.Rows.GetOffset(address.BottomRight.Row + 1) - ws.Rows.GetOffset(address.TopLeft.Row);
+			setZoom(sender, (int)(Math.Min(pane.Width / width, pane.Height / height) * ws.View.ZoomScale));
+			pane.Top = Math.Max(pane.MinTop, address.TopLeft.Row);
+			pane.Left = Math.Max(pane.MinLeft, address.TopLeft.Column);
+			args.Handled = true;
+		}
+
+		/// <summary>
+		/// Kept from 10 to 400 percent, as the wheel keeps it.
+		/// </summary>
+		private static void setZoom(object sender, int zoomScale)
+		{
+			getWorksheet(sender).View.ZoomScale = Math.Max(10, Math.Min(400, zoomScale));
 		}
 
 		private static void onMouseDown(object sender, MouseButtonEventArgs e)
