@@ -11,11 +11,11 @@ namespace AlroRia.Spreadsheet.UI
 		/// </summary>
 		void OnPaneChanged(object sender, RoutedEventArgs e)
 		{
-			Worksheet worksheet = SpreadsheetElement.GetWorksheet(sender);
-			if (worksheet == null) return;
+			WorksheetPane pane = SpreadsheetElement.GetWorksheetPane((DependencyObject)sender);
+			if (pane == null) return;
 			FrameworkElement element = (FrameworkElement)sender;
-			worksheet.ScrollPane.Width = element.ActualWidth;
-			worksheet.ScrollPane.Height = element.ActualHeight;
+			pane.Width = element.ActualWidth;
+			pane.Height = element.ActualHeight;
 		}
 	}
 }
