@@ -107,5 +107,43 @@ namespace AlroRia.Tests
 			Assert.True(changes >= 4);
 			Assert.Equal(new[] { sheet[5, 0] }, pane.GetCells());
 		}
+
+		[Fact]
+		public void FrozenPanesKeepTheirRowsAndColumnsWhileTheOthersScrollTogether()
+		{
+			Worksheet sheet = NewSheet();
+			sheet.ScrollPane.Left = 2;
+			sheet.FreezePanes(1, 2);
+			IWorksheetFragment topLeft = sheet.TopLeftPane;
+			Assert.Equal(sheet.Rows[0].ActualHeight, topLeft.DesiredHeight);
+			Assert.Equal(sheet.Columns[2].ActualWidth + sheet.Columns[3].ActualWidth, topLeft.DesiredWidth);
+			Assert.Null(((IWorksheetFragment)sheet.BottomRightPane).DesiredWidth);
+			Assert.Equal(2, sheet.BottomLeftPane.Left);
+
+			sheet.ScrollPane.Top = 40;
+			sheet.ScrollPane.Left = 10;
+			Assert.Equal(40, sheet.BottomLeftPane.Top);
+			Assert.Equal(10, sheet.TopRightPane.Left);
+			Assert.Equal(0, sheet.TopLeftPane.Top);
+			Assert.Equal(2, sheet.TopLeftPane.Left);
+		}
+
+		[Fact]
+		public void DroppedSelectionMovesItsCellsAndEmptiesThoseLeftBehind()
+		{
+			Worksheet sheet = NewSheet();
+			sheet[1, 1].Value = 1d;
+			sheet[2, 1].Value = 2d;
+			sheet[2, 2].Value = "x";
+			sheet[2, 3].Value = "old";
+			// B2:C3 one row down and one column right, onto C3:D4: C3 moves on before B2 comes in.
+			GridMouseSelection.MoveCells(Cells(sheet, 1, 1, 2, 2), new CellRelativeAddress(1, 1));
+			Assert.Equal(1d, sheet[2, 2].Value);
+			Assert.Equal(2d, sheet[3, 2].Value);
+			Assert.Equal("x", sheet[3, 3].Value);
+			Assert.Null(sheet[2, 3].Value);
+			Assert.Null(sheet[1, 1].Value);
+			Assert.Null(sheet[2, 1].Value);
+		}
 	}
 }
