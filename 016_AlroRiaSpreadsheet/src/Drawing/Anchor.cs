@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Controls;
 
 namespace AlroRia.Spreadsheet.Drawing
@@ -7,7 +8,7 @@ namespace AlroRia.Spreadsheet.Drawing
 	/// Where a drawing (a picture, a chart, ...) sits on a worksheet. Offsets and sizes are in
 	/// the units of row heights and column widths.
 	/// </summary>
-	public abstract class Anchor
+	public abstract class Anchor : INotifyPropertyChanged
 	{
 		protected Anchor(Worksheet worksheet)
 		{
@@ -46,6 +47,7 @@ namespace AlroRia.Spreadsheet.Drawing
 			MoveTo(Worksheet.Columns[Cell.Column].Offset + ColumnOffset + horizontalChange, Worksheet.Rows[Cell.Row].Offset + RowOffset + verticalChange);
 			ActualWidth = width;
 			ActualHeight = height;
+			OnPlacementChanged();
 		}
 
 		/// <summary>
@@ -72,6 +74,7 @@ namespace AlroRia.Spreadsheet.Drawing
 					ActualHeight = Math.Max(0, ActualHeight + amount);
 					break;
 			}
+			OnPlacementChanged();
 		}
 
 		/// <summary>
@@ -84,6 +87,19 @@ namespace AlroRia.Spreadsheet.Drawing
 			Cell = new CellAddress(row, column);
 			ColumnOffset = Math.Max(0, x) - Worksheet.Columns.GetOffset(column);
 			RowOffset = Math.Max(0, y) - Worksheet.Rows.GetOffset(row);
+		}
+
+		/// <summary>
+		/// Raised with an empty name after a drag: the cell, the offsets and the size may all have
+		/// changed, and the views placing the drawing follow.
+		/// </summary>
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		private void OnPlacementChanged()
+		{
+			var handler = PropertyChanged;
+			if (handler != null)
+				handler(this, new PropertyChangedEventArgs(string.Empty));
 		}
 	}
 }
