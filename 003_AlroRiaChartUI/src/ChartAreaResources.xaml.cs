@@ -42,6 +42,16 @@ namespace AlroRia.Chart.UI
 			PropertyHelper.ShowPropertiesFor(ChartElement.GetChartArea(element), element, ChartCommands.FormatChartArea.Text, PropertyTabHint.View3D);
 		}
 
+		/// <summary>
+		/// Focusing the clicked chart area makes routed commands (its context menu's, the ribbon's
+		/// Design tab's) start from it, so that its bindings handle them.
+		/// </summary>
+		void OnChartAreaMouseDown(object sender, MouseButtonEventArgs args)
+		{
+			((IInputElement)sender).Focus();
+			args.Handled = true;
+		}
+
 		void OnChartAreaLoaded(object sender, RoutedEventArgs args)
 		{
 			FrameworkElement element = (FrameworkElement)sender;

@@ -241,6 +241,8 @@ namespace AlroRia.Spreadsheet.UI
 					
 					ContentPresenter contentPresenter = (ContentPresenter)sender;
 					Anchor anchor = (Anchor)contentPresenter.Content;
+					// A deleted chart is no longer the selected one.
+					SpreadsheetElement.SetSelectedAnchor(AlroRia.UI.WindowServices.GetAncestor<ItemsControl>(sender), null);
 					// Removing the anchor from the worksheet collection deletes the object from
 					// the sheet.
 					anchor.Worksheet.Anchors.Remove(anchor);
@@ -274,6 +276,10 @@ namespace AlroRia.Spreadsheet.UI
 		{
 			FrameworkElement elementThatGotFocus = (FrameworkElement)sender;
 			AdornerLayer layer = GetAdornerLayer(sender);
+
+			// A chart is the selected anchor while it holds the sheet's focus.
+			if (layer != null)
+				SpreadsheetElement.SetSelectedAnchor(AlroRia.UI.WindowServices.GetAncestor<ItemsControl>(sender), null);
 
 			// An element that has left the visual tree has no adorner layer, and there is nothing
 			// to remove.
