@@ -240,6 +240,23 @@ namespace AlroRia.Spreadsheet.UI
             DesignTabResources resource = new DesignTabResources();
             ti.Content = resource[ChartComponents.DesignTabKey];
         }
+
+        /// <summary>
+        /// The Design tab is contextual: shown while the selected anchor, which the worksheet's
+        /// drawing layer hands to the window and the ribbon inherits, holds a chart. Hidden while
+        /// selected, it gives the selection back to the Home tab.
+        /// </summary>
+        protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            if (e.Property != SpreadsheetElement.SelectedAnchorProperty)
+                return;
+            var anchor = e.NewValue as AlroRia.Spreadsheet.Drawing.Anchor;
+            bool isChart = anchor != null && anchor.Content is AlroRia.Chart.GraphicFrame;
+            designTab.Visibility = isChart ? Visibility.Visible : Visibility.Collapsed;
+            if (!isChart && designTab.IsSelected)
+                SelectedIndex = 1;
+        }
         #endregion
 
 
