@@ -1,10 +1,17 @@
+using System.ComponentModel;
+
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
-	/// A note attached to a cell, shown in a box placed by its margins (in points) from the cell.
+	/// A note attached to a cell, shown in a box placed by its margins (in points) from the cell;
+	/// a change of its visibility or margins is told by PropertyChanged.
 	/// </summary>
-	public class Comment
+	public class Comment : INotifyPropertyChanged
 	{
+		private double _leftMargin = 12;
+		private double _topMargin = -6;
+		private bool _isVisible;
+
 		public Comment(Cell cell)
 		{
 			Cell = cell;
@@ -22,8 +29,44 @@ namespace AlroRia.Spreadsheet
 		public string Author { get; set; }
 		public double Width { get; set; } = 108;
 		public double Height { get; set; } = 60;
-		public double LeftMargin { get; set; } = 12;
-		public double TopMargin { get; set; } = -6;
-		public bool IsVisible { get; set; }
+
+		public double LeftMargin
+		{
+			get { return _leftMargin; }
+			set
+			{
+				_leftMargin = value;
+				OnPropertyChanged("LeftMargin");
+			}
+		}
+
+		public double TopMargin
+		{
+			get { return _topMargin; }
+			set
+			{
+				_topMargin = value;
+				OnPropertyChanged("TopMargin");
+			}
+		}
+
+		public bool IsVisible
+		{
+			get { return _isVisible; }
+			set
+			{
+				_isVisible = value;
+				OnPropertyChanged("IsVisible");
+			}
+		}
+
+		private void OnPropertyChanged(string propertyName)
+		{
+			var handler = PropertyChanged;
+			if (handler != null)
+				handler(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
 	}
 }

@@ -50,6 +50,8 @@ namespace AlroRia.Spreadsheet
 					AddWorksheet();
 			_definedNames.CollectionChanged += (sender, e) =>
 			{
+				foreach (Cell cell in _formulaCells)
+					cell.RefreshPrecedents();
 				if (RecalcOnNewName && IsAutomatic)
 					Calculate();
 			};
@@ -66,16 +68,23 @@ namespace AlroRia.Spreadsheet
 		public string Name { get; set; }
 
 		/// <summary>
-		/// The theme of the document (colours and fonts); null for none.
+		/// The theme of the document (colours and fonts); the default Office theme until one is
+		/// set, made when first read.
 		/// </summary>
-		public Theme Theme { get; set; }
+		public Theme Theme
+		{
+			get { return _theme ?? (_theme = BuiltInThemes.DefaultTheme); }
+			set { _theme = value; }
+		}
+
+		private Theme _theme;
 
 		/// <summary>
-		/// The theme's colours; null without a theme.
+		/// The theme's colours.
 		/// </summary>
 		public AlroRia.Drawing.ColorScheme ColorScheme
 		{
-			get { return Theme != null ? Theme.ColorScheme : null; }
+			get { return Theme.ColorScheme; }
 		}
 
 		public StyleSheet StyleSheet
@@ -420,7 +429,8 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// Marks the cells dirty first, then computes each; a cell read while dirty is computed on
-		/// the spot, so the order of the list does not matter.
+		/// the spot, so the order of the list does not matter. Their worksheets then raise
+		/// CellContentChanged, as for an edit.
 		/// </summary>
 		internal static void Recalculate(ICollection<Cell> cells)
 		{
@@ -428,6 +438,8 @@ namespace AlroRia.Spreadsheet
 				cell.IsDirty = true;
 			foreach (Cell cell in cells)
 				cell.EnsureCalculated();
+			foreach (Worksheet worksheet in cells.Select(c => c.Worksheet).Distinct().ToList())
+				worksheet.OnCellContentChanged();
 		}
 
 		/// <summary>

@@ -25,7 +25,7 @@ namespace AlroRia.Spreadsheet
 		private readonly List<Table> _tables = new List<Table>();
 		private readonly List<DataValidation> _dataValidations = new List<DataValidation>();
 		private readonly List<ConditionalFormatting> _conditionalFormatting = new List<ConditionalFormatting>();
-		private readonly List<Anchor> _anchors = new List<Anchor>();
+		private readonly System.Collections.ObjectModel.ObservableCollection<Anchor> _anchors = new System.Collections.ObjectModel.ObservableCollection<Anchor>();
 		private readonly List<KeyValuePair<string, string>> _customProperties = new List<KeyValuePair<string, string>>();
 		private readonly Dictionary<PaneType, WorksheetPane> _panes = new Dictionary<PaneType, WorksheetPane>();
 		private readonly RowGroup _rootRowGroup = new RowGroup(null, null, null);
@@ -65,7 +65,17 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public IList<KeyValuePair<string, string>> CustomProperties { get { return _customProperties; } }
 
-		public AutoFilter AutoFilter { get; set; }
+		public AutoFilter AutoFilter
+		{
+			get { return _autoFilter; }
+			set
+			{
+				_autoFilter = value;
+				OnPropertyChanged("AutoFilter");
+			}
+		}
+
+		private AutoFilter _autoFilter;
 		public SheetProtection Protection { get; set; }
 
 		/// <summary>
@@ -687,7 +697,7 @@ namespace AlroRia.Spreadsheet
 			if (!rows.HasValue && !columns.HasValue)
 			{
 				View.Pane = null;
-				OnLayoutChanged();
+				OnPanesChanged();
 				return;
 			}
 			int r = rows ?? 0, c = columns ?? 0;
@@ -710,7 +720,17 @@ namespace AlroRia.Spreadsheet
 				bottomRight.Top = topLeft.Top + r;
 				bottomRight.Left = topLeft.Left + c;
 			}
+			OnPanesChanged();
+		}
+
+		/// <summary>
+		/// Tells that the window was divided otherwise: the layout and the panes changed.
+		/// </summary>
+		private void OnPanesChanged()
+		{
 			OnLayoutChanged();
+			foreach (string pane in new[] { "TopRightPane", "BottomLeftPane", "BottomRightPane", "ScrollPane" })
+				OnPropertyChanged(pane);
 		}
 
 		#endregion
@@ -731,7 +751,11 @@ namespace AlroRia.Spreadsheet
 		public Cell ActiveCell
 		{
 			get { return _activeCell ?? (_activeCell = this[0, 0]); }
-			set { _activeCell = value; }
+			set
+			{
+				_activeCell = value;
+				OnPropertyChanged("ActiveCell");
+			}
 		}
 
 		/// <summary>
@@ -740,7 +764,11 @@ namespace AlroRia.Spreadsheet
 		public Range Selection
 		{
 			get { return _selection ?? (_selection = new SingleCellRange(ActiveCell)); }
-			set { _selection = value; }
+			set
+			{
+				_selection = value;
+				OnPropertyChanged("Selection");
+			}
 		}
 
 		public IEnumerable<Cell> GetCells()

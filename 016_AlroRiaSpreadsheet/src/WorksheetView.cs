@@ -1,22 +1,55 @@
+using System.ComponentModel;
+
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
-	/// How a worksheet is shown: its zoom, its panes, gridlines and headings.
+	/// How a worksheet is shown: its zoom, its panes, gridlines and headings; a change of the
+	/// zoom, gridlines or headings is told by PropertyChanged.
 	/// </summary>
-	public class WorksheetView
+	public class WorksheetView : INotifyPropertyChanged
 	{
+		private int _zoomScale = 100;
+		private bool _showGridLines = true;
+		private bool _showRowColumnHeaders = true;
+
 		/// <summary>
 		/// In percent.
 		/// </summary>
-		public int ZoomScale { get; set; } = 100;
+		public int ZoomScale
+		{
+			get { return _zoomScale; }
+			set
+			{
+				_zoomScale = value;
+				OnPropertyChanged("ZoomScale");
+			}
+		}
 
 		/// <summary>
 		/// Null when the window is not divided.
 		/// </summary>
 		public Pane Pane { get; set; }
 
-		public bool ShowGridLines { get; set; } = true;
-		public bool ShowRowColumnHeaders { get; set; } = true;
+		public bool ShowGridLines
+		{
+			get { return _showGridLines; }
+			set
+			{
+				_showGridLines = value;
+				OnPropertyChanged("ShowGridLines");
+			}
+		}
+
+		public bool ShowRowColumnHeaders
+		{
+			get { return _showRowColumnHeaders; }
+			set
+			{
+				_showRowColumnHeaders = value;
+				OnPropertyChanged("ShowRowColumnHeaders");
+			}
+		}
+
 		public bool ShowZeros { get; set; } = true;
 		public bool RightToLeft { get; set; }
 		public bool TabSelected { get; set; }
@@ -25,5 +58,14 @@ namespace AlroRia.Spreadsheet
 		/// The first cell shown.
 		/// </summary>
 		public CellAddress TopLeftCell { get; set; }
+
+		private void OnPropertyChanged(string propertyName)
+		{
+			var handler = PropertyChanged;
+			if (handler != null)
+				handler(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
 	}
 }

@@ -1,4 +1,8 @@
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.ComponentModel;
 using AlroRia.Spreadsheet;
+using AlroRia.Spreadsheet.Drawing;
 using AlroRia.Spreadsheet.Parsing;
 using Xunit;
 
@@ -78,6 +82,70 @@ namespace AlroRia.Tests
 			sheet.Selection.AutoSum("SUM");
 			Assert.Equal("=SUM(A1:A3)", sheet[3, 0].Formula);
 			Assert.Equal(6d, sheet[3, 0].Value);
+		}
+
+		[Fact]
+		public void AFormulaReadingANameFollowsItsCellAndACircleThroughTheNameIsRefused()
+		{
+			Worksheet sheet = NewSheet();
+			Workbook book = sheet.Workbook;
+			sheet[0, 9].Value = 0.1;
+			sheet[1, 9].Formula = "=Rate*1000";
+			// As the Define Name command makes it, from the selection.
+			sheet[0, 9].Select();
+			var name = new DefinedName(book) { Formula = sheet.Selection.FullLabel };
+			name.Name = "Rate";
+			book.AddDefinedName(name);
+			Assert.Equal(100d, sheet[1, 9].Value);
+			sheet[0, 9].Value = 0.2;
+			Assert.Equal(200d, sheet[1, 9].Value);
+			Assert.Throws<CircularReferenceException>(() => sheet[0, 9].Formula = "=Rate+1");
+			Assert.Equal(0.2, sheet[0, 9].Value);
+		}
+
+		[Fact]
+		public void ViewsAreToldOfTheChangesTheyShow()
+		{
+			Worksheet sheet = NewSheet();
+			Workbook book = sheet.Workbook;
+			var changes = new List<string>();
+			PropertyChangedEventHandler log = (sender, e) => changes.Add(sender.GetType().Name + "." + e.PropertyName);
+			sheet.PropertyChanged += log;
+			sheet.View.PropertyChanged += log;
+			sheet.Name = "Data";
+			sheet.IsVisible = false;
+			sheet[1, 1].Select();
+			sheet.AutoFilter = new AutoFilter(sheet.Selection);
+			sheet.FreezePanes(1, 1);
+			sheet.View.ZoomScale = 150;
+			sheet.View.ShowGridLines = false;
+			sheet.View.ShowRowColumnHeaders = false;
+			var comment = new Comment();
+			sheet[0, 0].Comment = comment;
+			comment.PropertyChanged += log;
+			comment.IsVisible = true;
+			comment.LeftMargin = 20;
+			comment.TopMargin = 4;
+			((INotifyCollectionChanged)sheet.Anchors).CollectionChanged += (sender, e) => changes.Add("Anchors." + e.Action);
+			sheet.Anchors.Add(new OneCellAnchor(sheet));
+			Assert.Equal(new[]
+			{
+				"Worksheet.Name", "Worksheet.IsVisible", "Worksheet.Selection", "Worksheet.ActiveCell", "Worksheet.AutoFilter",
+				"Worksheet.TopRightPane", "Worksheet.BottomLeftPane", "Worksheet.BottomRightPane", "Worksheet.ScrollPane",
+				"WorksheetView.ZoomScale", "WorksheetView.ShowGridLines", "WorksheetView.ShowRowColumnHeaders",
+				"Comment.IsVisible", "Comment.LeftMargin", "Comment.TopMargin", "Anchors.Add",
+			}, changes);
+
+			// F9 in manual mode redraws as an edit does.
+			book.CalculationProperties.CalculationMode = CalculationMode.Manual;
+			sheet[0, 1].Value = 1;
+			sheet[0, 2].Formula = "=B1*2";
+			sheet[0, 1].Value = 2;
+			int contentChanges = 0;
+			sheet.CellContentChanged += (sender, e) => contentChanges++;
+			book.Calculate();
+			Assert.Equal(4d, sheet[0, 2].Value);
+			Assert.Equal(1, contentChanges);
 		}
 	}
 }

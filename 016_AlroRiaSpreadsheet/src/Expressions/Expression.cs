@@ -61,12 +61,15 @@ namespace AlroRia.Spreadsheet.Expressions
 		}
 
 		/// <summary>
-		/// The ranges read by this expression and the ones inside it.
+		/// The ranges read by this expression and the ones inside it, those of the defined names
+		/// it uses included.
 		/// </summary>
 		internal IEnumerable<Range> GetReferencedRanges(EvaluationContext context)
 		{
-			return new[] { this }.Concat(GetSubExpressions()).OfType<ReferenceExpression>()
-				.Select(r => r.GetRange(context)).Where(r => r != null);
+			var expressions = new[] { this }.Concat(GetSubExpressions()).ToList();
+			return expressions.OfType<ReferenceExpression>().Select(r => r.GetRange(context)).Where(r => r != null)
+				.Concat(expressions.OfType<NameExpression>().Select(n => n.GetDefinedName(context)).Where(n => n != null)
+					.SelectMany(n => n.Expression.GetReferencedRanges(context)));
 		}
 
 		public override string ToString()

@@ -21,10 +21,18 @@ namespace AlroRia.Spreadsheet.Expressions
 
 		public override object Evaluate(EvaluationContext context)
 		{
-			DefinedName name = Workbook.DefinedNames
+			DefinedName name = GetDefinedName(context);
+			return name != null ? name.Expression.Evaluate(context) : Errors.NameError;
+		}
+
+		/// <summary>
+		/// The defined name the name stands for where the formula is; null when none is defined.
+		/// </summary>
+		internal DefinedName GetDefinedName(EvaluationContext context)
+		{
+			return Workbook.DefinedNames
 				.Where(n => string.Equals(n.Name, Name, StringComparison.OrdinalIgnoreCase) && n.Expression != null && (n.Worksheet == null || n.Worksheet == context.Worksheet))
 				.OrderBy(n => n.Worksheet == null).FirstOrDefault();
-			return name != null ? name.Expression.Evaluate(context) : Errors.NameError;
 		}
 
 		internal override void AppendText(StringBuilder builder, Cell cell)
