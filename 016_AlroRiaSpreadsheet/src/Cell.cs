@@ -64,6 +64,12 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public void SetSpan(int rowSpan, int columnSpan)
 		{
+			int oldRowSpan = _rowSpan, oldColumnSpan = _columnSpan;
+			Workbook.AddUndo(() =>
+			{
+				SetSpan(oldRowSpan, oldColumnSpan);
+				_worksheet.OnLayoutChanged();
+			});
 			_rowSpan = rowSpan;
 			_columnSpan = columnSpan;
 		}
@@ -212,8 +218,8 @@ namespace AlroRia.Spreadsheet
 		/// <summary>
 		/// The formula text, "=" and the expression, or null without an expression. Text starting
 		/// with "=" is parsed into the expression (a malformed one throws ParseException and
-		/// leaves the cell as it was); any other text is entered as a value: a number, TRUE or
-		/// FALSE, or else the text itself.
+		/// leaves the cell as it was); null drops the expression and keeps the value; any other
+		/// text is entered as a value: a number, TRUE or FALSE, or else the text itself.
 		/// </summary>
 		public string Formula
 		{
@@ -226,6 +232,11 @@ namespace AlroRia.Spreadsheet
 					if (Reads(expression, this, this, new HashSet<Cell>()))
 						throw new CircularReferenceException(this);
 					Expression = expression;
+				}
+				else if (value == null)
+				{
+					if (_expression != null)
+						Value = Value;
 				}
 				else
 					Value = Values.FromText(value);

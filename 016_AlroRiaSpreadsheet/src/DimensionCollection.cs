@@ -70,17 +70,22 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// Moves the rows or columns from the index on by the count: forward to make room
-		/// (count above 0), back over deleted ones (below 0, the deleted ones dropped).
+		/// (count above 0), back over deleted ones (below 0, the deleted ones dropped and
+		/// given back, keeping their index for Restore).
 		/// </summary>
-		internal void Shift(int index, int count)
+		internal List<T> Shift(int index, int count)
 		{
+			var deleted = new List<T>();
 			var moved = _items.Values.Where(i => i.Index >= index).OrderBy(i => count > 0 ? -i.Index : i.Index).ToList();
 			foreach (T item in moved)
 			{
 				_items.Remove(item.Index);
 				_sized.Remove(item.Index);
 				if (count < 0 && item.Index < index - count)
+				{
+					deleted.Add(item);
 					continue;
+				}
 				item.SetIndex(item.Index + count);
 				if (item.Index < Count)
 				{
@@ -88,6 +93,21 @@ namespace AlroRia.Spreadsheet
 					if (item.ActualSize != DefaultSize)
 						_sized[item.Index] = item;
 				}
+			}
+			OnLayoutChanged();
+			return deleted;
+		}
+
+		/// <summary>
+		/// Puts deleted rows or columns back at their index, once room is made for them.
+		/// </summary>
+		internal void Restore(IEnumerable<T> items)
+		{
+			foreach (T item in items)
+			{
+				_items[item.Index] = item;
+				if (item.ActualSize != DefaultSize)
+					_sized[item.Index] = item;
 			}
 			OnLayoutChanged();
 		}

@@ -1,6 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
+using AlroRia.Spreadsheet.Expressions;
 
 namespace AlroRia.Spreadsheet
 {
@@ -11,18 +11,30 @@ namespace AlroRia.Spreadsheet
 	public class Table
 	{
 		private readonly List<TableColumn> _columns = new List<TableColumn>();
+		// The range bound to its rows and columns, so that it moves and grows with them.
+		private RangeReference _reference;
 
+		/// <summary>
+		/// Each column is named after its header cell, "Column1", "Column2"... where that is
+		/// empty.
+		/// </summary>
 		public Table(Range range)
 		{
 			Range = range;
 			for (int i = 0; i < range.ColumnSpan; i++)
-				_columns.Add(new TableColumn(this, i) { Name = "Column" + (i + 1) });
+				_columns.Add(new TableColumn(this, i) { Name = range[0, i].IsEmpty ? "Column" + (i + 1) : range[0, i].Text });
 		}
 
 		public int Id { get; set; }
 		public string Name { get; set; }
 		public string Comment { get; set; }
-		public Range Range { get; private set; }
+
+		public Range Range
+		{
+			get { return _reference.GetRange(null); }
+			internal set { _reference = value.ToReference(); }
+		}
+
 		public IList<TableColumn> Columns { get { return _columns; } }
 		public TableStyle Style { get; set; }
 
@@ -44,14 +56,16 @@ namespace AlroRia.Spreadsheet
 		public SimpleRange SimpleRange { get { return (SimpleRange)Range.GetSimpleRanges().First(); } }
 
 		/// <summary>
-		/// The rows of data, below the header row.
+		/// The rows of data, below the header row; null for a table of a header row alone.
 		/// </summary>
 		public Range RangeWithoutHeader
 		{
 			get
 			{
 				RangeAddress a = Range.Address;
-				return CellsRange.Create(Range.Worksheet, new RangeAddress(new CellAddress(Math.Min(a.TopLeft.Row + 1, a.BottomRight.Row), a.TopLeft.Column), a.BottomRight));
+				if (a.RowSpan == 1)
+					return null;
+				return CellsRange.Create(Range.Worksheet, new RangeAddress(new CellAddress(a.TopLeft.Row + 1, a.TopLeft.Column), a.BottomRight));
 			}
 		}
 

@@ -264,12 +264,14 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// Inserts empty columns (rows) from the first index to the last, moving the following
-		/// ones, with their cells, right (down).
+		/// ones, with their cells, right (down); a table they are inserted in grows. Undoing
+		/// deletes them.
 		/// </summary>
 		public void InsertColumnRange(int first, int last)
 		{
 			_columns.Shift(first, last - first + 1);
 			Shift(new RangeAddress(new CellAddress(0, first), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), 0, last - first + 1);
+			Workbook.AddUndo(() => DeleteFullRange(new FullColumnRange(_columns[first], _columns[last])));
 		}
 
 		public void InsertColumnRange(RangeAddress address)
@@ -281,6 +283,7 @@ namespace AlroRia.Spreadsheet
 		{
 			_rows.Shift(first, last - first + 1);
 			Shift(new RangeAddress(new CellAddress(first, 0), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), last - first + 1, 0);
+			Workbook.AddUndo(() => DeleteFullRange(new FullRowRange(_rows[first], _rows[last])));
 		}
 
 		public void InsertRowRange(RangeAddress address)
@@ -298,6 +301,7 @@ namespace AlroRia.Spreadsheet
 				Shift(new RangeAddress(address.TopLeft, new CellAddress(address.BottomRight.Row, CellAddress.MaxColumnIndex)), 0, address.ColumnSpan);
 			else
 				Shift(new RangeAddress(address.TopLeft, new CellAddress(CellAddress.MaxRowIndex, address.BottomRight.Column)), address.RowSpan, 0);
+			ForgetUndo();
 			Selection = CellsRange.Create(this, address);
 		}
 
@@ -317,30 +321,88 @@ namespace AlroRia.Spreadsheet
 				Shift(new RangeAddress(new CellAddress(a.TopLeft.Row, a.BottomRight.Column + 1), new CellAddress(a.BottomRight.Row, CellAddress.MaxColumnIndex)), 0, -a.ColumnSpan);
 			else
 				Shift(new RangeAddress(new CellAddress(a.BottomRight.Row + 1, a.TopLeft.Column), new CellAddress(CellAddress.MaxRowIndex, a.BottomRight.Column)), -a.RowSpan, 0);
+			ForgetUndo();
 		}
 
 		/// <summary>
-		/// Deletes whole rows or columns, moving the following ones up or left.
+		/// Deletes whole rows or columns, moving the following ones up or left: the references
+		/// to them become #REF!, the ranges and tables over them lose them. Undoing puts back the
+		/// same rows or columns with their cells, formulas and tables.
 		/// </summary>
 		public void DeleteFullRange(FullRange range)
 		{
 			RangeAddress a = range.Address;
-			if (range is FullRowRange)
+			var cells = GetCells().Where(c => a.Contains(c.Address)).ToList();
+			var tables = _tables.ToList();
+			var tableRanges = tables.Select(t => t.Range).ToList();
+			Action insert;
+			using (CreateUndoScope("Delete"))
 			{
-				_rows.Shift(a.TopLeft.Row, -a.RowSpan);
-				Shift(new RangeAddress(new CellAddress(a.BottomRight.Row + 1, 0), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), -a.RowSpan, 0);
+				TakeOutReferencesTo(range);
+				if (range is FullRowRange)
+				{
+					List<Row> rows = _rows.Shift(a.TopLeft.Row, -a.RowSpan);
+					Shift(new RangeAddress(new CellAddress(a.BottomRight.Row + 1, 0), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), -a.RowSpan, 0);
+					insert = () =>
+					{
+						InsertRowRange(a.TopLeft.Row, a.BottomRight.Row);
+						_rows.Restore(rows);
+					};
+				}
+				else
+				{
+					List<Column> columns = _columns.Shift(a.TopLeft.Column, -a.ColumnSpan);
+					Shift(new RangeAddress(new CellAddress(0, a.BottomRight.Column + 1), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), 0, -a.ColumnSpan);
+					insert = () =>
+					{
+						InsertColumnRange(a.TopLeft.Column, a.BottomRight.Column);
+						_columns.Restore(columns);
+					};
+				}
+				Workbook.AddUndo(() =>
+				{
+					insert();
+					foreach (Cell cell in cells)
+						_cells.Restore(cell);
+					_tables.Clear();
+					_tables.AddRange(tables);
+					for (int i = 0; i < tables.Count; i++)
+						tables[i].Range = tableRanges[i];
+					if (Workbook.IsAutomatic)
+						Workbook.Calculate();
+					OnLayoutChanged();
+				});
 			}
-			else
+		}
+
+		/// <summary>
+		/// Before whole rows or columns are deleted, takes them out of the formulas and tables
+		/// over them: a reference to nothing else becomes #REF!, a table with nothing else left
+		/// is removed.
+		/// </summary>
+		private void TakeOutReferencesTo(FullRange range)
+		{
+			var parser = new GenericParser { Deleted = range };
+			foreach (Cell cell in Workbook.GetFormulaCells().Where(c => !range.Contains(c)
+				&& c.Expression.GetReferencedRanges(new EvaluationContext(c.Worksheet, c)).Any(r => Range.Intersects(r, range))).ToList())
 			{
-				_columns.Shift(a.TopLeft.Column, -a.ColumnSpan);
-				Shift(new RangeAddress(new CellAddress(0, a.BottomRight.Column + 1), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), 0, -a.ColumnSpan);
+				Expression expression = parser.Parse(cell.Formula.Substring(1), cell.Worksheet);
+				if ("=" + expression.GetText(cell) != cell.Formula)
+					cell.Expression = expression;
+			}
+			foreach (Table table in _tables.Where(t => Range.Intersects(t.Range, range)).ToList())
+			{
+				var reference = parser.Parse(table.Range.Label, this) as ReferenceExpression;
+				if (reference == null)
+					_tables.Remove(table);
+				else
+					table.Range = reference.GetRange(new EvaluationContext(this, null));
 			}
 		}
 
 		/// <summary>
 		/// Moves the cells of the block by the offset; the cells in the way (those the block
-		/// leaves behind when it moves back) are dropped. Insertions and deletions are not undone
-		/// cell by cell, so they empty the undo stacks.
+		/// leaves behind when it moves back) are dropped; the formulas are computed again.
 		/// </summary>
 		private void Shift(RangeAddress block, int rows, int columns)
 		{
@@ -348,14 +410,23 @@ namespace AlroRia.Spreadsheet
 			_cells.Move(block, offset);
 			foreach (Cell cell in Workbook.GetFormulaCells())
 				cell.RefreshPrecedents();
-			_activeCell = null;
-			_selection = null;
+			if (Workbook.IsAutomatic)
+				Workbook.Calculate();
+			ActiveCell = null;
+			Selection = null;
+			OnLayoutChanged();
+		}
+
+		/// <summary>
+		/// Inserted and deleted cells are not undone cell by cell, so they empty the undo stacks.
+		/// </summary>
+		private void ForgetUndo()
+		{
 			if (Workbook.UndoManager.OpenScope == null)
 			{
 				Workbook.UndoManager.UndoStack.Clear();
 				Workbook.UndoManager.RedoStack.Clear();
 			}
-			OnLayoutChanged();
 		}
 
 		/// <summary>
@@ -364,8 +435,9 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public void Merge(Range range)
 		{
-			foreach (SimpleRange r in range.GetSimpleRanges())
-				MergeCells(r.Address);
+			using (CreateUndoScope("Merge"))
+				foreach (SimpleRange r in range.GetSimpleRanges())
+					MergeCells(r.Address);
 		}
 
 		/// <summary>
@@ -373,15 +445,17 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public void MergeAcross(Range range)
 		{
-			foreach (SimpleRange r in range.GetSimpleRanges())
-				for (int row = r.Address.TopLeft.Row; row <= r.Address.BottomRight.Row; row++)
-					MergeCells(new RangeAddress(new CellAddress(row, r.Address.TopLeft.Column), new CellAddress(row, r.Address.BottomRight.Column)));
+			using (CreateUndoScope("Merge"))
+				foreach (SimpleRange r in range.GetSimpleRanges())
+					for (int row = r.Address.TopLeft.Row; row <= r.Address.BottomRight.Row; row++)
+						MergeCells(new RangeAddress(new CellAddress(row, r.Address.TopLeft.Column), new CellAddress(row, r.Address.BottomRight.Column)));
 		}
 
 		public void Unmerge(Range range)
 		{
-			foreach (Cell cell in GetCells().Where(c => c.HasSpan && range.ContainsAddress(c.Address)).ToList())
-				cell.SetSpan(1, 1);
+			using (CreateUndoScope("Unmerge"))
+				foreach (Cell cell in GetCells().Where(c => c.HasSpan && range.ContainsAddress(c.Address)).ToList())
+					cell.SetSpan(1, 1);
 			OnLayoutChanged();
 		}
 

@@ -77,5 +77,124 @@ namespace AlroRia.Tests
 			Assert.True(sheet.IsProtected(p => p.DeleteRows));
 			Assert.False(sheet[0, 0].CanBeEdited);
 		}
+
+		private static Range Cells(Worksheet sheet, string label)
+		{
+			return sheet.GetRange(label);
+		}
+
+		[Fact]
+		public void DeletedRowsAndColumnsAreRecomputedAndReferencesToThemBecomeRefErrors()
+		{
+			Worksheet sheet = NewSheet();
+			for (int i = 0; i < 5; i++)
+				sheet[i, 0].Value = i + 1;
+			sheet[5, 0].Value = 100;
+			sheet[0, 1].Formula = "=SUM(A1:A6)";
+			sheet[0, 2].Value = 4;
+			sheet[0, 4].Formula = "=C1*3";
+			Assert.Equal(115d, sheet[0, 1].Value);
+			sheet.DeleteFullRange(new FullRowRange(sheet.Rows[5]));
+			Assert.Equal("=SUM(A1:A5)", sheet[0, 1].Formula);
+			Assert.Equal(15d, sheet[0, 1].Value);
+			sheet.DeleteFullRange(new FullRowRange(sheet.Rows[1]));
+			Assert.Equal("=SUM(A1:A4)", sheet[0, 1].Formula);
+			Assert.Equal(13d, sheet[0, 1].Value);
+			sheet.DeleteFullRange(new FullColumnRange(sheet.Columns[2]));
+			Assert.Equal("=#REF!*3", sheet[0, 3].Formula);
+			Assert.Equal(Errors.RefError, sheet[0, 3].Value);
+		}
+
+		[Fact]
+		public void InsertedAndDeletedRowsAreUndoneAsEditsAndTablesFollowTheirRows()
+		{
+			Worksheet sheet = NewSheet();
+			Workbook book = sheet.Workbook;
+			sheet[0, 0].Value = "h";
+			sheet[1, 0].Value = 1;
+			sheet[2, 0].Value = 2;
+			sheet[0, 3].Formula = "=SUM(A2:A3)";
+			Table table = sheet.AddTable(Cells(sheet, "A1:B3"), null, "T", null);
+			sheet.InsertRowRange(0, 0);
+			Assert.Equal("A2:B4", table.Range.Label);
+			sheet.InsertRowRange(3, 3);
+			Assert.Equal("A2:B5", table.Range.Label);
+			sheet.DeleteFullRange(new FullRowRange(sheet.Rows[4]));
+			Assert.Equal("A2:B4", table.Range.Label);
+			Assert.Equal("=SUM(A3:A4)", sheet[1, 3].Formula);
+			Assert.Equal(1d, sheet[1, 3].Value);
+
+			book.Undo(null);
+			Assert.Equal(2d, sheet[4, 0].Value);
+			Assert.Equal("=SUM(A3:A5)", sheet[1, 3].Formula);
+			Assert.Equal(3d, sheet[1, 3].Value);
+			Assert.Equal("A2:B5", table.Range.Label);
+			book.Redo(null);
+			Assert.Null(sheet.GetNonVolatileCell(4, 0));
+			Assert.Equal("A2:B4", table.Range.Label);
+			book.Undo(null);
+			book.Undo(null);
+			book.Undo(null);
+			Assert.Equal("A1:B3", table.Range.Label);
+			Assert.Equal(2d, sheet[2, 0].Value);
+			Assert.Equal("=SUM(A2:A3)", sheet[0, 3].Formula);
+			book.Undo(null);
+			Assert.Null(sheet[0, 3].Formula);
+		}
+
+		[Fact]
+		public void SortMovesRelativeReferencesWithTheirRows()
+		{
+			Worksheet sheet = NewSheet();
+			double[] keys = { 2, 3, 1 };
+			for (int i = 0; i < 3; i++)
+			{
+				sheet[i, 1].Value = keys[i];
+				sheet[i, 0].Formula = "=B" + (i + 1) + "*10";
+			}
+			Cells(sheet, "A1:B3").Sort((r1, r2) => AlroRia.Spreadsheet.UI.CellComparator.CompareCellsUp(r1.Cells[1], r2.Cells[1]), RowOrColumn.Row);
+			for (int i = 0; i < 3; i++)
+			{
+				Assert.Equal("=B" + (i + 1) + "*10", sheet[i, 0].Formula);
+				Assert.Equal((i + 1) * 10d, sheet[i, 0].Value);
+			}
+		}
+
+		[Fact]
+		public void UndoingAMergeUnmergesAndBringsBackTheClearedCells()
+		{
+			Worksheet sheet = NewSheet();
+			Workbook book = sheet.Workbook;
+			sheet[0, 0].Value = "a";
+			sheet[0, 1].Value = "b";
+			sheet[1, 1].Value = "c";
+			sheet.Merge(Cells(sheet, "A1:B2"));
+			book.Undo(null);
+			Assert.False(sheet[0, 0].HasSpan);
+			Assert.Equal("b", sheet[0, 1].Value);
+			Assert.Equal("c", sheet[1, 1].Value);
+			book.Redo(null);
+			Assert.Equal(2, sheet[0, 0].ColumnSpan);
+			Assert.Null(sheet[1, 1].Value);
+		}
+
+		[Fact]
+		public void DroppingTheFormulaKeepsTheValue()
+		{
+			Worksheet sheet = NewSheet();
+			Cell cell = sheet[0, 0];
+			cell.Value = 5;
+			// As the in-cell editor recovers from a refused circular formula.
+			object oldValue = cell.Value;
+			string oldFormula = cell.Formula;
+			Assert.Throws<CircularReferenceException>(() => cell.Formula = "=A1+1");
+			cell.Value = oldValue;
+			cell.Formula = oldFormula;
+			Assert.Equal(5d, cell.Value);
+			sheet[0, 1].Formula = "=2*3";
+			sheet[0, 1].Formula = null;
+			Assert.Null(sheet[0, 1].Formula);
+			Assert.Equal(6d, sheet[0, 1].Value);
+		}
 	}
 }

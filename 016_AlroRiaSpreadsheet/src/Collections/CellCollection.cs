@@ -57,6 +57,15 @@ namespace AlroRia.Spreadsheet.Collections
 			}
 		}
 
+		/// <summary>
+		/// Puts a cell dropped by a deletion back at its address.
+		/// </summary>
+		internal void Restore(Cell cell)
+		{
+			_cells[cell.Address] = cell;
+			_worksheet.Workbook.SetFormulaCell(cell, cell.Expression != null);
+		}
+
 		private void Drop(Cell cell)
 		{
 			_cells.Remove(cell.Address);

@@ -23,7 +23,7 @@ namespace AlroRia.Spreadsheet.Formats
         /// DateTime.
         /// </summary>
         public JsonDataTableFormat(Table table, string tableName, string tableComment)
-            : this(tableName, tableComment, HeaderTexts(table.Range), CellValues(table.RangeWithoutHeader))
+            : this(tableName, tableComment, HeaderTexts(table.Range), table.RangeWithoutHeader == null ? new object[0, table.Range.ColumnSpan] : CellValues(table.RangeWithoutHeader))
         {
         }
 

@@ -1,11 +1,14 @@
+using AlroRia.Spreadsheet.Parsing;
+
 namespace AlroRia.Spreadsheet.Internals
 {
 	/// <summary>
-	/// What a cell holds, taken aside to be put into another cell: value or formula, formatting,
-	/// comment and link.
+	/// What a cell holds, taken aside to be put into another cell: value or formula (its relative
+	/// references moved as far as the cell), formatting, comment and link.
 	/// </summary>
 	internal class CellContent
 	{
+		private readonly CellAddress _address;
 		private readonly object _value;
 		private readonly string _formula;
 		private readonly CellFormattingRecord _record;
@@ -14,6 +17,7 @@ namespace AlroRia.Spreadsheet.Internals
 
 		public CellContent(Cell cell)
 		{
+			_address = cell.Address;
 			_formula = cell.Formula;
 			_value = _formula == null ? cell.Value : null;
 			_record = cell.FormattingRecord;
@@ -24,7 +28,7 @@ namespace AlroRia.Spreadsheet.Internals
 		public void ApplyTo(Cell cell)
 		{
 			if (_formula != null)
-				cell.Formula = _formula;
+				cell.Formula = "=" + new GenericParser { Offset = cell.Address - _address }.Parse(_formula.Substring(1), cell.Worksheet).GetText(cell);
 			else
 				cell.Value = _value;
 			cell.SetFormattingRecordSafe(_record);

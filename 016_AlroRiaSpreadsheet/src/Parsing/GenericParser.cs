@@ -32,6 +32,17 @@ namespace AlroRia.Spreadsheet.Parsing
 		private Worksheet _worksheet;
 
 		/// <summary>
+		/// How far the relative references are moved, as in a formula moved that far.
+		/// </summary>
+		internal CellRelativeAddress Offset { get; set; }
+
+		/// <summary>
+		/// Whole rows or columns about to be deleted: a reference into them alone reads #REF!, and
+		/// a range loses its rows or columns in them.
+		/// </summary>
+		internal FullRange Deleted { get; set; }
+
+		/// <summary>
 		/// The last token read; a StartToken before the first.
 		/// </summary>
 		public Token CurrentToken { get; protected set; }
@@ -386,6 +397,8 @@ namespace AlroRia.Spreadsheet.Parsing
 				text = text.Substring(bang + 1);
 			}
 			string[] parts = text.Split(':');
+			if (Deleted != null && referred == Deleted.Worksheet && !TakeOutDeleted(parts))
+				return new ErrorExpression(Errors.RefError);
 			Match first = PartRegex.Match(parts[0]);
 			if (parts.Length == 1)
 				return new CellReferenceExpression(ToCellReference(referred, first), _worksheet);
@@ -400,19 +413,50 @@ namespace AlroRia.Spreadsheet.Parsing
 			return new RangeReferenceExpression(reference, _worksheet);
 		}
 
-		private static CellReference ToCellReference(Worksheet worksheet, Match part)
+		/// <summary>
+		/// Puts in the parts of a reference ("A1", "$B$3", "C", "4") the first and last rows (or
+		/// columns) left after the deleted ones; false when none is left.
+		/// </summary>
+		private bool TakeOutDeleted(string[] parts)
+		{
+			bool rows = Deleted is FullRowRange;
+			var matches = parts.Select(p => PartRegex.Match(p)).ToList();
+			if (matches[0].Groups[rows ? 4 : 2].Length == 0)
+				return true;
+			var indexes = matches.Select(m => rows ? int.Parse(m.Groups[4].Value) - 1 : CellAddress.ParseColumnLabel(m.Groups[2].Value)).ToList();
+			RangeAddress deleted = Deleted.Address;
+			int deletedFirst = rows ? deleted.TopLeft.Row : deleted.TopLeft.Column, deletedLast = rows ? deleted.BottomRight.Row : deleted.BottomRight.Column;
+			int low = indexes.Min(), first = low, last = indexes.Max();
+			if (deletedFirst <= first && first <= deletedLast)
+				first = deletedLast + 1;
+			if (deletedFirst <= last && last <= deletedLast)
+				last = deletedFirst - 1;
+			if (first > last)
+				return false;
+			for (int i = 0; i < parts.Length; i++)
+			{
+				Match m = matches[i];
+				int index = indexes[i] == low ? first : last;
+				parts[i] = m.Groups[1].Value + (rows ? m.Groups[2].Value : CellAddress.GetColumnLabel(index)) + m.Groups[3].Value + (rows ? (index + 1).ToString() : m.Groups[4].Value);
+			}
+			return true;
+		}
+
+		private CellReference ToCellReference(Worksheet worksheet, Match part)
 		{
 			return new StaticCellReference(ToRowReference(worksheet, part), ToColumnReference(worksheet, part));
 		}
 
-		private static RowReference ToRowReference(Worksheet worksheet, Match part)
+		private RowReference ToRowReference(Worksheet worksheet, Match part)
 		{
-			return new AnchoredRowReference(worksheet.Rows[int.Parse(part.Groups[4].Value) - 1], part.Groups[3].Length > 0 || part.Groups[2].Length == 0 && part.Groups[1].Length > 0);
+			bool isAbsolute = part.Groups[3].Length > 0 || part.Groups[2].Length == 0 && part.Groups[1].Length > 0;
+			return new AnchoredRowReference(worksheet.Rows[int.Parse(part.Groups[4].Value) - 1 + (isAbsolute ? 0 : Offset.Row)], isAbsolute);
 		}
 
-		private static ColumnReference ToColumnReference(Worksheet worksheet, Match part)
+		private ColumnReference ToColumnReference(Worksheet worksheet, Match part)
 		{
-			return new AnchoredColumnReference(worksheet.Columns[CellAddress.ParseColumnLabel(part.Groups[2].Value)], part.Groups[1].Length > 0);
+			bool isAbsolute = part.Groups[1].Length > 0;
+			return new AnchoredColumnReference(worksheet.Columns[CellAddress.ParseColumnLabel(part.Groups[2].Value) + (isAbsolute ? 0 : Offset.Column)], isAbsolute);
 		}
 
 		#endregion
