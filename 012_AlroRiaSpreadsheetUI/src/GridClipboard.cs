@@ -162,7 +162,7 @@ namespace AlroRia.Spreadsheet.UI
                         worksheet.AddTable(
                             r,
                             tbl.Style, tbl.Name+"_bis", tbl.Comment,
-                            tbl.IsPublic, tbl.IsReadOnly, tbl.AllowsUpdate, tbl.AllowsDelete, tbl.AllowsInsert
+                            tbl.IsPublic, tbl.IsReadOnly, tbl.AllowsDelete, tbl.AllowsUpdate, tbl.AllowsInsert
                             );
 					}
 				}

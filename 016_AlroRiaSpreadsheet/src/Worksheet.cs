@@ -523,8 +523,13 @@ namespace AlroRia.Spreadsheet
 
 		#region Tables, rules, pasting
 
+		/// <summary>
+		/// A table over the range, shared with the server or not (isPublic), read only, and
+		/// accepting the deletion, update and insertion of its rows, in the order the table
+		/// commands pass them.
+		/// </summary>
 		public Table AddTable(Range range, TableStyle style, string name, string comment, bool isPublic = false, bool isReadOnly = false,
-			bool allowsUpdate = true, bool allowsDelete = true, bool allowsInsert = true)
+			bool allowsDelete = true, bool allowsUpdate = true, bool allowsInsert = true)
 		{
 			var table = new Table(range)
 			{
@@ -608,7 +613,7 @@ namespace AlroRia.Spreadsheet
 			}
 			foreach (Table table in other.Tables)
 				AddTable(table.Range.Projected(this, new CellRelativeAddress(0, 0)), table.Style, table.Name + "_" + Name, table.Comment,
-					table.IsPublic, table.IsReadOnly, table.AllowsUpdate, table.AllowsDelete, table.AllowsInsert);
+					table.IsPublic, table.IsReadOnly, table.AllowsDelete, table.AllowsUpdate, table.AllowsInsert);
 		}
 
 		/// <summary>
