@@ -15,8 +15,8 @@ namespace AlroRia.Spreadsheet
 		public string Name { get; private set; }
 
 		/// <summary>
-		/// The formats of the parts of a table (header row, stripes...); the built-in styles
-		/// start with none.
+		/// The formats of the parts of a table (header row, stripes...); TableStyles gives the
+		/// built-in styles theirs.
 		/// </summary>
 		public IList<TableStyleElement> Elements { get { return _elements; } }
 

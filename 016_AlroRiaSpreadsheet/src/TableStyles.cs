@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using AlroRia.Drawing;
+using AlroRia.Spreadsheet.Internals;
 
 namespace AlroRia.Spreadsheet
 {
@@ -21,12 +23,59 @@ namespace AlroRia.Spreadsheet
 						for (int i = 1; i <= kind.Value; i++)
 						{
 							string name = "TableStyle" + kind.Key + i;
-							styles.Add(name, new TableStyle(name));
+							styles.Add(name, Create(name, kind.Key, i));
 						}
 					_builtInStyles = styles;
 				}
 				return _builtInStyles;
 			}
+		}
+
+		/// <summary>
+		/// A built-in style in the colour its number gives, in each run of seven: the text colour,
+		/// then the six accents. Light styles draw lines over the whole table, light banded rows
+		/// and a pale header row and first column; medium ones a pale table, lighter banded rows
+		/// and a header row and first column in the colour with white text; dark ones the table
+		/// in the darkened colour with white text, darker banded rows and a header row and first
+		/// column in the text colour.
+		/// </summary>
+		private static TableStyle Create(string name, string kind, int number)
+		{
+			var style = new TableStyle(name);
+			var color = (number - 1) % 7 == 0 ? ColorSchemeIndex.Text1 : ColorSchemeIndex.Accent1 + (number - 1) % 7 - 1;
+			var white = new ThemeColor(ColorSchemeIndex.Background1);
+			switch (kind)
+			{
+				case "Light":
+					style.Elements.Add(Element(TableStyleElementType.WholeTable, null, null, new Borders(new Border(BorderStyle.Thin, new ThemeColor(color)))));
+					style.Elements.Add(Element(TableStyleElementType.FirstRowStripe, new ThemeColor(color, 0.8), null));
+					style.Elements.Add(Element(TableStyleElementType.FirstColumn, new ThemeColor(color, 0.6), null));
+					style.Elements.Add(Element(TableStyleElementType.HeaderRow, new ThemeColor(color, 0.6), null));
+					break;
+				case "Medium":
+					style.Elements.Add(Element(TableStyleElementType.WholeTable, new ThemeColor(color, 0.8), null));
+					style.Elements.Add(Element(TableStyleElementType.FirstRowStripe, new ThemeColor(color, 0.6), null));
+					style.Elements.Add(Element(TableStyleElementType.FirstColumn, new ThemeColor(color), white));
+					style.Elements.Add(Element(TableStyleElementType.HeaderRow, new ThemeColor(color), white));
+					break;
+				default:
+					style.Elements.Add(Element(TableStyleElementType.WholeTable, new ThemeColor(color, -0.25), white));
+					style.Elements.Add(Element(TableStyleElementType.FirstRowStripe, new ThemeColor(color, -0.5), white));
+					style.Elements.Add(Element(TableStyleElementType.FirstColumn, new ThemeColor(ColorSchemeIndex.Text1), white));
+					style.Elements.Add(Element(TableStyleElementType.HeaderRow, new ThemeColor(ColorSchemeIndex.Text1), white));
+					break;
+			}
+			return style;
+		}
+
+		private static TableStyleElement Element(TableStyleElementType type, SpreadsheetColor background, SpreadsheetColor text, Borders borders = null)
+		{
+			return new TableStyleElement(type, new DifferentialStyleRecord
+			{
+				Background = background == null ? null : new PatternFill(background),
+				Font = text == null ? null : new Font { Foreground = text },
+				Borders = borders,
+			});
 		}
 
 		// The built-in styles by their short names.
