@@ -23,7 +23,7 @@ namespace AlroRia.Spreadsheet.Formats
         /// date-formatted cell as a DateTime.
         /// </summary>
         public JsonDataTableFormat(Table table, string tableName, string tableComment)
-            : this(tableName, tableComment, HeaderTexts(table.Range), CellValues(table.RangeWithoutHeader), table.IsPublic)
+            : this(tableName, tableComment, HeaderTexts(table.Range), table.RangeWithoutHeader == null ? new object[0, table.Range.ColumnSpan] : CellValues(table.RangeWithoutHeader), table.IsPublic)
         {
         }
 
