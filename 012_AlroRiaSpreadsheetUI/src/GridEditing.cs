@@ -615,7 +615,7 @@ namespace AlroRia.Spreadsheet.UI
 				rangeToSort = tc.Table.RangeWithoutHeader;
 
 				// we need to sort using the column index in this worksheet that is basically an index inside of the ranges of the rows
-				index = (tc.Column.Index - rangeToSort.TopLeftCell.Column.Index);
+				index = (tc.Column.Index - tc.Table.Range.TopLeftCell.Column.Index);
 			}
 			else if (args.Parameter is FilterColumn)
 			{
@@ -674,7 +674,7 @@ namespace AlroRia.Spreadsheet.UI
 				}
 			}
 
-			r.Sort(comparison, rc);
+			r?.Sort(comparison, rc);
 		}
 
 		static void onInsertCells(object sender, ExecutedRoutedEventArgs args)
