@@ -139,6 +139,15 @@ namespace AlroRia.Spreadsheet.UI
 			saveBinding.PreviewExecuted += onWillSave;
 			g.CommandBindings.Add(saveBinding);
 
+			// The two bindings make Ctrl+S reach the grid, yet a binding with neither CanExecute nor
+			// Executed never runs its PreviewExecuted, and one that did would keep Save from the
+			// window that saves: this handler commits the edit and lets Save go on.
+			CommandManager.AddPreviewExecutedHandler(g, (sender, args) =>
+			{
+				if (args.Command == ApplicationCommands.Save || args.Command == ApplicationCommands.SaveAs)
+					onWillSave(sender, args);
+			});
+
 			g.InputBindings.Add(new InputBinding(SpreadsheetCommands.InsertCurrentDate,
 				new KeyGesture(Key.Oem1, ModifierKeys.Control)));
 
@@ -207,7 +216,21 @@ namespace AlroRia.Spreadsheet.UI
 		{
 			var g = (WorksheetGrid)sender;
 
-			StopEditing(g, true);
+			CommitEdit(g, g);
+		}
+
+		/// <summary>
+		/// Commits the text of a cell being edited and ends the edit, as the moves of Enter and the
+		/// arrow keys do; Tab, Shift+Tab and saving go on after it.
+		/// </summary>
+		internal static void CommitEdit(object sender, UIElement grid)
+		{
+			EditedCell edited = EditionElement.GetEditedCell((DependencyObject)sender);
+			if (edited != null)
+			{
+				EditedCellResources.StopEditing(CommitType.Formula, edited);
+				EditionElement.SetEditedCellFor(grid, null);
+			}
 		}
 
 		private static void onSelectRow(object sender, ExecutedRoutedEventArgs args)

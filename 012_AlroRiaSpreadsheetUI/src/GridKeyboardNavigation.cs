@@ -180,19 +180,6 @@ namespace AlroRia.Spreadsheet.UI
                 args.Handled = true;
             };
         }
-        /// <summary>
-        /// Commits the text of a cell being edited and ends the edit, as the moves of Enter and the
-        /// arrow keys do; Tab and Shift+Tab move after it.
-        /// </summary>
-        static void commitEdit(object sender, UIElement grid)
-        {
-            EditedCell edited = EditionElement.GetEditedCell((DependencyObject)sender);
-            if (edited != null)
-            {
-                EditedCellResources.StopEditing(CommitType.Formula, edited);
-                EditionElement.SetEditedCellFor(grid, null);
-            }
-        }
         static ExecutedRoutedEventHandler moveBlockHandler(object grid, NavigationDirection direction)
         {
             return (sender, args) =>
@@ -287,7 +274,7 @@ namespace AlroRia.Spreadsheet.UI
                 new RoutedUICommand(),
                 (sender, args) =>
                 {
-                    commitEdit(sender, grid);
+                    GridEditing.CommitEdit(sender, grid);
                     Worksheet ws = getWorksheet(sender);
                     // Inside a multi-cell selection, Tab cycles the active cell within the
                     // selection and leaves the selection itself unchanged. Otherwise Tab is just a
@@ -313,7 +300,7 @@ namespace AlroRia.Spreadsheet.UI
                 new RoutedUICommand(),
                 (sender, args) =>
                 {
-                    commitEdit(sender, grid);
+                    GridEditing.CommitEdit(sender, grid);
                     Worksheet ws = getWorksheet(sender);
                     if (ws.Selection != null && ws.Selection.Surface != 1)
                     {

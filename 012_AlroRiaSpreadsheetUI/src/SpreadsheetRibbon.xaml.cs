@@ -23,11 +23,6 @@ namespace AlroRia.Spreadsheet.UI
         {
             InitializeComponent();
 
-            // The captions of the tabs, in the order of their Selected handlers in the markup.
-            string[] headers = { "File", "Home", "Insert", "Page Layout", "Formulas", "Data", "Review", "View" };
-            for (int i = 0; i < headers.Length; i++)
-                ((TabItem)ribbon.Items[i]).Header = headers[i];
-
             // Runs after InitializeComponent, because the tabs it scans are created by the markup.
             showDebug();
         }
