@@ -49,7 +49,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		{
 			var box = (CellTextBox)d;
 			var cell = (EditedCell)e.NewValue;
-			box.Source = cell == null ? null : box.CreateTextSource(cell, cell.Cell.Worksheet.Workbook.ColorScheme, box.FontFamily, box.FontSize);
+			box.Source = cell == null ? null : box.CreateTextSource(cell, cell.Cell.Worksheet.Workbook.Theme.ColorScheme, box.FontFamily, box.FontSize);
 		}
 
 		/// <summary>
