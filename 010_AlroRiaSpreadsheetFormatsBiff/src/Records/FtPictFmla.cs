@@ -1,26 +1,9 @@
-using System.IO;
-
 namespace AlroRia.Spreadsheet.Formats.Biff.Records
 {
     /// <summary>
-    /// Picture formula subrecord (ft 0x09): the formula of an embedded object's link. It is kept as read: its ft and cb, then cb bytes.
+    /// Picture formula subrecord (ft 0x09): the formula of an embedded object's link.
     /// </summary>
-    class FtPictFmla
+    class FtPictFmla : FtKeptAsRead
     {
-        ushort _ft;
-        byte[] _data;
-
-        public void Read(BinaryReader reader)
-        {
-            _ft = reader.ReadUInt16();
-            _data = reader.ReadBytes(reader.ReadUInt16());
-        }
-
-        public void Write(BinaryWriter writer)
-        {
-            writer.Write(_ft);
-            writer.Write((ushort)_data.Length);
-            writer.Write(_data);
-        }
     }
 }

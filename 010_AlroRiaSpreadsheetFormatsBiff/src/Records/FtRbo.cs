@@ -1,26 +1,9 @@
-using System.IO;
-
 namespace AlroRia.Spreadsheet.Formats.Biff.Records
 {
     /// <summary>
-    /// Radio button subrecord of an object (ft 0x0B, cb 6). It is kept as read: its ft and cb, then cb bytes.
+    /// Radio button subrecord of an object (ft 0x0B, cb 6).
     /// </summary>
-    class FtRbo
+    class FtRbo : FtKeptAsRead
     {
-        ushort _ft;
-        byte[] _data;
-
-        public void Read(BinaryReader reader)
-        {
-            _ft = reader.ReadUInt16();
-            _data = reader.ReadBytes(reader.ReadUInt16());
-        }
-
-        public void Write(BinaryWriter writer)
-        {
-            writer.Write(_ft);
-            writer.Write((ushort)_data.Length);
-            writer.Write(_data);
-        }
     }
 }

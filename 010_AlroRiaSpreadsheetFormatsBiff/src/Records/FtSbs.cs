@@ -1,26 +1,9 @@
-using System.IO;
-
 namespace AlroRia.Spreadsheet.Formats.Biff.Records
 {
     /// <summary>
-    /// Scroll bar subrecord of a list or spin control (ft 0x0C, cb 20). It is kept as read: its ft and cb, then cb bytes.
+    /// Scroll bar subrecord of a list or spin control (ft 0x0C, cb 20).
     /// </summary>
-    class FtSbs
+    class FtSbs : FtKeptAsRead
     {
-        ushort _ft;
-        byte[] _data;
-
-        public void Read(BinaryReader reader)
-        {
-            _ft = reader.ReadUInt16();
-            _data = reader.ReadBytes(reader.ReadUInt16());
-        }
-
-        public void Write(BinaryWriter writer)
-        {
-            writer.Write(_ft);
-            writer.Write((ushort)_data.Length);
-            writer.Write(_data);
-        }
     }
 }

@@ -3,7 +3,8 @@ using System.IO;
 namespace AlroRia.Spreadsheet.Formats.Biff.Records
 {
 	/// <summary>
-	/// The cells of an array or shared formula: 16-bit rows and 8-bit columns, 6 bytes [MS-XLS 2.5.215].
+	/// A rectangle of cells (of an array or shared formula, or of a selection): 16-bit rows and
+	/// 8-bit columns, 6 bytes [MS-XLS 2.5.215].
 	/// </summary>
 	internal struct RangeAddress8
 	{

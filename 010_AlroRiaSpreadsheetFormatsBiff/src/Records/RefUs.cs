@@ -4,23 +4,23 @@ using System.IO;
 namespace AlroRia.Spreadsheet.Formats.Biff.Records
 {
 	/// <summary>
-	/// A count then that many RefU rectangles, as in the selection of a pane.
+	/// A count then that many rectangles of cells, as in the selection of a pane.
 	/// </summary>
 	internal struct RefUs
 	{
-		private List<RefU> _items;
+		private List<RangeAddress8> _items;
 
 		public void CreateItems()
 		{
-			_items = new List<RefU>();
+			_items = new List<RangeAddress8>();
 		}
 
-		public void AddItem(RefU item)
+		public void AddItem(RangeAddress8 item)
 		{
 			_items.Add(item);
 		}
 
-		public RefU this[int index]
+		public RangeAddress8 this[int index]
 		{
 			get { return _items[index]; }
 		}
@@ -31,7 +31,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			int count = reader.ReadUInt16();
 			for (int i = 0; i < count; i++)
 			{
-				var item = new RefU();
+				var item = new RangeAddress8();
 				item.Read(reader);
 				_items.Add(item);
 			}
@@ -40,7 +40,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		public void Write(BinaryWriter writer)
 		{
 			writer.Write((ushort)_items.Count);
-			foreach (RefU item in _items)
+			foreach (RangeAddress8 item in _items)
 				item.Write(writer);
 		}
 	}

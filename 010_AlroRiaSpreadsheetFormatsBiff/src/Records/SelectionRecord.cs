@@ -32,7 +32,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
             {
                 _row = (ushort)address.TopLeft.Row;
                 _column = (ushort)address.TopLeft.Column;
-                _addresses.AddItem((RefU)address);
+                _addresses.AddItem((RangeAddress8)address);
             }
 
             _paneType = pane.PaneType;
