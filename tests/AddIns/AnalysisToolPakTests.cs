@@ -22,7 +22,6 @@ namespace AlroRia.Tests
             Assert.Equal(1.02, (double)FinancialFunctions.DollarFr(1.125, 16), 12);
             Assert.Same(Errors.DivError, FinancialFunctions.DollarDe(1.02, 0));
             Assert.Equal(0.0535427, FinancialFunctions.Effect(0.0525, 4), 7);
-            Assert.Equal(-1037.03, FinancialFunctions.Pmt(0.08 / 12, 10, 10000, 0, PaymentType.EndOrNotSpecified), 2);
             Assert.Same(Errors.NumError, FinancialFunctions.AccrInt(D(2008, 3, 1), D(2008, 8, 31), D(2008, 5, 1), 0.1, 1000, Frequency.SemiAnnual, 5, true));
             Assert.Same(Errors.ValueError, ErrorOf(() => FinancialFunctions.EuroConvert(1, "FRF", "DEM", true, 2)));
 

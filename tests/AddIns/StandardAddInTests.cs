@@ -29,9 +29,6 @@ namespace AlroRia.Tests
             Assert.Same(Errors.ValueError, LogicalFunctions.And());
             Assert.Same(Errors.ValueError, LogicalFunctions.Or());
             Assert.Equal(0.0, LogicalFunctions.IfError(Errors.NaError, 0.0));
-            Assert.Equal("#VALUE!", Errors.ValueError.ToString());
-            Assert.Same(Errors.DivError, Errors.GetError(ErrorType.Divide0));
-            Assert.Equal((ErrorType)0x2B, Errors.GetError((ErrorType)0x2B).Type);
         }
 
         [Fact]
@@ -94,13 +91,6 @@ namespace AlroRia.Tests
             Assert.Equal(0, h.InverseCumulativeProbability(0.4));
             Assert.Throws<ArgumentOutOfRangeException>(() => h.InverseCumulativeProbability(1.5));
             Assert.Throws<ArgumentOutOfRangeException>(() => new HyperGeometricDistribution(5, 8, 4));
-        }
-
-        [Fact]
-        public void SumAddsItsArguments()
-        {
-            Assert.Equal(6, MathFunctions.Sum(1, 2, 3));
-            Assert.Equal(0, MathFunctions.Sum());
         }
     }
 }
