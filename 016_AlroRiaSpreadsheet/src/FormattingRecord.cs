@@ -19,8 +19,8 @@ namespace AlroRia.Spreadsheet
 		public Borders Borders { get; set; }
 		public VerticalCellAlignment VerticalAlignment { get; set; } = VerticalCellAlignment.Bottom;
 		public HorizontalCellAlignment? HorizontalAlignment { get; set; }
-		// The WPF values are kept in fields of other types, so that the class loads where WPF is
-		// missing.
+		// The wrapping is held as a flag and the font family as an object; TextWrapping and
+		// FontFamily give them as WPF values.
 		private bool _wrap;
 		private object _fontFamily;
 

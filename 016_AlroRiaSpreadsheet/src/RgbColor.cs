@@ -7,7 +7,7 @@ namespace AlroRia.Spreadsheet
 	/// </summary>
 	public class RgbColor : SpreadsheetColor
 	{
-		// Kept as bytes rather than a Color so that the engine loads without WPF.
+		// The colour as its four bytes; Color gives it as a WPF Color.
 		private readonly byte _a, _r, _g, _b;
 
 		private RgbColor(byte a, byte r, byte g, byte b)

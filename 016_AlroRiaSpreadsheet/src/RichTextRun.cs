@@ -16,7 +16,7 @@ namespace AlroRia.Spreadsheet
 		public bool IsBold { get; set; }
 		public bool IsItalic { get; set; }
 		public double FontSize { get; set; } = 10;
-		// Kept as object so that the class loads where WPF is missing.
+		// The family as an object; FontFamily gives it as a FontFamily.
 		private object _fontFamily;
 
 		public FontFamily FontFamily

@@ -6,8 +6,8 @@ namespace AlroRia.Spreadsheet.Internals
 {
 	/// <summary>
 	/// The font of cell text. A font shared by formatting records is frozen: changing it throws
-	/// until UnFreeze is called. Fonts with the same values are equal. The WPF values are kept in
-	/// fields of other types, so that the class loads where WPF is missing.
+	/// until UnFreeze is called. Fonts with the same values are equal. The family is held as an
+	/// object and the weight and style as numbers; the properties give them as WPF values.
 	/// </summary>
 	public class Font
 	{
