@@ -58,7 +58,6 @@ namespace AlroRia.Spreadsheet.Formats.Biff
 
 		public Workbook Workbook { get { return _workbook; } }
 		public BinaryWriter Writer { get { return _writer; } }
-		public Stream BaseStream { get { return _writer.BaseStream; } }
 		public PictureContext PictureContext { get { return _pictureContext; } }
 
 		public long Position
@@ -70,17 +69,12 @@ namespace AlroRia.Spreadsheet.Formats.Biff
 		#region Writing
 
 		public void Write(byte value) { _writer.Write(value); }
-		public void Write(sbyte value) { _writer.Write(value); }
-		public void Write(bool value) { _writer.Write(value); }
 		public void Write(short value) { _writer.Write(value); }
 		public void Write(ushort value) { _writer.Write(value); }
 		public void Write(int value) { _writer.Write(value); }
 		public void Write(uint value) { _writer.Write(value); }
-		public void Write(long value) { _writer.Write(value); }
-		public void Write(ulong value) { _writer.Write(value); }
 		public void Write(double value) { _writer.Write(value); }
 		public void Write(byte[] value) { _writer.Write(value); }
-		public void WriteByte(byte value) { _writer.Write(value); }
 		public void WriteUInt16(ushort value) { _writer.Write(value); }
 		public void WriteUInt32(uint value) { _writer.Write(value); }
 

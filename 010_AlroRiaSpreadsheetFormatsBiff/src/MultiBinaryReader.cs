@@ -35,7 +35,6 @@ namespace AlroRia.Spreadsheet.Formats.Biff
 
 		public byte ReadByte() { return _reader.ReadByte(); }
 		public ushort ReadUInt16() { return _reader.ReadUInt16(); }
-		public short ReadInt16() { return _reader.ReadInt16(); }
 		public uint ReadUInt32() { return _reader.ReadUInt32(); }
 		public int ReadInt32() { return _reader.ReadInt32(); }
 		public byte[] ReadBytes(int count) { return _reader.ReadBytes(count); }

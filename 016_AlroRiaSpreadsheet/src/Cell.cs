@@ -169,11 +169,6 @@ namespace AlroRia.Spreadsheet
 			get { return _value == null && _expression == null; }
 		}
 
-		public bool HasError
-		{
-			get { return Value is Error; }
-		}
-
 		/// <summary>
 		/// Null for an empty cell; a number is held as a double. Setting a value removes the
 		/// expression.

@@ -14,10 +14,5 @@ namespace AlroRia.Spreadsheet
 		}
 
 		public Cell Cell { get; private set; }
-
-		public override object Evaluate(Cell cell)
-		{
-			return Expression.Evaluate(new EvaluationContext(Cell.Worksheet, cell ?? Cell));
-		}
 	}
 }

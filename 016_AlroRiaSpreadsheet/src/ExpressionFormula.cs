@@ -14,10 +14,5 @@ namespace AlroRia.Spreadsheet
 		}
 
 		public Expression Expression { get; private set; }
-
-		/// <summary>
-		/// The value of the expression, relative references taken from the given cell.
-		/// </summary>
-		public abstract object Evaluate(Cell cell);
 	}
 }

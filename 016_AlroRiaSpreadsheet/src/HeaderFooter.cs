@@ -6,7 +6,6 @@ namespace AlroRia.Spreadsheet
 	public class HeaderFooter
 	{
 		public bool DifferentFirst { get; set; }
-		public bool DifferentOddEven { get; set; }
 		public string OddHeader { get; set; }
 		public string OddFooter { get; set; }
 		public string EvenHeader { get; set; }

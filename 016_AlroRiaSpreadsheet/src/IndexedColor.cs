@@ -31,11 +31,6 @@ namespace AlroRia.Spreadsheet
 
 		public ushort Index { get { return _index; } }
 
-		/// <summary>
-		/// The colour as 0xAARRGGBB.
-		/// </summary>
-		public uint Argb { get { return _argb; } }
-
 		public Color Color
 		{
 			get { return Color.FromArgb((byte)(_argb >> 24), (byte)(_argb >> 16), (byte)(_argb >> 8), (byte)_argb); }

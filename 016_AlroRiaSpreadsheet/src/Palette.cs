@@ -1,5 +1,3 @@
-using System.Windows.Media;
-
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
@@ -23,12 +21,6 @@ namespace AlroRia.Spreadsheet
 		/// The colour of an index as 0xAARRGGBB; black for an index the palette has not.
 		/// </summary>
 		public abstract uint GetArgb(int index);
-
-		public Color GetColor(int index)
-		{
-			uint argb = GetArgb(index);
-			return Color.FromArgb((byte)(argb >> 24), (byte)(argb >> 16), (byte)(argb >> 8), (byte)argb);
-		}
 
 		/// <summary>
 		/// The index from 8 to 63 whose colour is nearest to the given one.

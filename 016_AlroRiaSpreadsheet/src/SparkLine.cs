@@ -8,12 +8,6 @@ namespace AlroRia.Spreadsheet
 	/// </summary>
 	public class SparkLine
 	{
-		public SparkLine(Cell target, Range source)
-		{
-			Target = target;
-			Source = source;
-		}
-
 		public Cell Target { get; private set; }
 		public Range Source { get; private set; }
 

@@ -34,8 +34,6 @@ namespace AlroRia.Spreadsheet
 			}
 		}
 
-		public IList<AddIn> AddIns { get { return _addIns.AsReadOnly(); } }
-
 		public IEnumerable<Function> Functions { get { return _functions.Values; } }
 
 		/// <summary>

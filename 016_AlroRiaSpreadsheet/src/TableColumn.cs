@@ -18,14 +18,6 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public int Index { get; private set; }
 
-		/// <summary>
-		/// The column of the worksheet the table column lies in.
-		/// </summary>
-		public Column Column
-		{
-			get { return Table.Range.Worksheet.Columns[Table.Range.Address.TopLeft.Column + Index]; }
-		}
-
 		public string Name { get; set; }
 		public string UniqueName { get; set; }
 	}

@@ -14,10 +14,5 @@ namespace AlroRia.Spreadsheet
 		}
 
 		public Worksheet Worksheet { get; private set; }
-
-		public override object Evaluate(Cell cell)
-		{
-			return Expression.Evaluate(new EvaluationContext(Worksheet, cell));
-		}
 	}
 }

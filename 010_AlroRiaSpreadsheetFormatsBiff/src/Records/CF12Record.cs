@@ -13,7 +13,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 	/// </summary>
 	internal class CF12Record : WorksheetLevelRecord
 	{
-		private const byte ColorScaleType = 3, DataBarType = 4, IconSetType = 6;
+		private const byte ColorScaleType = 3, IconSetType = 6;
 
 		private FrtRefHeader _frtRefHeader = new FrtRefHeader();
 		private byte _ct;

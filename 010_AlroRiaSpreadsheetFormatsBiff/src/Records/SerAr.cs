@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 
 namespace AlroRia.Spreadsheet.Formats.Biff.Records
@@ -30,24 +29,6 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 _text.Write(writer);
             else
                 writer.Write(_data);
-        }
-
-        /// <summary>
-        /// Null, a number, text, a boolean or an error.
-        /// </summary>
-        public object Value
-        {
-            get
-            {
-                switch (_type)
-                {
-                    case 0x01: return BitConverter.ToDouble(_data, 0);
-                    case 0x02: return (string)_text;
-                    case 0x04: return _data[0] != 0;
-                    case 0x10: return Errors.GetError((ErrorType)_data[0]);
-                    default: return null;
-                }
-            }
         }
     }
 }

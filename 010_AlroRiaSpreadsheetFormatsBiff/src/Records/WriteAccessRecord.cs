@@ -25,15 +25,6 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			Encoding.Unicode.GetBytes(userName).CopyTo(_data, 3);
 		}
 
-		public string UserName
-		{
-			get
-			{
-				int count = _data[0] | (_data[1] << 8);
-				return _data[2] == 0 ? XlEncodings.OneByteEncoding.GetString(_data, 3, count) : Encoding.Unicode.GetString(_data, 3, count * 2);
-			}
-		}
-
 		internal override BiffRecordType RecordType
 		{
 			get { return BiffRecordType.WriteAccess; }

@@ -68,10 +68,5 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
         {
             return _arguments.Pop();
         }
-
-        public string GetExternalDefinedName(int xti, int nameIndex)
-        {
-            return _workbookContext.GetExternalDefinedName(xti, nameIndex);
-        }
     }
 }

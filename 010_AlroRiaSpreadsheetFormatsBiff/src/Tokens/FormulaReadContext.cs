@@ -23,7 +23,6 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
 
         public byte ReadByte() { return _reader.ReadByte(); }
         public ushort ReadUInt16() { return _reader.ReadUInt16(); }
-        public short ReadInt16() { return _reader.ReadInt16(); }
         public uint ReadUInt32() { return _reader.ReadUInt32(); }
         public int ReadInt32() { return _reader.ReadInt32(); }
         public double ReadDouble() { return _reader.ReadDouble(); }

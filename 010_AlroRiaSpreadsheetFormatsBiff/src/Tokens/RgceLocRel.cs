@@ -27,7 +27,6 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
         public bool IsRelativeRow { get { return _isRelativeRow; } }
         public bool IsRelativeColumn { get { return _isRelativeColumn; } }
         public bool IsAbsoluteRow { get { return !_isRelativeRow; } }
-        public bool IsAbsoluteColumn { get { return !_isRelativeColumn; } }
 
         /// <summary>
         /// The row as an offset: 65535 is -1.

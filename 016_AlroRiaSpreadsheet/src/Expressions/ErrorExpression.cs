@@ -6,7 +6,5 @@ namespace AlroRia.Spreadsheet.Expressions
 			: base(error)
 		{
 		}
-
-		public Error Error { get { return (Error)Value; } }
 	}
 }

@@ -14,6 +14,5 @@ namespace AlroRia.Spreadsheet.Expressions
 
 		public Worksheet Worksheet { get; private set; }
 		public Cell Cell { get; private set; }
-		public Workbook Workbook { get { return Worksheet.Workbook; } }
 	}
 }

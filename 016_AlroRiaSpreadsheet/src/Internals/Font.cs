@@ -53,8 +53,6 @@ namespace AlroRia.Spreadsheet.Internals
 			Freeze();
 		}
 
-		public bool IsFrozen { get { return _isFrozen; } }
-
 		/// <summary>
 		/// A copy that can be changed.
 		/// </summary>
