@@ -217,12 +217,14 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// Works out again the rows and columns shown, after a scroll, a resize or a change of
-		/// sizes.
+		/// sizes; a pane that keeps the rows or columns before the division shows those only (less
+		/// half a pixel, so that the rounding of their sizes adds none).
 		/// </summary>
 		internal void Refresh()
 		{
-			Fill(_rows, _worksheet.Rows, _top, _height);
-			Fill(_columns, _worksheet.Columns, _left, _width);
+			IWorksheetFragment fragment = this;
+			Fill(_rows, _worksheet.Rows, _top, fragment.DesiredHeight - 0.5 ?? _height);
+			Fill(_columns, _worksheet.Columns, _left, fragment.DesiredWidth - 0.5 ?? _width);
 		}
 
 		private static void Fill<T>(ObservableCollection<T> shown, DimensionCollection<T> dimensions, int first, double size) where T : Dimension

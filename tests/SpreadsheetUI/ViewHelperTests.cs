@@ -129,6 +129,19 @@ namespace AlroRia.Tests
 		}
 
 		[Fact]
+		public void FrozenTopLeftPaneShowsOnlyTheRowsAndColumnsItKeepsWhateverItsSize()
+		{
+			Worksheet sheet = NewSheet();
+			WorksheetPane topLeft = sheet.TopLeftPane;
+			topLeft.Width = 1000;
+			topLeft.Height = 600;
+			topLeft.Left = 1;
+			sheet.FreezePanes(1, 2);
+			Assert.Equal(new[] { sheet.Rows[0] }, topLeft.Rows);
+			Assert.Equal(new[] { sheet.Columns[1], sheet.Columns[2] }, topLeft.Columns);
+		}
+
+		[Fact]
 		public void DroppedSelectionMovesItsCellsAndEmptiesThoseLeftBehind()
 		{
 			Worksheet sheet = NewSheet();
