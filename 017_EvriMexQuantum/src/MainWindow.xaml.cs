@@ -78,10 +78,10 @@ namespace EvriMex.Quantum
             if (container == null)
                 return;
             _document = container.Document;
-            // Inherited by the ribbon and every view below, which find their workbook and sheet here.
+            // Inherited by the ribbon and every view below, which find their workbook and sheet here;
+            // the sheet follows the workbook's active sheet as the sheet tabs change it.
             SpreadsheetElement.SetWorkbook(this, _document.Workbook);
-            Worksheet worksheet = _document.Workbook.GetActiveWorksheet();
-            SpreadsheetElement.SetWorksheet(this, worksheet);
+            SetBinding(SpreadsheetElement.WorksheetProperty, new Binding("View.ActiveSheet") { Source = _document.Workbook });
             workbook.Content = _document.Workbook;
         }
 
