@@ -4,13 +4,15 @@ namespace AlroRia.Spreadsheet
 {
 	/// <summary>
 	/// A note attached to a cell, shown in a box placed by its margins (in points) from the cell;
-	/// a change of its visibility or margins is told by PropertyChanged.
+	/// a change of its visibility, margins or size is told by PropertyChanged.
 	/// </summary>
 	public class Comment : INotifyPropertyChanged
 	{
 		private double _leftMargin = 12;
 		private double _topMargin = -6;
 		private bool _isVisible;
+		private double _width = 108;
+		private double _height = 60;
 
 		public Comment(Cell cell)
 		{
@@ -27,8 +29,26 @@ namespace AlroRia.Spreadsheet
 		public Cell Cell { get; internal set; }
 		public RichTextParagraph Text { get; set; }
 		public string Author { get; set; }
-		public double Width { get; set; } = 108;
-		public double Height { get; set; } = 60;
+
+		public double Width
+		{
+			get { return _width; }
+			set
+			{
+				_width = value;
+				OnPropertyChanged("Width");
+			}
+		}
+
+		public double Height
+		{
+			get { return _height; }
+			set
+			{
+				_height = value;
+				OnPropertyChanged("Height");
+			}
+		}
 
 		public double LeftMargin
 		{
