@@ -30,7 +30,7 @@ namespace AlroRia.Spreadsheet.UI
 
         /// <summary>
         /// Prints the worksheet on the printer the print dialog chooses, one sheet of paper for each
-        /// page WorksheetPaginator cuts: the page's cell borders and text, at the top-left margins
+        /// page WorksheetPaginator cuts: the page's cell fills, borders and text, at the top-left margins
         /// and at the page setup's scale.
         /// </summary>
         private static void onPrint(Object sender, ExecutedRoutedEventArgs e)
@@ -47,13 +47,8 @@ namespace AlroRia.Spreadsheet.UI
             var controls = new List<CellControl>();
             foreach (WorksheetPage page in WorksheetPaginator.GetPaginator(worksheet).GetPages())
             {
-                var borders = new CellBordersControl { WorksheetPane = page };
-                var text = new CellTextControl { WorksheetPane = page };
-                controls.Add(borders);
-                controls.Add(text);
-                var cells = new Grid { Width = page.DesiredWidth.Value, Height = page.DesiredHeight.Value, LayoutTransform = new ScaleTransform(scale, scale) };
-                cells.Children.Add(borders);
-                cells.Children.Add(text);
+                var cells = new CellTextControl { WorksheetPane = page, ShowGridLines = false, Width = page.DesiredWidth.Value, Height = page.DesiredHeight.Value, LayoutTransform = new ScaleTransform(scale, scale) };
+                controls.Add(cells);
                 FixedPage.SetLeft(cells, margins.Left);
                 FixedPage.SetTop(cells, margins.Header + margins.Top);
                 var fixedPage = new FixedPage { Width = paper.Width, Height = paper.Height };
