@@ -57,8 +57,13 @@ namespace AlroRia.Spreadsheet
 		public static readonly RoutedUICommand ProtectSheet = new RoutedUICommand("Protect Sheet", "ProtectSheet", typeof(SpreadsheetCommands));
 		public static readonly RoutedUICommand ProtectWorkbook = new RoutedUICommand("Protect Workbook", "ProtectWorkbook", typeof(SpreadsheetCommands));
 		public static readonly RoutedUICommand ReApplyFilter = new RoutedUICommand("Re Apply Filter", "ReApplyFilter", typeof(SpreadsheetCommands));
-		public static readonly RoutedUICommand SelectColumn = new RoutedUICommand("Select Column", "SelectColumn", typeof(SpreadsheetCommands));
-		public static readonly RoutedUICommand SelectRow = new RoutedUICommand("Select Row", "SelectRow", typeof(SpreadsheetCommands));
+		public static readonly RoutedUICommand SelectColumn = new RoutedUICommand("Select Column", "SelectColumn", typeof(SpreadsheetCommands),
+			new InputGestureCollection { new KeyGesture(Key.Space, ModifierKeys.Control) });
+		/// <summary>
+		/// Shift+Space on the sheet; inside the cell editor it types a space (CellTextEditorTyping).
+		/// </summary>
+		public static readonly RoutedUICommand SelectRow = new RoutedUICommand("Select Row", "SelectRow", typeof(SpreadsheetCommands),
+			new InputGestureCollection { new KeyGesture(Key.Space, ModifierKeys.Shift) });
 		public static readonly RoutedUICommand SetCalculationMode = new RoutedUICommand("Set Calculation Mode", "SetCalculationMode", typeof(SpreadsheetCommands));
 		public static readonly RoutedUICommand SetColumnWidth = new RoutedUICommand("Set Column Width", "SetColumnWidth", typeof(SpreadsheetCommands));
 		public static readonly RoutedUICommand SetDataValidation = new RoutedUICommand("Set Data Validation", "SetDataValidation", typeof(SpreadsheetCommands));
