@@ -506,7 +506,7 @@ namespace AlroRia.Spreadsheet.UI
             var x = new SetDimensionControl();
             // The box starts with the first row's current height, e.g. 15 for a default row, and
             // on OK the typed value is applied to every selected row.
-            x.TextBox.Text = fullRowRange.FirstRow.ActualHeight.ToString();
+            x.TextBox.Text = (fullRowRange.FirstRow.ActualHeight * 72 / 96).ToString();
             WindowServices.ShowDialog(
                 x, SpreadsheetCommands.SetRowHeight.Text, sender as UIElement, 
                 param0 => 

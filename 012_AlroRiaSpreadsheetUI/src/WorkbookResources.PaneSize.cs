@@ -17,5 +17,14 @@ namespace AlroRia.Spreadsheet.UI
 			pane.Width = element.ActualWidth;
 			pane.Height = element.ActualHeight;
 		}
+
+		/// <summary>
+		/// SizeChanged's handler, bound by name when the pane template is built, so of its exact
+		/// signature.
+		/// </summary>
+		void OnPaneSizeChanged(object sender, SizeChangedEventArgs e)
+		{
+			OnPaneChanged(sender, e);
+		}
 	}
 }

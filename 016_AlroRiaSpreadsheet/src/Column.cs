@@ -94,7 +94,7 @@ namespace AlroRia.Spreadsheet
 
 		public override double ActualSize
 		{
-			get { return (_characterWidth ?? Worksheet.DefaultCharacterWidth) * UnitsPerCharacter; }
+			get { return IsVisible ? (_characterWidth ?? Worksheet.DefaultCharacterWidth) * UnitsPerCharacter : 0; }
 		}
 
 		public override double Offset

@@ -40,10 +40,12 @@ namespace AlroRia.Spreadsheet
 				bool old = _isVisible;
 				_worksheet.Workbook.AddUndo(() => IsVisible = old);
 				_isVisible = value;
-				// A hidden row has no height, so it is kept with the rows not of the default size.
+				// A hidden row or column has no size, so it is kept with the ones not of the default size.
 				Row row = this as Row;
 				if (row != null)
 					_worksheet.Rows.OnSizeChanged(row);
+				else
+					_worksheet.Columns.OnSizeChanged((Column)this);
 				OnLayoutChanged("IsVisible");
 			}
 		}
@@ -62,12 +64,13 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// Tells that the size or visibility changed: the row or column, its collection and the
-		/// worksheet.
+		/// Tells that the size or visibility changed, and so the size in pixels the headers show:
+		/// the row or column, its collection and the worksheet.
 		/// </summary>
 		internal void OnLayoutChanged(string propertyName)
 		{
 			OnPropertyChanged(propertyName);
+			OnPropertyChanged(this is Row ? "ActualHeight" : "ActualWidth");
 			_worksheet.OnLayoutChanged();
 		}
 

@@ -36,6 +36,13 @@ namespace AlroRia.Spreadsheet
 			{
 				_isVisible = value;
 				OnPropertyChanged("IsVisible");
+				// A hidden sheet is not left active: the next visible one takes its place, or the
+				// one before it when none follows.
+				if (!value && _workbook.View.ActiveSheet == this)
+				{
+					Sheet next = _workbook.GetNextVisibleSheet(1);
+					_workbook.View.ActiveSheet = next != this ? next : _workbook.GetNextVisibleSheet(-1);
+				}
 			}
 		}
 

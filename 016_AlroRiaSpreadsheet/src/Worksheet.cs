@@ -649,7 +649,20 @@ namespace AlroRia.Spreadsheet
 
 		public IList<SparkLineGroup> SparkLineGroups { get { return _sparkLineGroups; } }
 
-		public WorksheetProperties Properties { get; set; }
+		/// <summary>
+		/// A change is told by PropertyChanged, so what shows them (the sheet's tab) follows.
+		/// </summary>
+		public WorksheetProperties Properties
+		{
+			get { return _properties; }
+			set
+			{
+				_properties = value;
+				OnPropertyChanged("Properties");
+			}
+		}
+
+		private WorksheetProperties _properties;
 
 		public WorksheetProperties EnsureProperties()
 		{

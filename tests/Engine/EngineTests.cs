@@ -147,5 +147,26 @@ namespace AlroRia.Tests
 			Assert.Equal(4d, sheet[0, 2].Value);
 			Assert.Equal(1, contentChanges);
 		}
+
+		[Fact]
+		public void HiddenColumnTakesNoWidthAndHiddenActiveSheetGivesWayToAVisibleOne()
+		{
+			Worksheet sheet = NewSheet();
+			Workbook book = sheet.Workbook;
+			var changes = new List<string>();
+			sheet.Columns[1].PropertyChanged += (sender, e) => changes.Add(e.PropertyName);
+			sheet.Columns[1].IsVisible = false;
+			Assert.Equal(0d, sheet.Columns[1].ActualWidth);
+			Assert.Equal(sheet.Columns.GetOffset(1), sheet.Columns.GetOffset(2));
+			Assert.Equal(2, sheet.Columns.GetIndexForOffset(sheet.Columns.GetOffset(1)));
+			Assert.Equal(new[] { "IsVisible", "ActualWidth" }, changes);
+
+			// The next visible sheet becomes active, or the one before when none follows.
+			sheet.IsVisible = false;
+			Assert.Same(book.Sheets[1], book.View.ActiveSheet);
+			book.View.ActiveSheet = book.Sheets[2];
+			book.Sheets[2].IsVisible = false;
+			Assert.Same(book.Sheets[1], book.View.ActiveSheet);
+		}
 	}
 }
