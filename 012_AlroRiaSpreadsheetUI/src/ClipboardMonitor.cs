@@ -17,6 +17,7 @@ namespace AlroRia.Spreadsheet.UI
         private const int WM_DRAWCLIPBOARD = 0x0308;
         private const int WM_CHANGECBCHAIN = 0x030D;
         private IntPtr _nextHwnd;
+        private bool _inChain;
         public static readonly DependencyProperty MonitorProperty =
             DependencyProperty.RegisterAttached(
             "Monitor",
@@ -111,7 +112,9 @@ namespace AlroRia.Spreadsheet.UI
             hwndSource.AddHook(OnMessage);
             // The returned handle is the next viewer in the chain and is needed to forward chain
             // messages and to unlink on close.
+            // The WM_DRAWCLIPBOARD sent during this call is no change: it is ignored until the call returns.
             _nextHwnd = SetClipboardViewer(interopHelper.Handle);
+            _inChain = true;
         }
 
         /// <summary>
@@ -124,7 +127,7 @@ namespace AlroRia.Spreadsheet.UI
             {
                 case WM_DRAWCLIPBOARD:
                     {
-                        if (ClipboardChanged != null)
+                        if (_inChain && ClipboardChanged != null)
                             ClipboardChanged(this, EventArgs.Empty);
                         handled = true;
                     }

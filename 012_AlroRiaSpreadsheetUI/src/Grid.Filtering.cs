@@ -13,8 +13,7 @@ namespace AlroRia.Spreadsheet.UI
     {
       g.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.ApplyFilter, OnApplyFilter, WorksheetHelper.OnAlways));
       g.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.ClearFilter, OnClearFilter, WorksheetHelper.OnAlways));
-      // Reapply has a binding and always-can-execute, but its handler changes nothing and leaves
-      // the event unhandled.
+      // Reapply runs the filter's conditions again over the rows as they now stand.
       g.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.ReApplyFilter, OnReApplyFilter, WorksheetHelper.OnAlways));
     }
 
@@ -45,7 +44,9 @@ namespace AlroRia.Spreadsheet.UI
     private static void OnReApplyFilter(object sender, ExecutedRoutedEventArgs args)
     {
       Worksheet w = GetWorksheet(sender);
-
+      if (w.AutoFilter != null)
+        w.AutoFilter.Apply();
+      args.Handled = true;
     }
 
     static Worksheet GetWorksheet(object sender)

@@ -27,10 +27,12 @@ namespace AlroRia.Spreadsheet.UI
             grid.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.ToggleCommentVisibility, OnToggleCommentVisibility, OnAlways));
             grid.CommandBindings.Add(new CommandBinding(SpreadsheetCommands.ToggleAllCommentsVisibility, OnToggleAllCommentVisibility, OnAlways));
             grid.MouseMove += new MouseEventHandler(GridMouseMove);
+            grid.MouseLeave += (sender, e) => EditionElement.SetHoverCell(((FrameworkElement)sender).Parent, null);
         }
 
         /// <summary>
-        /// A point with no stored cell gives a null hover cell, which clears the hover.
+        /// A point with no stored cell gives a null hover cell, which clears the hover; the comment
+        /// template shows the hovered cell's comment.
         /// </summary>
         static void GridMouseMove(object sender, MouseEventArgs e)
         {

@@ -842,7 +842,7 @@ namespace AlroRia.Spreadsheet.UI
 
         static void onClearComments(Worksheet worksheet, object parameter)
         {
-            worksheet.Selection.ClearContents();
+            worksheet.Selection.ClearComments();
         }
 
         static void clearTables(Worksheet worksheet)

@@ -38,7 +38,7 @@ namespace AlroRia.Spreadsheet.UI
                   wb.Workbook.TableDefinedNames.Add(newName);
                   this.Visibility = Visibility.Visible;
                },
-            o => true);
+            o => false);
          this.Visibility = Visibility.Visible;
       }
 
@@ -58,9 +58,8 @@ namespace AlroRia.Spreadsheet.UI
       private void OnDelete(object sender, RoutedEventArgs e)
       {
          Worksheet wb = (Worksheet) this.DataContext;
-         var name = (DefinedName) lv.SelectedItem;
-         // Removes from DefinedNames, while OnNew adds to TableDefinedNames.
-         wb.Workbook.DefinedNames.Remove(name);
+         var name = (TableDefinedName) lv.SelectedItem;
+         wb.Workbook.TableDefinedNames.Remove(name);
       }
    }
 }

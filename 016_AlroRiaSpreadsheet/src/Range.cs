@@ -615,6 +615,12 @@ namespace AlroRia.Spreadsheet
 				cell.Hyperlink = null;
 		}
 
+		public void ClearComments()
+		{
+			foreach (Cell cell in Worksheet.GetCells().Where(c => c.Comment != null && ContainsAddress(c.Address)).ToList())
+				cell.Comment = null;
+		}
+
 		/// <summary>
 		/// Empties the cells of everything: contents, formats, comments and links.
 		/// </summary>
@@ -623,8 +629,7 @@ namespace AlroRia.Spreadsheet
 			ClearContents();
 			ClearFormats();
 			ClearHyperlinks();
-			foreach (Cell cell in Worksheet.GetCells().Where(c => c.Comment != null && ContainsAddress(c.Address)).ToList())
-				cell.Comment = null;
+			ClearComments();
 		}
 
 		#endregion

@@ -63,6 +63,7 @@ namespace EvriMex.Quantum
         void AddDocument(SpreadsheetDocument document)
         {
             document.Workbook.CellLinkNavigate += OnCellLinkNavigate;
+            document.Workbook.BigDataTableAdded += OnBigDataTableAdded;
             var container = new DocumentContainer(document);
             _documents.Add(container);
             DocumentsView.MoveCurrentTo(container);
@@ -189,7 +190,7 @@ namespace EvriMex.Quantum
 
         void OnDefineBigDataTable(object sender, RoutedEventArgs e)
         {
-            DefineTable(_bigData, bigDataGrid);
+            DefineTable(_bigData, bigDataGrid, _document.Workbook.GetActiveWorksheet().ActiveCell.Table);
         }
 
         void OnCopyBigDataTable(object sender, RoutedEventArgs e)
@@ -199,7 +200,7 @@ namespace EvriMex.Quantum
 
         void OnDefineEODTable(object sender, RoutedEventArgs e)
         {
-            DefineTable(_eod, eodGrid);
+            DefineTable(_eod, eodGrid, _document.Workbook.GetActiveWorksheet().ActiveCell.Table);
         }
 
         void OnCopyEODTable(object sender, RoutedEventArgs e)
@@ -208,13 +209,23 @@ namespace EvriMex.Quantum
         }
 
         /// <summary>
-        /// Hands the module the sheet table under the active cell under the table's own name and
-        /// comment, which the module's text boxes then show, with the workbook and the grid it
-        /// fills. A table the module refuses is told in a message.
+        /// A table that a log-in-gated command adds goes to the module its tag names.
         /// </summary>
-        void DefineTable<T>(ModuleViewModel<T> module, GridControl grid) where T : IDataModule, new()
+        void OnBigDataTableAdded(object sender, BigDataTableAddedEventArgs e)
         {
-            Table table = _document.Workbook.GetActiveWorksheet().ActiveCell.Table;
+            if (e.Kind == "MARKETDATA")
+                DefineTable(_eod, eodGrid, e.Table);
+            else if (e.Kind == "BIGDATATABLE")
+                DefineTable(_bigData, bigDataGrid, e.Table);
+        }
+
+        /// <summary>
+        /// Hands the module the sheet table (the one under the active cell, for the buttons) under
+        /// the table's own name and comment, which the module's text boxes then show, with the
+        /// workbook and the grid it fills. A table the module refuses is told in a message.
+        /// </summary>
+        void DefineTable<T>(ModuleViewModel<T> module, GridControl grid, Table table) where T : IDataModule, new()
+        {
             if (table == null)
                 return;
             module.CurrentTable = table;

@@ -15,6 +15,7 @@ namespace AlroRia.Spreadsheet.UI.Internals {
         void onCancel(object sender, RoutedEventArgs e) {
             // Clearing the edited cell discards the pending text.
             EditionElement.SetEditedCellFor(sender, null);
+            focusGrid(sender);
         }
 
         void onEnter(object sender, RoutedEventArgs e) {
@@ -25,9 +26,22 @@ namespace AlroRia.Spreadsheet.UI.Internals {
                 MessageBox.Show(Resources.UIStringTable.FormulaHasErrors);
                 return;
             }
-            // The formula is committed first, and then clearing the edited cell ends the edit.
-            worksheet.ActiveCell.Formula = editedCell.Text;
+            // The formula is committed first, as the in-cell editor commits it (a circular reference
+            // is told in a message), and then clearing the edited cell ends the edit.
+            EditedCellResources.StopEditing(CommitType.Formula, editedCell);
             EditionElement.SetEditedCellFor(sender, null);
+            focusGrid(sender);
+        }
+
+        /// <summary>
+        /// The keyboard goes back to the grid of the worksheet's active pane.
+        /// </summary>
+        static void focusGrid(object sender) {
+            var worksheet = (Worksheet)((FrameworkElement)sender).DataContext;
+            var root = (Visual)EditionElement.GetEditorRoot((DependencyObject)sender);
+            var grid = AlroRia.UI.WindowServices.GetDescendants(root).OfType<WorksheetGrid>().FirstOrDefault(g => SpreadsheetElement.GetWorksheetPane(g) == worksheet.ActivePane);
+            if (grid != null)
+                grid.Focus();
         }
 
         void onInsertFunction(object sender, RoutedEventArgs executedRoutedEventArgs) {
@@ -38,7 +52,7 @@ namespace AlroRia.Spreadsheet.UI.Internals {
             if (args.Key == System.Windows.Input.Key.Return) {
                 string text  = ((TextBox)sender).Text;
                 var worksheet = (Worksheet)((FrameworkElement)sender).DataContext;
-                worksheet.ActiveCell.Formula = text;
+                new EditedCell(null, worksheet.ActiveCell, text, EditionMode.Edit).Commit(text);
                 // With no selection or a 1×1 selection (RowSpan*ColumnSpan == 1), the active cell
                 // moves down and the selection collapses onto it. A larger selection is kept, and
                 // the active cell steps to its next cell.
