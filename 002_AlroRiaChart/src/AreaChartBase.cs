@@ -37,20 +37,12 @@ namespace AlroRia.Chart
 
 		protected void ReadXmlBase(ReadContext c)
 		{
-			this._grouping = c.ReadOptionalElementEnumAttribute<Grouping>("grouping") ?? Grouping.Standard;
-			base.VaryColors = c.ReadOptionalElementBooleanAttribute("varyColors");
-			base.ReadSeries(c);
-			base.DataLabels = c.ReadOptionalElement<DataLabels>("dLbls");
-			this._dropLines = c.ReadOptionalElementAs<ChartLines>("dropLines");
+			base.ReadGroupedSeries(c, out this._grouping, out this._dropLines);
 		}
 
 		protected void WriteXmlBase(WriteContext c)
 		{
-			c.WriteOptionalElementEnumAttribute<Grouping>("grouping", this._grouping);
-			c.WriteOptionalElementBooleanAttribute("varyColors", base.VaryColors);
-			base.WriteSeries(c);
-			c.WriteOptionalElement(base.DataLabels);
-			c.WriteOptionalElementAs(this._dropLines, "dropLines");
+			base.WriteGroupedSeries(c, this._grouping, this._dropLines);
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace AlroRia.Chart
 	/// and written in this order by ReadXmlBase and WriteXmlBase, on a category axis and a value
 	/// axis crossing each other.
 	/// </summary>
-	public abstract class BarChartBase : ChartBase<BarSeries>
+	public abstract class BarChartBase : TwoAxisChartBase<BarSeries>
 	{
 		private BarDirection _direction;
 
@@ -16,18 +16,12 @@ namespace AlroRia.Chart
 
 		private int? _gapWidth;
 
-		private Axis _firstAxis;
-
-		private Axis _secondAxis;
-
 		/// <summary>
 		/// Builds a bottom category axis and a left value axis that cross each other.
 		/// </summary>
 		protected BarChartBase()
+			: base(new CategoryAxis(), new ValueAxis())
 		{
-			this.FirstAxis = new CategoryAxis { Position = AxisPosition.Bottom };
-			this.SecondAxis = new ValueAxis { Position = AxisPosition.Left };
-			this.VerifyAxes();
 		}
 
 		/// <summary>
@@ -43,8 +37,8 @@ namespace AlroRia.Chart
 			set
 			{
 				this._direction = value;
-				this._firstAxis.Position = value == BarDirection.Bar ? AxisPosition.Left : AxisPosition.Bottom;
-				this._secondAxis.Position = value == BarDirection.Bar ? AxisPosition.Bottom : AxisPosition.Left;
+				base.FirstAxis.Position = value == BarDirection.Bar ? AxisPosition.Left : AxisPosition.Bottom;
+				base.SecondAxis.Position = value == BarDirection.Bar ? AxisPosition.Bottom : AxisPosition.Left;
 				base.notifyPropertyChanged("Direction");
 			}
 		}
@@ -64,38 +58,14 @@ namespace AlroRia.Chart
 			set { this._gapWidth = value; base.notifyPropertyChanged("GapWidth"); }
 		}
 
-		public Axis FirstAxis
-		{
-			get { return this._firstAxis; }
-			set { base.OnAxisChanged(this._firstAxis, value); this._firstAxis = value; }
-		}
-
-		public Axis SecondAxis
-		{
-			get { return this._secondAxis; }
-			set { base.OnAxisChanged(this._secondAxis, value); this._secondAxis = value; }
-		}
-
 		public Axis CategoryAxis
 		{
-			get { return this._firstAxis; }
+			get { return base.FirstAxis; }
 		}
 
 		public Axis ValueAxis
 		{
-			get { return this._secondAxis; }
-		}
-
-		protected override void VerifyAxes()
-		{
-			this._firstAxis.CrossAxis = this._secondAxis;
-			this._secondAxis.CrossAxis = this._firstAxis;
-		}
-
-		internal override IEnumerable<Axis> GetAxes()
-		{
-			yield return this._firstAxis;
-			yield return this._secondAxis;
+			get { return base.SecondAxis; }
 		}
 
 		protected void ReadXmlBase(ReadContext c)
@@ -116,12 +86,6 @@ namespace AlroRia.Chart
 			base.WriteSeries(c);
 			c.WriteOptionalElement(base.DataLabels);
 			c.WriteOptionalElementIntegerAttribute("gapWidth", this._gapWidth);
-		}
-
-		protected void ReadAxisIds(ReadContext c)
-		{
-			ChartBase.ReadAxisId(c, false, (Axis a) => this.FirstAxis = a);
-			ChartBase.ReadAxisId(c, false, (Axis a) => this.SecondAxis = a);
 		}
 	}
 }

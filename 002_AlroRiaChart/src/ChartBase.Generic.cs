@@ -31,5 +31,27 @@ namespace AlroRia.Chart
 		{
 			c.WriteElements(this._series);
 		}
+
+		/// <summary>
+		/// Reads grouping, varyColors, the series, their labels and the drop lines, in this order,
+		/// as line and area charts hold them.
+		/// </summary>
+		protected void ReadGroupedSeries(ReadContext c, out Grouping grouping, out ChartLines dropLines)
+		{
+			grouping = c.ReadOptionalElementEnumAttribute<Grouping>("grouping") ?? Grouping.Standard;
+			base.VaryColors = c.ReadOptionalElementBooleanAttribute("varyColors");
+			this.ReadSeries(c);
+			base.DataLabels = c.ReadOptionalElement<DataLabels>("dLbls");
+			dropLines = c.ReadOptionalElementAs<ChartLines>("dropLines");
+		}
+
+		protected void WriteGroupedSeries(WriteContext c, Grouping grouping, ChartLines dropLines)
+		{
+			c.WriteOptionalElementEnumAttribute<Grouping>("grouping", grouping);
+			c.WriteOptionalElementBooleanAttribute("varyColors", base.VaryColors);
+			this.WriteSeries(c);
+			c.WriteOptionalElement(base.DataLabels);
+			c.WriteOptionalElementAs(dropLines, "dropLines");
+		}
 	}
 }

@@ -277,14 +277,13 @@ namespace AlroRia.Spreadsheet.UI
 			FrameworkElement elementThatGotFocus = (FrameworkElement)sender;
 			AdornerLayer layer = GetAdornerLayer(sender);
 
-			// A chart is the selected anchor while it holds the sheet's focus.
-			if (layer != null)
-				SpreadsheetElement.SetSelectedAnchor(AlroRia.UI.WindowServices.GetAncestor<ItemsControl>(sender), null);
-
 			// An element that has left the visual tree has no adorner layer, and there is nothing
 			// to remove.
 			if (layer == null)
 				return;
+
+			// A chart is the selected anchor while it holds the sheet's focus.
+			SpreadsheetElement.SetSelectedAnchor(AlroRia.UI.WindowServices.GetAncestor<ItemsControl>(sender), null);
 
 			Adorner[] sa = layer.GetAdorners(elementThatGotFocus);
 

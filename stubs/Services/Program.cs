@@ -1,4 +1,4 @@
-// Console host for the stand-in services, on this machine only.
+// Console host for the stand-in services, on localhost only.
 // Usage: StandIn.Services [user registration address] [end-of-day data address], defaults
 // http://localhost:8733/UserRegistrationService and http://localhost:8734/EODServices
 using System;

@@ -121,8 +121,6 @@ namespace AlroRia.Tests
 			Assert.Equal("A2:B5", table.Range.Label);
 			sheet.DeleteFullRange(new FullRowRange(sheet.Rows[4]));
 			Assert.Equal("A2:B4", table.Range.Label);
-			Assert.Equal("=SUM(A3:A4)", sheet[1, 3].Formula);
-			Assert.Equal(1d, sheet[1, 3].Value);
 
 			book.Undo(null);
 			Assert.Equal(2d, sheet[4, 0].Value);

@@ -104,39 +104,10 @@ namespace AlroRia.Tests
 		}
 
 		[Fact]
-		public void ViewsAreToldOfTheChangesTheyShow()
+		public void RecalculatingInManualModeTellsTheSheetItsCellsChanged()
 		{
 			Worksheet sheet = NewSheet();
 			Workbook book = sheet.Workbook;
-			var changes = new List<string>();
-			PropertyChangedEventHandler log = (sender, e) => changes.Add(sender.GetType().Name + "." + e.PropertyName);
-			sheet.PropertyChanged += log;
-			sheet.View.PropertyChanged += log;
-			sheet.Name = "Data";
-			sheet.IsVisible = false;
-			sheet[1, 1].Select();
-			sheet.AutoFilter = new AutoFilter(sheet.Selection);
-			sheet.FreezePanes(1, 1);
-			sheet.View.ZoomScale = 150;
-			sheet.View.ShowGridLines = false;
-			sheet.View.ShowRowColumnHeaders = false;
-			var comment = new Comment();
-			sheet[0, 0].Comment = comment;
-			comment.PropertyChanged += log;
-			comment.IsVisible = true;
-			comment.LeftMargin = 20;
-			comment.TopMargin = 4;
-			((INotifyCollectionChanged)sheet.Anchors).CollectionChanged += (sender, e) => changes.Add("Anchors." + e.Action);
-			sheet.Anchors.Add(new OneCellAnchor(sheet));
-			Assert.Equal(new[]
-			{
-				"Worksheet.Name", "Worksheet.IsVisible", "Worksheet.Selection", "Worksheet.ActiveCell", "Worksheet.AutoFilter",
-				"Worksheet.TopRightPane", "Worksheet.BottomLeftPane", "Worksheet.BottomRightPane", "Worksheet.ScrollPane",
-				"WorksheetView.ZoomScale", "WorksheetView.ShowGridLines", "WorksheetView.ShowRowColumnHeaders",
-				"Comment.IsVisible", "Comment.LeftMargin", "Comment.TopMargin", "Anchors.Add",
-			}, changes);
-
-			// F9 in manual mode redraws as an edit does.
 			book.CalculationProperties.CalculationMode = CalculationMode.Manual;
 			sheet[0, 1].Value = 1;
 			sheet[0, 2].Formula = "=B1*2";

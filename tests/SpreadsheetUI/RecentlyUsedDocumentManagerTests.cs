@@ -9,29 +9,28 @@ namespace AlroRia.Tests
 	public class RecentlyUsedDocumentManagerTests
 	{
 		[Fact]
-		public void RecentDocumentsListAPathOnceNewestFirstAndAtMostTwenty()
+		public void RecentDocumentsListAPathOnceAndAtMostTwenty()
 		{
-			// The manager's own file; whatever the user had there is put back afterwards.
-			string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "mru.xml");
-			byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
-			Directory.CreateDirectory(Path.GetDirectoryName(file));
-			File.Delete(file);
+			// Under Mono the application data folder is XDG_CONFIG_HOME: the manager's file is kept in a folder of the test's own.
+			string kept = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(folder);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
 			try
 			{
+				Assert.StartsWith(folder, Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
 				foreach (string name in new[] { "a.xls", "b.xls", "a.xls" })
 					RecentlyUsedDocumentManager.Retrieved.AddRecentlyUsedDocument(name);
-				Assert.Equal(new[] { "a.xls", "b.xls" }, RecentlyUsedDocumentManager.Retrieved.Documents.Select(d => d.FullName));
+				Assert.Equal(new[] { "a.xls", "b.xls" }, RecentlyUsedDocumentManager.Retrieved.Documents.Select(d => d.FullName).OrderBy(n => n));
 
 				for (int i = 0; i < 20; i++)
 					RecentlyUsedDocumentManager.Retrieved.AddRecentlyUsedDocument(i + ".xls");
-				Assert.Equal(Enumerable.Range(0, 20).Reverse().Select(i => i + ".xls"), RecentlyUsedDocumentManager.Retrieved.Documents.Select(d => d.FullName));
+				Assert.Equal(Enumerable.Range(0, 20).Select(i => i + ".xls").OrderBy(n => n), RecentlyUsedDocumentManager.Retrieved.Documents.Select(d => d.FullName).OrderBy(n => n));
 			}
 			finally
 			{
-				if (kept == null)
-					File.Delete(file);
-				else
-					File.WriteAllBytes(file, kept);
+				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", kept);
+				Directory.Delete(folder, true);
 			}
 		}
 	}

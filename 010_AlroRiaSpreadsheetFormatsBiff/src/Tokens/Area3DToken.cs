@@ -1,4 +1,4 @@
-using System;
+using System.IO;
 using AlroRia.Spreadsheet.Expressions;
 
 namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
@@ -7,20 +7,18 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
     /// ptgArea3d: an area of the sheet that an XTI entry of the ExternSheet record names, then the
     /// area; 10 bytes.
     /// </summary>
-    internal sealed class Area3DToken : AreaTokenBase
+    internal sealed class Area3DToken : Reference3DToken
     {
-        private ushort _ixti;
         private RgceArea _area;
 
         public Area3DToken(AccessorType type)
-            : base(type)
+            : this(type, 0, default(RgceArea))
         {
         }
 
         public Area3DToken(AccessorType type, ushort ixti, RgceArea area)
-            : base(type)
+            : base(type, ixti, FormulaTokenId.Area3dA, FormulaTokenId.Area3d, FormulaTokenId.Area3dV)
         {
-            _ixti = ixti;
             _area = area;
         }
 
@@ -29,48 +27,22 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
             return 10;
         }
 
-        internal override void ReadContent(FormulaReadContext context)
+        protected override void ReadLocation(BinaryReader reader)
         {
-            _ixti = context.ReadUInt16();
-            _area.Read(context.Reader);
+            _area.Read(reader);
         }
 
-        public override void WriteContent(FormulaWriteContext context)
+        protected override void WriteLocation(BinaryWriter writer)
         {
-            context.WriteUInt16(_ixti);
-            _area.Write(context.Writer);
+            _area.Write(writer);
         }
 
-        public override FormulaTokenId TokenId
+        protected override Expression GetExpression(Worksheet sheet, Worksheet worksheet)
         {
-            get
-            {
-                switch (_type)
-                {
-                    case AccessorType.Array:
-                        return FormulaTokenId.Area3dA;
-                    case AccessorType.Reference:
-                        return FormulaTokenId.Area3d;
-                    case AccessorType.Value:
-                        return FormulaTokenId.Area3dV;
-                    default:
-                        throw new NotSupportedException();
-                }
-            }
-        }
-
-        /// <summary>
-        /// #REF! when the XTI entry points at no sheet.
-        /// </summary>
-        internal override Expression GetExpression(FormulaEvaluationContext context)
-        {
-            Worksheet sheet = context.WorkbookContext.GetExternalSheet(_ixti);
-            if (sheet == null)
-                return new ErrorExpression(Errors.RefError);
             var reference = new MultiCellsRangeReference(
                 AreaToken.ToReference(_area.FirstRowIndex, _area.FirstColumnIndex, _area.IsFirstRowRelative, _area.IsFirstColumnRelative, sheet),
                 AreaToken.ToReference(_area.LastRowIndex, _area.LastColumnIndex, _area.IsLastRowRelative, _area.IsLastColumnRelative, sheet));
-            return new RangeReferenceExpression(reference, context.WorksheetContext != null ? context.WorksheetContext.Worksheet : null);
+            return new RangeReferenceExpression(reference, worksheet);
         }
     }
 }

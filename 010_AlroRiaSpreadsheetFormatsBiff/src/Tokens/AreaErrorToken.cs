@@ -6,24 +6,30 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
     /// <summary>
     /// A #REF! reference: an area that no longer exists, 8 unused bytes, kept to be written back.
     /// </summary>
-    internal sealed class AreaErrorToken : FormulaToken
+    internal class AreaErrorToken : FormulaToken
     {
         private readonly AccessorType _type;
-        private byte[] _data = new byte[8];
+        private byte[] _data;
 
         public AreaErrorToken(AccessorType type)
+            : this(type, 8)
+        {
+        }
+
+        protected AreaErrorToken(AccessorType type, int length)
         {
             _type = type;
+            _data = new byte[length];
         }
 
         public override ushort GetLength(FormulaReadContextType formulaReadContextType)
         {
-            return 8;
+            return (ushort)_data.Length;
         }
 
         internal override void ReadContent(FormulaReadContext context)
         {
-            _data = context.ReadBytes(8);
+            _data = context.ReadBytes(_data.Length);
         }
 
         public override void WriteContent(FormulaWriteContext context)
@@ -33,19 +39,21 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
 
         public override FormulaTokenId TokenId
         {
-            get
+            get { return GetTokenId(FormulaTokenId.AreaErrA, FormulaTokenId.AreaErr, FormulaTokenId.AreaErrV); }
+        }
+
+        protected FormulaTokenId GetTokenId(FormulaTokenId arrayId, FormulaTokenId referenceId, FormulaTokenId valueId)
+        {
+            switch (_type)
             {
-                switch (_type)
-                {
-                    case AccessorType.Array:
-                        return FormulaTokenId.AreaErrA;
-                    case AccessorType.Reference:
-                        return FormulaTokenId.AreaErr;
-                    case AccessorType.Value:
-                        return FormulaTokenId.AreaErrV;
-                    default:
-                        throw new NotSupportedException();
-                }
+                case AccessorType.Array:
+                    return arrayId;
+                case AccessorType.Reference:
+                    return referenceId;
+                case AccessorType.Value:
+                    return valueId;
+                default:
+                    throw new NotSupportedException();
             }
         }
 

@@ -1,4 +1,4 @@
-using System;
+using System.IO;
 using AlroRia.Spreadsheet.Expressions;
 
 namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
@@ -7,21 +7,18 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
     /// ptgRef3d: a cell of the sheet that an XTI entry of the ExternSheet record names, then the
     /// location; 6 bytes.
     /// </summary>
-    internal sealed class Ref3DToken : FormulaToken
+    internal sealed class Ref3DToken : Reference3DToken
     {
-        private readonly AccessorType _type;
-        private ushort _ixti;
         private RgceLocRel _location;
 
         public Ref3DToken(AccessorType type)
+            : this(type, 0, default(RgceLocRel))
         {
-            _type = type;
         }
 
         public Ref3DToken(AccessorType type, ushort ixti, RgceLocRel location)
+            : base(type, ixti, FormulaTokenId.Ref3dA, FormulaTokenId.Ref3d, FormulaTokenId.Ref3dV)
         {
-            _type = type;
-            _ixti = ixti;
             _location = location;
         }
 
@@ -30,46 +27,19 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
             return 6;
         }
 
-        internal override void ReadContent(FormulaReadContext context)
+        protected override void ReadLocation(BinaryReader reader)
         {
-            _ixti = context.ReadUInt16();
-            _location.Read(context.Reader);
+            _location.Read(reader);
         }
 
-        public override void WriteContent(FormulaWriteContext context)
+        protected override void WriteLocation(BinaryWriter writer)
         {
-            context.WriteUInt16(_ixti);
-            _location.Write(context.Writer);
+            _location.Write(writer);
         }
 
-        public override FormulaTokenId TokenId
+        protected override Expression GetExpression(Worksheet sheet, Worksheet worksheet)
         {
-            get
-            {
-                switch (_type)
-                {
-                    case AccessorType.Array:
-                        return FormulaTokenId.Ref3dA;
-                    case AccessorType.Reference:
-                        return FormulaTokenId.Ref3d;
-                    case AccessorType.Value:
-                        return FormulaTokenId.Ref3dV;
-                    default:
-                        throw new NotSupportedException();
-                }
-            }
-        }
-
-        /// <summary>
-        /// #REF! when the XTI entry points at no sheet.
-        /// </summary>
-        internal override Expression GetExpression(FormulaEvaluationContext context)
-        {
-            Worksheet sheet = context.WorkbookContext.GetExternalSheet(_ixti);
-            if (sheet == null)
-                return new ErrorExpression(Errors.RefError);
-            return new CellReferenceExpression(AreaToken.ToReference(_location.RowIndex, _location.ColumnIndex, _location.IsRelativeRow, _location.IsRelativeColumn, sheet),
-                context.WorksheetContext != null ? context.WorksheetContext.Worksheet : null);
+            return new CellReferenceExpression(AreaToken.ToReference(_location.RowIndex, _location.ColumnIndex, _location.IsRelativeRow, _location.IsRelativeColumn, sheet), worksheet);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace AlroRia.Spreadsheet.UI.ViewModels
 		public string ErrorMessage
 		{
 			get { return _errorMessage; }
-			private set { _errorMessage = value; notifyPropertyChanged("ErrorMessage"); }
+			protected set { _errorMessage = value; notifyPropertyChanged("ErrorMessage"); }
 		}
 
 		/// <summary>

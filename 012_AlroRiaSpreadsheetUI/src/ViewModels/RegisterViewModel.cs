@@ -1,32 +1,17 @@
 using System;
-using AlroRia.Core.Notification;
 using EvriMex.SessionManager;
 
 namespace AlroRia.Spreadsheet.UI.ViewModels
 {
 	/// <summary>
 	/// The fields of the registration dialog; Register signs the user up with the registration
-	/// service, which also logs the session in.
+	/// service, which also logs the session in. The user name, password and error message are
+	/// those of the login dialog.
 	/// </summary>
-	public class RegisterViewModel : ViewModelBase
+	public class RegisterViewModel : LoginViewModel
 	{
-		private string _userName;
-		private string _password;
 		private string _rePassword;
 		private string _email;
-		private string _errorMessage;
-
-		public string UserName
-		{
-			get { return _userName; }
-			set { _userName = value; notifyPropertyChanged("UserName"); }
-		}
-
-		public string Password
-		{
-			get { return _password; }
-			set { _password = value; notifyPropertyChanged("Password"); }
-		}
 
 		public string RePassword
 		{
@@ -38,12 +23,6 @@ namespace AlroRia.Spreadsheet.UI.ViewModels
 		{
 			get { return _email; }
 			set { _email = value; notifyPropertyChanged("Email"); }
-		}
-
-		public string ErrorMessage
-		{
-			get { return _errorMessage; }
-			private set { _errorMessage = value; notifyPropertyChanged("ErrorMessage"); }
 		}
 
 		/// <summary>
