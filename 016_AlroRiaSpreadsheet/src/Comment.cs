@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using AlroRia.Core.Notification;
 
 namespace AlroRia.Spreadsheet
 {
@@ -6,7 +7,7 @@ namespace AlroRia.Spreadsheet
 	/// A note attached to a cell, shown in a box placed by its margins (in points) from the cell;
 	/// a change of its visibility, margins or size is told by PropertyChanged.
 	/// </summary>
-	public class Comment : INotifyPropertyChanged
+	public class Comment : ViewModelBase
 	{
 		private double _leftMargin = 12;
 		private double _topMargin = -6;
@@ -36,7 +37,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_width = value;
-				OnPropertyChanged("Width");
+				notifyPropertyChanged("Width");
 			}
 		}
 
@@ -46,7 +47,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_height = value;
-				OnPropertyChanged("Height");
+				notifyPropertyChanged("Height");
 			}
 		}
 
@@ -56,7 +57,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_leftMargin = value;
-				OnPropertyChanged("LeftMargin");
+				notifyPropertyChanged("LeftMargin");
 			}
 		}
 
@@ -66,7 +67,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_topMargin = value;
-				OnPropertyChanged("TopMargin");
+				notifyPropertyChanged("TopMargin");
 			}
 		}
 
@@ -76,17 +77,8 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_isVisible = value;
-				OnPropertyChanged("IsVisible");
+				notifyPropertyChanged("IsVisible");
 			}
 		}
-
-		private void OnPropertyChanged(string propertyName)
-		{
-			var handler = PropertyChanged;
-			if (handler != null)
-				handler(this, new PropertyChangedEventArgs(propertyName));
-		}
-
-		public event PropertyChangedEventHandler PropertyChanged;
 	}
 }

@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using AlroRia.Core.Notification;
 
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
 	/// A row or a column of a worksheet.
 	/// </summary>
-	public abstract class Dimension : INotifyPropertyChanged
+	public abstract class Dimension : ViewModelBase
 	{
 		private readonly Worksheet _worksheet;
 		private int _index;
@@ -69,19 +70,10 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		internal void OnLayoutChanged(string propertyName)
 		{
-			OnPropertyChanged(propertyName);
-			OnPropertyChanged(this is Row ? "ActualHeight" : "ActualWidth");
+			notifyPropertyChanged(propertyName);
+			notifyPropertyChanged(this is Row ? "ActualHeight" : "ActualWidth");
 			_worksheet.OnLayoutChanged();
 		}
-
-		protected void OnPropertyChanged(string propertyName)
-		{
-			var handler = PropertyChanged;
-			if (handler != null)
-				handler(this, new PropertyChangedEventArgs(propertyName));
-		}
-
-		public event PropertyChangedEventHandler PropertyChanged;
 
 		public bool IsHidden
 		{

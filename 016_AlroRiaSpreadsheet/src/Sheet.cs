@@ -1,11 +1,12 @@
 using System.ComponentModel;
+using AlroRia.Core.Notification;
 
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
 	/// A named sheet of a workbook; a change of its name or visibility is told by PropertyChanged.
 	/// </summary>
-	public abstract class Sheet : INotifyPropertyChanged
+	public abstract class Sheet : ViewModelBase
 	{
 		private readonly Workbook _workbook;
 		private string _name;
@@ -25,7 +26,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_name = value;
-				OnPropertyChanged("Name");
+				notifyPropertyChanged("Name");
 			}
 		}
 
@@ -35,7 +36,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_isVisible = value;
-				OnPropertyChanged("IsVisible");
+				notifyPropertyChanged("IsVisible");
 				// A hidden sheet is not left active: the next visible one takes its place, or the
 				// one before it when none follows.
 				if (!value && _workbook.View.ActiveSheet == this)
@@ -50,15 +51,6 @@ namespace AlroRia.Spreadsheet
 		{
 			Name = name;
 		}
-
-		protected void OnPropertyChanged(string propertyName)
-		{
-			var handler = PropertyChanged;
-			if (handler != null)
-				handler(this, new PropertyChangedEventArgs(propertyName));
-		}
-
-		public event PropertyChangedEventHandler PropertyChanged;
 
 		public override string ToString()
 		{

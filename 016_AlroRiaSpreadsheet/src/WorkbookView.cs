@@ -1,12 +1,13 @@
 using System.ComponentModel;
 using System.Linq;
+using AlroRia.Core.Notification;
 
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
 	/// What the workbook shows: its active sheet.
 	/// </summary>
-	public class WorkbookView : INotifyPropertyChanged
+	public class WorkbookView : ViewModelBase
 	{
 		private readonly Workbook _workbook;
 		private Sheet _activeSheet;
@@ -30,15 +31,9 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_activeSheet = value;
-				var handler = PropertyChanged;
-				if (handler != null)
-					handler(this, new PropertyChangedEventArgs("ActiveSheet"));
+				// The views showing the active sheet follow.
+				notifyPropertyChanged("ActiveSheet");
 			}
 		}
-
-		/// <summary>
-		/// Raised when the active sheet is set, so the views showing it follow.
-		/// </summary>
-		public event PropertyChangedEventHandler PropertyChanged;
 	}
 }

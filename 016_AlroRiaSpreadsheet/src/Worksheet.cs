@@ -71,7 +71,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_autoFilter = value;
-				OnPropertyChanged("AutoFilter");
+				notifyPropertyChanged("AutoFilter");
 			}
 		}
 
@@ -658,7 +658,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_properties = value;
-				OnPropertyChanged("Properties");
+				notifyPropertyChanged("Properties");
 			}
 		}
 
@@ -826,7 +826,7 @@ namespace AlroRia.Spreadsheet
 		{
 			OnLayoutChanged();
 			foreach (string pane in new[] { "TopRightPane", "BottomLeftPane", "BottomRightPane", "ScrollPane" })
-				OnPropertyChanged(pane);
+				notifyPropertyChanged(pane);
 		}
 
 		#endregion
@@ -850,7 +850,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_activeCell = value;
-				OnPropertyChanged("ActiveCell");
+				notifyPropertyChanged("ActiveCell");
 			}
 		}
 
@@ -863,7 +863,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_selection = value;
-				OnPropertyChanged("Selection");
+				notifyPropertyChanged("Selection");
 			}
 		}
 

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
+using AlroRia.Core.Notification;
 
 namespace AlroRia.Spreadsheet
 {
@@ -11,7 +12,7 @@ namespace AlroRia.Spreadsheet
 	/// A pane of a worksheet window, given by the first row and column it shows and its size in
 	/// pixels; it keeps the rows and columns shown.
 	/// </summary>
-	public class WorksheetPane : IWorksheetFragment, INotifyPropertyChanged
+	public class WorksheetPane : ViewModelBase, IWorksheetFragment
 	{
 		private readonly Worksheet _worksheet;
 		private readonly ObservableCollection<Row> _rows = new ObservableCollection<Row>();
@@ -250,11 +251,7 @@ namespace AlroRia.Spreadsheet
 				return;
 			field = value;
 			Refresh();
-			var handler = PropertyChanged;
-			if (handler != null)
-				handler(this, new PropertyChangedEventArgs(name));
+			notifyPropertyChanged(name);
 		}
-
-		public event PropertyChangedEventHandler PropertyChanged;
 	}
 }

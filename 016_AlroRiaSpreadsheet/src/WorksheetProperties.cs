@@ -1,11 +1,11 @@
-using System.ComponentModel;
+using AlroRia.Core.Notification;
 
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
 	/// A change of the tab colour is told by PropertyChanged, so the sheet's tab follows it.
 	/// </summary>
-	public class WorksheetProperties : INotifyPropertyChanged
+	public class WorksheetProperties : ViewModelBase
 	{
 		private SpreadsheetColor _tabColor;
 
@@ -18,13 +18,9 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_tabColor = value;
-				var handler = PropertyChanged;
-				if (handler != null)
-					handler(this, new PropertyChangedEventArgs("TabColor"));
+				notifyPropertyChanged("TabColor");
 			}
 		}
 		public PageSetupProperties PageSetupProperties { get; set; }
-
-		public event PropertyChangedEventHandler PropertyChanged;
 	}
 }

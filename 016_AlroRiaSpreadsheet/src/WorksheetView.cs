@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using AlroRia.Core.Notification;
 
 namespace AlroRia.Spreadsheet
 {
@@ -6,7 +7,7 @@ namespace AlroRia.Spreadsheet
 	/// How a worksheet is shown: its zoom, its panes, gridlines and headings; a change of the
 	/// zoom, gridlines or headings is told by PropertyChanged.
 	/// </summary>
-	public class WorksheetView : INotifyPropertyChanged
+	public class WorksheetView : ViewModelBase
 	{
 		private int _zoomScale = 100;
 		private bool _showGridLines = true;
@@ -21,7 +22,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_zoomScale = value;
-				OnPropertyChanged("ZoomScale");
+				notifyPropertyChanged("ZoomScale");
 			}
 		}
 
@@ -36,7 +37,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_showGridLines = value;
-				OnPropertyChanged("ShowGridLines");
+				notifyPropertyChanged("ShowGridLines");
 			}
 		}
 
@@ -46,7 +47,7 @@ namespace AlroRia.Spreadsheet
 			set
 			{
 				_showRowColumnHeaders = value;
-				OnPropertyChanged("ShowRowColumnHeaders");
+				notifyPropertyChanged("ShowRowColumnHeaders");
 			}
 		}
 
@@ -58,14 +59,5 @@ namespace AlroRia.Spreadsheet
 		/// The first cell shown.
 		/// </summary>
 		public CellAddress TopLeftCell { get; set; }
-
-		private void OnPropertyChanged(string propertyName)
-		{
-			var handler = PropertyChanged;
-			if (handler != null)
-				handler(this, new PropertyChangedEventArgs(propertyName));
-		}
-
-		public event PropertyChangedEventHandler PropertyChanged;
 	}
 }

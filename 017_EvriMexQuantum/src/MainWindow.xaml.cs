@@ -42,7 +42,7 @@ namespace EvriMex.Quantum
             SpreadsheetElement.SetDocuments(this, _documents);
             DocumentsView.CurrentChanged += OnCurrentDocumentChanged;
             FileManagerTabContent.NewFileButtonEvent += () => ApplicationCommands.New.Execute(null, this);
-            AddDocument(new SpreadsheetDocument(SpreadsheetContext.Default));
+            OnNew(this, null);
             bigDataGrid.Tag = _bigData;
             eodGrid.Tag = _eod;
         }
@@ -151,7 +151,7 @@ namespace EvriMex.Quantum
         {
             DocumentContainer closed = CurrentContainer;
             if (_documents.Count == 1)
-                AddDocument(new SpreadsheetDocument(SpreadsheetContext.Default));
+                OnNew(this, null);
             _documents.Remove(closed);
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Controls;
+using AlroRia.Core.Notification;
 
 namespace AlroRia.Spreadsheet.Drawing
 {
@@ -8,7 +9,7 @@ namespace AlroRia.Spreadsheet.Drawing
 	/// Where a drawing (a picture, a chart, ...) sits on a worksheet. Offsets and sizes are in
 	/// the units of row heights and column widths.
 	/// </summary>
-	public abstract class Anchor : INotifyPropertyChanged
+	public abstract class Anchor : ViewModelBase
 	{
 		protected Anchor(Worksheet worksheet)
 		{
@@ -90,16 +91,12 @@ namespace AlroRia.Spreadsheet.Drawing
 		}
 
 		/// <summary>
-		/// Raised with an empty name after a drag: the cell, the offsets and the size may all have
-		/// changed, and the views placing the drawing follow.
+		/// Tells with an empty name, after a drag, that the cell, the offsets and the size may all
+		/// have changed, so the views placing the drawing follow.
 		/// </summary>
-		public event PropertyChangedEventHandler PropertyChanged;
-
 		private void OnPlacementChanged()
 		{
-			var handler = PropertyChanged;
-			if (handler != null)
-				handler(this, new PropertyChangedEventArgs(string.Empty));
+			notifyPropertyChanged(string.Empty);
 		}
 	}
 }
