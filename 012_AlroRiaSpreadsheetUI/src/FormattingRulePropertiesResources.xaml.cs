@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 
 namespace AlroRia.Spreadsheet.UI
 {
@@ -10,6 +12,19 @@ namespace AlroRia.Spreadsheet.UI
         public FormattingRulePropertiesResources()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Offers the styles of the rule's view model, starting on the first: the one chosen is given
+        /// to the rule, and Custom Format opens the style dialog.
+        /// </summary>
+        private void OnStylesLoaded(object sender, RoutedEventArgs e)
+        {
+            var box = (ComboBox)sender;
+            var viewModel = new ConditionalFormattingRuleViewModel((ConditionalFormattingRule)box.DataContext);
+            box.ItemsSource = viewModel.Items.ToList();
+            box.SelectionChanged += (s, a) => viewModel.SelectedItem = box.SelectedItem;
+            box.SelectedIndex = 0;
         }
     }
 }

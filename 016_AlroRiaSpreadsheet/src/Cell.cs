@@ -325,11 +325,83 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// The borders drawn for the cell: its own, since conditional formats are not evaluated here.
+		/// The rules of the conditional formats over the cell that apply to its value, each with its
+		/// conditional format, lower priority numbers first (the order given for equal ones); none
+		/// after one that stops the others.
+		/// </summary>
+		internal IEnumerable<Pair<ConditionalFormattingRule, ConditionalFormatting>> GetAppliedRules()
+		{
+			var rules = (ConditionalFormattings ?? new ConditionalFormatting[0])
+				.SelectMany(f => f.Rules.Select(r => new Pair<ConditionalFormattingRule, ConditionalFormatting>(r, f)))
+				.OrderBy(p => p.First.Priority).ToList();
+			foreach (var rule in rules)
+				if (rule.First.Applies(this, rule.Second))
+				{
+					yield return rule;
+					if (rule.First.StopIfTrue)
+						yield break;
+				}
+		}
+
+		/// <summary>
+		/// The format laid over the cell's own that passes the test (that it sets a fill, a font
+		/// colour, borders): the style of the first applying rule by priority that does, else the
+		/// element of its table's style for its place that does; null for none.
+		/// </summary>
+		internal DifferentialStyleRecord GetDifferentialStyle(Func<DifferentialStyleRecord, bool> predicate)
+		{
+			DifferentialStyleRecord style = GetAppliedRules().Select(r => r.First).OfType<StandardConditionalFormattingRule>()
+				.Select(r => r.DifferentialStyleRecord).FirstOrDefault(r => r != null && predicate(r));
+			if (style != null)
+				return style;
+			Table table = Table;
+			TableStyleElement element = table != null ? table.LayoutInfo.GetElementFor(_address, predicate) : null;
+			return element != null ? element.StyleRecord : null;
+		}
+
+		/// <summary>
+		/// The borders drawn for the cell: those of the conditional formats that apply or of its
+		/// table's style, else its own.
 		/// </summary>
 		public Borders ActualBorders
 		{
-			get { return Borders; }
+			get
+			{
+				DifferentialStyleRecord style = GetDifferentialStyle(r => r.Borders != null);
+				return style != null ? style.Borders : Borders;
+			}
+		}
+
+		/// <summary>
+		/// The fill drawn for the cell: the colour of an applying colour scale at its value's place
+		/// between the lowest and highest numbers of the range, else the fill of the conditional
+		/// formats that apply or of its table's style, else its own.
+		/// </summary>
+		public Fill ActualBackground
+		{
+			get
+			{
+				var scale = GetAppliedRules().FirstOrDefault(r => r.First is ColorScaleFormattingRule);
+				if (scale.First != null)
+					return new PatternFill(((ColorScaleFormattingRule)scale.First).GetColor(scale.Second.GetPlace(this), Workbook.ColorScheme));
+				DifferentialStyleRecord style = GetDifferentialStyle(r => r.Background != null);
+				return style != null ? style.Background : _formattingRecord != null ? _formattingRecord.Background : null;
+			}
+		}
+
+		/// <summary>
+		/// The data bar drawn in the cell: the first applying rule by priority that draws one, with
+		/// the bar's length, its value's place between the lowest and highest numbers of the range
+		/// (0 to 1); a null rule for none.
+		/// </summary>
+		public Pair<DataBarFormattingRule, double> DataBar
+		{
+			get
+			{
+				var bar = GetAppliedRules().FirstOrDefault(r => r.First is DataBarFormattingRule);
+				return bar.First == null ? new Pair<DataBarFormattingRule, double>()
+					: new Pair<DataBarFormattingRule, double>((DataBarFormattingRule)bar.First, bar.Second.GetPlace(this));
+			}
 		}
 
 		public UnderlineType FontUnderline
@@ -399,12 +471,16 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// The colour of the text: the font's, else the one set for the cell, else automatic (black).
+		/// The colour of the text: that of the conditional formats that apply or of its table's
+		/// style, else the font's, else the one set for the cell, else automatic (black).
 		/// </summary>
 		public SpreadsheetColor ActualForeground
 		{
 			get
 			{
+				DifferentialStyleRecord style = GetDifferentialStyle(r => r.Font != null && r.Font.Foreground != null);
+				if (style != null)
+					return style.Font.Foreground;
 				Font font = _formattingRecord != null ? _formattingRecord.Font : null;
 				return (font != null ? font.Foreground : null) ?? (_formattingRecord != null ? _formattingRecord.Foreground : null) ?? new AutomaticColor(true);
 			}

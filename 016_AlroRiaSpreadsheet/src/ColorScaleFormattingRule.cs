@@ -1,3 +1,7 @@
+using System;
+using System.Windows.Media;
+using AlroRia.Drawing;
+
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
@@ -37,5 +41,27 @@ namespace AlroRia.Spreadsheet
 		}
 
 		public ColorScale ColorScale { get; set; }
+
+		/// <summary>
+		/// A number takes a colour along the scale.
+		/// </summary>
+		internal override bool Applies(Cell cell, ConditionalFormatting formatting)
+		{
+			return cell.Value is double;
+		}
+
+		/// <summary>
+		/// The colour at the place (0 to 1) along the scale, its colours spread evenly over it: the
+		/// mix of the two colours around the place, by its distance from each.
+		/// </summary>
+		public SpreadsheetColor GetColor(double place, ColorScheme scheme)
+		{
+			int last = ColorScale.Colors.Count - 1;
+			int i = Math.Max(0, Math.Min(last - 1, (int)(place * last)));
+			double t = place * last - i;
+			Color low = ColorScale.Colors[i].GetColor(scheme), high = ColorScale.Colors[Math.Min(i + 1, last)].GetColor(scheme);
+			Func<byte, byte, byte> mix = (a, b) => (byte)Math.Round(a + (b - a) * t);
+			return RgbColor.FromArgb(mix(low.A, high.A), mix(low.R, high.R), mix(low.G, high.G), mix(low.B, high.B));
+		}
 	}
 }

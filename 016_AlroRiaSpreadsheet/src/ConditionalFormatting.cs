@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace AlroRia.Spreadsheet
 {
@@ -16,6 +17,17 @@ namespace AlroRia.Spreadsheet
 		public Cell ReferenceCell
 		{
 			get { return Range.TopLeftCell; }
+		}
+
+		/// <summary>
+		/// Where the cell's number lies between the lowest and highest numbers of the range, from 0
+		/// to 1; 0 when they are the same.
+		/// </summary>
+		internal double GetPlace(Cell cell)
+		{
+			var numbers = Range.GetNonEmptyCells().Select(c => c.Value).OfType<double>().ToList();
+			double min = numbers.Min(), max = numbers.Max();
+			return max > min ? ((double)cell.Value - min) / (max - min) : 0;
 		}
 	}
 }

@@ -16,5 +16,14 @@ namespace AlroRia.Spreadsheet
 			if (Priority == 0)
 				Priority = formatting.Rules.IndexOf(this) + 1;
 		}
+
+		/// <summary>
+		/// Whether the rule formats the cell, one of the formatting's range, for the value it holds;
+		/// a rule of a kind not evaluated formats none.
+		/// </summary>
+		internal virtual bool Applies(Cell cell, ConditionalFormatting formatting)
+		{
+			return false;
+		}
 	}
 }

@@ -17,5 +17,13 @@ namespace AlroRia.Spreadsheet
 		public SpreadsheetColor Color { get; set; }
 
 		public DataBar DataBar { get; } = new DataBar();
+
+		/// <summary>
+		/// A number gets a bar.
+		/// </summary>
+		internal override bool Applies(Cell cell, ConditionalFormatting formatting)
+		{
+			return cell.Value is double;
+		}
 	}
 }

@@ -1,3 +1,5 @@
+using AlroRia.Spreadsheet.Expressions;
+using AlroRia.Spreadsheet.Internals;
 using AlroRia.Spreadsheet.Parsing;
 
 namespace AlroRia.Spreadsheet
@@ -32,6 +34,19 @@ namespace AlroRia.Spreadsheet
 				return;
 			FormulaObject1 = new CellExpressionFormula(new GenericParser().Parse(_formula1, cell.Worksheet), cell);
 			_formula1 = null;
+		}
+
+		/// <summary>
+		/// The value of a formula of the rule for a cell of the formatting's range: written for the
+		/// range's top-left cell, its relative references move as far as the cell lies from it.
+		/// </summary>
+		internal static object GetValue(ExpressionFormula formula, Cell cell, ConditionalFormatting formatting)
+		{
+			Cell origin = formatting.ReferenceCell;
+			Expression expression = cell == origin ? formula.Expression
+				: new GenericParser { Offset = cell.Address - origin.Address }.Parse(formula.Expression.GetText(origin), cell.Worksheet);
+			var context = new EvaluationContext(cell.Worksheet, cell);
+			return Values.ToCellValue(expression.Evaluate(context), context);
 		}
 
 		/// <summary>

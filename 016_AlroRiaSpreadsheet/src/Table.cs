@@ -36,7 +36,34 @@ namespace AlroRia.Spreadsheet
 		}
 
 		public IList<TableColumn> Columns { get { return _columns; } }
-		public TableStyle Style { get; set; }
+
+		private TableStyle _style;
+
+		/// <summary>
+		/// Setting it changes the fills, fonts and borders shown in the table.
+		/// </summary>
+		public TableStyle Style
+		{
+			get { return _style; }
+			set
+			{
+				_style = value;
+				Range.Worksheet.OnCellBordersOrBackgroundChanged();
+			}
+		}
+
+		/// <summary>
+		/// How its style lays over its range: over the header row, the totals row when shown, and
+		/// the stripes and first and last columns as the table's options say.
+		/// </summary>
+		public TableLayoutInfo LayoutInfo
+		{
+			get
+			{
+				return new TableLayoutInfo(_style, Range.Address, RowStripesVisible, ColumnStripesVisible, 1, TotalsRowVisible ? 1 : 0,
+					FirstColumnVisible, LastColumnVisible);
+			}
+		}
 
 		/// <summary>
 		/// How the table is shared with the server: published to other users, read only, and which

@@ -718,6 +718,9 @@ namespace AlroRia.Spreadsheet
 			var handler = CellContentChanged;
 			if (handler != null)
 				handler(this, EventArgs.Empty);
+			// The fills, text colours and borders the conditional formats give follow the values.
+			if (_conditionalFormatting.Count > 0)
+				OnCellBordersOrBackgroundChanged();
 		}
 
 		/// <summary>

@@ -94,7 +94,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
         private void RenderCellBorders(DrawingContext drawingContext, ColorScheme colorScheme)
         {
             Borders borders;
-            foreach (var cell in GetCells().Where(c => c.Borders != null).Where(c => c.IsVisible))
+            foreach (var cell in GetCells().Where(c => c.ActualBorders != null).Where(c => c.IsVisible))
             {
                 borders = cell.ActualBorders;
                 Debug.Assert(!cell.IsDeleted);

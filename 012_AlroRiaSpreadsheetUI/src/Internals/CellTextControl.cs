@@ -9,9 +9,10 @@ using AlroRia.Core;
 namespace AlroRia.Spreadsheet.UI.Internals
 {
     /// <summary>
-    /// Draws the cells a pane shows: the gridlines (as ShowGridLines says), each cell's fill through
-    /// FillPainter, the borders as CellBordersControl draws them, and the values (and comment
-    /// markers), each through TempDrawingHelper.RenderCell.
+    /// Draws the cells a pane shows: the gridlines (as ShowGridLines says), each cell's fill shown
+    /// (Cell.ActualBackground) through FillPainter and its data bar, the borders as
+    /// CellBordersControl draws them, and the values (and comment markers), each through
+    /// TempDrawingHelper.RenderCell.
     /// </summary>
     internal class CellTextControl : CellBordersControl
     {
@@ -25,11 +26,19 @@ namespace AlroRia.Spreadsheet.UI.Internals
         }
 
         /// <summary>
-        /// Every cell kept in the pane's window, of which the borders drawn are those that have some.
+        /// Every cell kept in the pane's window, of which the borders drawn are those that have some,
+        /// and the cells of the tables in it, made where empty, as they take their style's fill and
+        /// borders.
         /// </summary>
         protected override IEnumerable<Cell> GetCells()
         {
-            return WorksheetPane == null ? Enumerable.Empty<Cell>() : WorksheetPane.GetCells();
+            if (WorksheetPane == null)
+                return Enumerable.Empty<Cell>();
+            var tables = Worksheet.Tables.Select(t => t.Range.Address).ToList();
+            var tableCells = (from row in WorksheetPane.GetRows() from column in WorksheetPane.GetColumns()
+                              where tables.Any(t => t.Contains(new CellAddress(row.Index, column.Index)))
+                              select Worksheet[row.Index, column.Index]).ToList();
+            return WorksheetPane.GetCells().Union(tableCells);
         }
 
         /// <summary>
@@ -66,8 +75,15 @@ namespace AlroRia.Spreadsheet.UI.Internals
             }
             var cells = GetCells().Where(c => !c.IsDeleted).ToList();
             var fillPainter = new FillPainter(this, drawingContext, Worksheet.Workbook.ColorScheme, ColorMode.Normal);
-            foreach (var cell in cells.Where(c => c.FormattingRecord != null))
-                fillPainter.DrawRectangle(cell.FormattingRecord.Background, GetRelativeRect(cell));
+            foreach (var cell in cells)
+            {
+                var rect = GetRelativeRect(cell);
+                fillPainter.DrawRectangle(cell.ActualBackground, rect);
+                var bar = cell.DataBar;
+                if (bar.First != null)
+                    drawingContext.DrawRectangle(ColorToBrushConverter.GetBrush(bar.First.Color, Worksheet.Workbook.ColorScheme), null,
+                        new Rect(rect.Left + 1, rect.Top + 2, Math.Max(0, rect.Width - 2) * bar.Second, Math.Max(0, rect.Height - 4)));
+            }
             base.OnRender(drawingContext);
             foreach (var cell in cells.Where(c => c.Value != null || c.Comment != null))
                 TempDrawingHelper.RenderCell(drawingContext, Arrange(cell), GetTextInformation, ColorMode.Normal, GetRelativeRect);
