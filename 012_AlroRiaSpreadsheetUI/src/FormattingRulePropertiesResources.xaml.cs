@@ -16,14 +16,22 @@ namespace AlroRia.Spreadsheet.UI
 
         /// <summary>
         /// Offers the styles of the rule's view model, starting on the first: the one chosen is given
-        /// to the rule, and Custom Format opens the style dialog.
+        /// to the rule, and Custom Format runs its command, which opens the style dialog over this
+        /// one.
         /// </summary>
         private void OnStylesLoaded(object sender, RoutedEventArgs e)
         {
             var box = (ComboBox)sender;
             var viewModel = new ConditionalFormattingRuleViewModel((ConditionalFormattingRule)box.DataContext);
             box.ItemsSource = viewModel.Items.ToList();
-            box.SelectionChanged += (s, a) => viewModel.SelectedItem = box.SelectedItem;
+            box.SelectionChanged += (s, a) =>
+            {
+                var message = box.SelectedItem as Message;
+                if (message != null)
+                    message.Command.Execute(box);
+                else
+                    viewModel.SelectedItem = box.SelectedItem;
+            };
             box.SelectedIndex = 0;
         }
     }
