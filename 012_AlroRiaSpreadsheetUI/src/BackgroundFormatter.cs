@@ -48,6 +48,16 @@ namespace AlroRia.Spreadsheet.UI
             }
         }
 
+        /// <summary>
+        /// The colour of the solid fill picked in the dialog: a cell's fill holds it as its
+        /// foreground, a conditional format's as its background, as each keeps it.
+        /// </summary>
+        public SpreadsheetColor FillColor
+        {
+            get { return _background is PatternFill ? ((PatternFill)_background).GetColor() : null; }
+            set { Background = _record != null ? PatternFill.NewBackgroundSolidFill(value) : new PatternFill(value); }
+        }
+
         protected override void ApplyOverride(Range selection)
         {
             selection.Background = Background;

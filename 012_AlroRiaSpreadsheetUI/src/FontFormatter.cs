@@ -1,3 +1,6 @@
+using System;
+using System.Windows;
+using System.Windows.Media;
 using AlroRia.Spreadsheet.Internals;
 
 namespace AlroRia.Spreadsheet.UI
@@ -34,6 +37,45 @@ namespace AlroRia.Spreadsheet.UI
                 notifyPropertyChanged("Font");
                 SetDirty();
             }
+        }
+
+        // The parts of the font the dialog sets; each change makes a new font, as Range does.
+        public FontFamily FontFamily
+        {
+            get { return _font != null ? _font.FontFamily : null; }
+            set { ChangeFont(f => { f.FontFamily = value; f.Name = value == null ? null : value.Source; }); }
+        }
+
+        public double Size
+        {
+            get { return _font != null ? _font.Size : 10; }
+            set { ChangeFont(f => f.Size = value); }
+        }
+
+        public bool IsBold
+        {
+            get { return _font != null && _font.FontWeight.ToOpenTypeWeight() >= FontWeights.Bold.ToOpenTypeWeight(); }
+            set { ChangeFont(f => f.FontWeight = value ? FontWeights.Bold : FontWeights.Normal); }
+        }
+
+        public bool IsItalic
+        {
+            get { return _font != null && _font.FontStyle == FontStyles.Italic; }
+            set { ChangeFont(f => f.FontStyle = value ? FontStyles.Italic : FontStyles.Normal); }
+        }
+
+        public SpreadsheetColor Foreground
+        {
+            get { return _font != null ? _font.Foreground : null; }
+            set { ChangeFont(f => f.Foreground = value); }
+        }
+
+        private void ChangeFont(Action<Font> change)
+        {
+            Font font = _font != null ? _font.Clone() : new Font();
+            change(font);
+            font.Freeze();
+            Font = font;
         }
 
         protected override void ApplyOverride(Range selection)

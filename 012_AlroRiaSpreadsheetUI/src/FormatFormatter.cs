@@ -20,6 +20,21 @@ namespace AlroRia.Spreadsheet.UI
             }
         }
 
+        /// <summary>
+        /// The code of the format, picked from a list or typed; the null a list gives while it
+        /// changes leaves the format as it is.
+        /// </summary>
+        public string Code
+        {
+            get { return _format != null ? _format.Code : null; }
+            set
+            {
+                if (value == null) return;
+                Format = Format.Parse(value);
+                notifyPropertyChanged("Code");
+            }
+        }
+
         protected override void ApplyOverride(Range selection)
         {
             selection.SetCellValue(CellProperty.Format, Format);

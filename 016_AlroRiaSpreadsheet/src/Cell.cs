@@ -291,6 +291,14 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
+		/// The data validation whose range holds the cell; null for none.
+		/// </summary>
+		public DataValidation DataValidation
+		{
+			get { return _worksheet.DataValidations.FirstOrDefault(v => v.Range != null && v.Range.Contains(this)); }
+		}
+
+		/// <summary>
 		/// Whether its row and column are shown.
 		/// </summary>
 		public bool IsVisible

@@ -1,3 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using AlroRia.Spreadsheet.Expressions;
+using AlroRia.Spreadsheet.Internals;
+using AlroRia.Spreadsheet.Parsing;
+
 namespace AlroRia.Spreadsheet
 {
 	/// <summary>
@@ -25,5 +32,99 @@ namespace AlroRia.Spreadsheet
 
 		public ExpressionFormula Formula1 { get { return _formula1; } set { _formula1 = value; } }
 		public ExpressionFormula Formula2 { get { return _formula2; } set { _formula2 = value; } }
+
+		/// <summary>
+		/// The first formula as it is typed in a cell: "=" and the expression, or a constant
+		/// ("10", or a list's items "a,b,c"); empty for none. Text set is read on the range's
+		/// worksheet; a malformed formula throws ParseException and keeps the formula as it was.
+		/// </summary>
+		public string Formula1Text { get { return GetText(_formula1); } set { _formula1 = ToFormula(value); } }
+		public string Formula2Text { get { return GetText(_formula2); } set { _formula2 = ToFormula(value); } }
+
+		private static string GetText(ExpressionFormula formula)
+		{
+			if (formula == null)
+				return string.Empty;
+			var constant = formula.Expression as ConstantExpression;
+			return constant != null ? Values.ToText(constant.Value) : "=" + formula.Expression.GetText((Cell)null);
+		}
+
+		private ExpressionFormula ToFormula(string text)
+		{
+			if (string.IsNullOrEmpty(text))
+				return null;
+			Expression expression;
+			object constant = Values.FromText(text);
+			if (text.StartsWith("=") && text.Length > 1)
+				expression = new GenericParser().Parse(text.Substring(1), Range.Worksheet);
+			else if (constant is double)
+				expression = new DoubleConstantExpression(text, (double)constant);
+			else
+				expression = new StringConstantExpression(text);
+			return new WorksheetExpressionFormula(expression, Range.Worksheet);
+		}
+
+		/// <summary>
+		/// Whether the value of the cell is one the validation accepts: anything for Any, a blank
+		/// when AllowBlank; for a list, one of its items (the cells of a range, or text items
+		/// separated by commas), in any case; for Custom, a first formula giving TRUE; else a number
+		/// or date (whole for Whole) or, for TextLength, the length of its text, compared with the
+		/// formulas by the operator. The formulas are computed where the cell stands.
+		/// </summary>
+		public bool IsValid(Cell cell)
+		{
+			object value = cell.Value;
+			if (Type == DataValidationType.Any || value == null && AllowBlank)
+				return true;
+			var context = new EvaluationContext(cell.Worksheet, cell);
+			switch (Type)
+			{
+				case DataValidationType.List:
+					return GetItems(context).Contains(Values.ToText(value), StringComparer.CurrentCultureIgnoreCase);
+				case DataValidationType.Custom:
+					return true.Equals(Evaluate(_formula1, context));
+				case DataValidationType.TextLength:
+					return Compare(Values.ToText(value).Length, context);
+				default:
+					double number;
+					return (value is double || value is DateTime) && Values.TryGetDouble(value, out number)
+						&& (Type != DataValidationType.Whole || number == Math.Floor(number)) && Compare(number, context);
+			}
+		}
+
+		private IEnumerable<string> GetItems(EvaluationContext context)
+		{
+			object items = _formula1 == null ? null : _formula1.Expression.Evaluate(context);
+			var range = items as Range;
+			if (range != null)
+				return range.GetNonEmptyCells().Select(c => c.Text);
+			return Values.ToText(Values.ToCellValue(items, context)).Split(',', '\0').Select(i => i.Trim());
+		}
+
+		private bool Compare(double value, EvaluationContext context)
+		{
+			double first, second = 0;
+			if (!Values.TryGetDouble(Evaluate(_formula1, context), out first))
+				return false;
+			if ((Operator == DataValidationOperator.Between || Operator == DataValidationOperator.NotBetween)
+				&& !Values.TryGetDouble(Evaluate(_formula2, context), out second))
+				return false;
+			switch (Operator)
+			{
+				case DataValidationOperator.Between: return value >= first && value <= second;
+				case DataValidationOperator.NotBetween: return value < first || value > second;
+				case DataValidationOperator.Equal: return value == first;
+				case DataValidationOperator.NotEqual: return value != first;
+				case DataValidationOperator.GreaterThan: return value > first;
+				case DataValidationOperator.LessThan: return value < first;
+				case DataValidationOperator.GreaterThanOrEqual: return value >= first;
+				default: return value <= first;
+			}
+		}
+
+		private static object Evaluate(ExpressionFormula formula, EvaluationContext context)
+		{
+			return formula == null ? null : Values.ToCellValue(formula.Expression.Evaluate(context), context);
+		}
 	}
 }

@@ -139,7 +139,8 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		/// <summary>
 		/// Writes the text into the cell, with the suggestion when it is the edited text. A formula
 		/// that does not parse or refers to its own cell is refused with a message, and the cell
-		/// stays as it was.
+		/// stays as it was. A value the cell's validation does not accept is told by its error
+		/// alert, when it shows one, and taken back (undone) when the alert refuses it.
 		/// </summary>
 		public void Commit(string text)
 		{
@@ -148,6 +149,12 @@ namespace AlroRia.Spreadsheet.UI.Internals
 			try
 			{
 				Cell.LocalizedFormula = text;
+				DataValidation validation = Cell.DataValidation;
+				if (validation != null && validation.ShowErrorMessage && !validation.IsValid(Cell) && !keepsInvalidValue(validation))
+				{
+					Cell.Workbook.Undo(null);
+					Cell.Workbook.UndoManager.RedoStack.Clear();
+				}
 			}
 			catch (CircularReferenceException)
 			{
@@ -162,6 +169,28 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		private static void showMessage(string message)
 		{
 			System.Windows.MessageBox.Show(message);
+		}
+
+		/// <summary>
+		/// The error alert of a validation, by its style: Stop refuses the value, Warning asks
+		/// whether to keep it, Information tells and keeps it.
+		/// </summary>
+		private static bool keepsInvalidValue(DataValidation validation)
+		{
+			string error = string.IsNullOrEmpty(validation.Error) ? UIStringTable.InvalidValue : validation.Error;
+			string title = string.IsNullOrEmpty(validation.ErrorTitle) ? UIStringTable.DataValidation : validation.ErrorTitle;
+			switch (validation.ErrorStyle)
+			{
+				case DataValidationErrorStyle.Stop:
+					System.Windows.MessageBox.Show(error, title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Stop);
+					return false;
+				case DataValidationErrorStyle.Warning:
+					return System.Windows.MessageBox.Show(error + Environment.NewLine + UIStringTable.KeepInvalidValue, title,
+						System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Warning) == System.Windows.MessageBoxResult.Yes;
+				default:
+					System.Windows.MessageBox.Show(error, title, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Information);
+					return true;
+			}
 		}
 
 		private void onFormulaPropertyChanged(object sender, PropertyChangedEventArgs e)

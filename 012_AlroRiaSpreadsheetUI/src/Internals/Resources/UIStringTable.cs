@@ -24,11 +24,13 @@ namespace AlroRia.Spreadsheet.UI.Internals.Resources
 		public const string Insert = "Insert";
 		public const string InvalidPassword = "The password you supplied is not correct.";
 		public const string InvalidPasteShape = "The copy area and the paste area are not the same size and shape.";
+		public const string InvalidValue = "The value you entered is not valid: the cell accepts only some values.";
 		public const string IsInsertOnlyTable = "Insert only";
 		public const string IsInsertUpdateDeleteTable = "Insert, update, delete";
 		public const string IsPrivateTable = "Private";
 		public const string IsReadonlyTable = "Read-only";
 		public const string Light = "Light";
+		public const string KeepInvalidValue = "Keep it?";
 		public const string LightRedFill = "Light Red Fill";
 		public const string LightRedFillWithDarkRedText = "Light Red Fill with Dark Red Text";
 		public const string Medium = "Medium";
