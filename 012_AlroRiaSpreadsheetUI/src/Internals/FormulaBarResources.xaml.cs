@@ -25,8 +25,9 @@ namespace AlroRia.Spreadsheet.UI.Internals {
                 MessageBox.Show(Resources.UIStringTable.FormulaHasErrors);
                 return;
             }
-            // The formula is committed first, and then clearing the edited cell ends the edit.
-            worksheet.ActiveCell.Formula = editedCell.Text;
+            // The formula is committed first (checked by the cell's validation, as the grid's
+            // editor commits), and then clearing the edited cell ends the edit.
+            editedCell.Commit(editedCell.Text);
             EditionElement.SetEditedCellFor(sender, null);
         }
 
