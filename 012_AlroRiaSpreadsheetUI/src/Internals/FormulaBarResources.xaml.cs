@@ -26,8 +26,9 @@ namespace AlroRia.Spreadsheet.UI.Internals {
                 MessageBox.Show(Resources.UIStringTable.FormulaHasErrors);
                 return;
             }
-            // The formula is committed first, as the in-cell editor commits it (a circular reference
-            // is told in a message), and then clearing the edited cell ends the edit.
+            // The formula is committed first, as the in-cell editor commits it (checked by the cell's
+            // validation; a circular reference is told in a message), and then clearing the edited
+            // cell ends the edit.
             EditedCellResources.StopEditing(CommitType.Formula, editedCell);
             EditionElement.SetEditedCellFor(sender, null);
             focusGrid(sender);
