@@ -12,7 +12,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
 
         public override FormulaTokenId TokenId
         {
-            get { return GetTokenId(FormulaTokenId.AreaErr3dA, FormulaTokenId.AreaErr3d, FormulaTokenId.AreaErr3dV); }
+            get { return GetTokenId(_type, FormulaTokenId.AreaErr3dA, FormulaTokenId.AreaErr3d, FormulaTokenId.AreaErr3dV); }
         }
     }
 }

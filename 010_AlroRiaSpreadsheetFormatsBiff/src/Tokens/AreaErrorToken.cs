@@ -1,4 +1,3 @@
-using System;
 using AlroRia.Spreadsheet.Expressions;
 
 namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
@@ -8,7 +7,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
     /// </summary>
     internal class AreaErrorToken : FormulaToken
     {
-        private readonly AccessorType _type;
+        protected readonly AccessorType _type;
         private byte[] _data;
 
         public AreaErrorToken(AccessorType type)
@@ -39,22 +38,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
 
         public override FormulaTokenId TokenId
         {
-            get { return GetTokenId(FormulaTokenId.AreaErrA, FormulaTokenId.AreaErr, FormulaTokenId.AreaErrV); }
-        }
-
-        protected FormulaTokenId GetTokenId(FormulaTokenId arrayId, FormulaTokenId referenceId, FormulaTokenId valueId)
-        {
-            switch (_type)
-            {
-                case AccessorType.Array:
-                    return arrayId;
-                case AccessorType.Reference:
-                    return referenceId;
-                case AccessorType.Value:
-                    return valueId;
-                default:
-                    throw new NotSupportedException();
-            }
+            get { return GetTokenId(_type, FormulaTokenId.AreaErrA, FormulaTokenId.AreaErr, FormulaTokenId.AreaErrV); }
         }
 
         internal override Expression GetExpression(FormulaEvaluationContext context)

@@ -20,6 +20,24 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
         public abstract FormulaTokenId TokenId { get; }
 
         /// <summary>
+        /// The id of the token's array, reference or value form, by how the token is accessed.
+        /// </summary>
+        protected static FormulaTokenId GetTokenId(AccessorType type, FormulaTokenId arrayId, FormulaTokenId referenceId, FormulaTokenId valueId)
+        {
+            switch (type)
+            {
+                case AccessorType.Array:
+                    return arrayId;
+                case AccessorType.Reference:
+                    return referenceId;
+                case AccessorType.Value:
+                    return valueId;
+                default:
+                    throw new NotSupportedException();
+            }
+        }
+
+        /// <summary>
         /// Lists every instance field through reflection, with auto-property backing names
         /// shortened to the property name.
         /// </summary>

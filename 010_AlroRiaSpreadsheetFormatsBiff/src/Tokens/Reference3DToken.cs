@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using AlroRia.Spreadsheet.Expressions;
 
@@ -45,20 +44,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
 
         public override FormulaTokenId TokenId
         {
-            get
-            {
-                switch (_type)
-                {
-                    case AccessorType.Array:
-                        return _arrayId;
-                    case AccessorType.Reference:
-                        return _referenceId;
-                    case AccessorType.Value:
-                        return _valueId;
-                    default:
-                        throw new NotSupportedException();
-                }
-            }
+            get { return GetTokenId(_type, _arrayId, _referenceId, _valueId); }
         }
 
         /// <summary>
