@@ -5,7 +5,7 @@ namespace AlroRia.Spreadsheet.UI
 {
 	/// <summary>
 	/// The orders of the sort commands: numbers before text before logical values before errors,
-	/// empty cells last in both directions.
+	/// empty cells last in both directions; errors are all equal.
 	/// </summary>
 	internal static class CellComparator
 	{
@@ -27,7 +27,7 @@ namespace AlroRia.Spreadsheet.UI
 			int rank = Rank(x).CompareTo(Rank(y));
 			if (rank != 0)
 				return sign * rank;
-			int result = x is string ? string.Compare((string)x, (string)y, StringComparison.CurrentCultureIgnoreCase) : Comparer<object>.Default.Compare(x, y);
+			int result = x is string ? string.Compare((string)x, (string)y, StringComparison.CurrentCultureIgnoreCase) : x is Error ? 0 : Comparer<object>.Default.Compare(x, y);
 			return sign * result;
 		}
 

@@ -60,7 +60,7 @@ namespace AlroRia.Spreadsheet.UI {
             var written = new HashSet<CellAddress>(moved.Select(c => c.Address + delta));
             using (worksheet.CreateUndoScope("Move")) {
                 foreach (var cell in moved)
-                    RangeFunctions.ApplyAll.Apply(cell, worksheet[cell.Address + delta]);
+                    RangeFunctions.ApplyAll.Apply(cell, worksheet[cell.Address + delta], true);
                 foreach (var cell in worksheet.GetCells().Where(c => (range.Contains(c) || target.Contains(c)) && !written.Contains(c.Address)).ToList())
                     RangeFunctions.ApplyAll.ClearCell(cell);
             }

@@ -21,7 +21,7 @@ namespace AlroRia.Spreadsheet.UI
             var text = new StringBuilder();
             CellAddress topLeft = selection.Address.TopLeft;
             int lastRow = topLeft.Row;
-            foreach (var row in selection.GetNonEmptyCells().GroupBy(c => c.Address.Row).OrderBy(g => g.Key))
+            foreach (var row in selection.GetNonEmptyCells().Where(c => !c.IsEmpty).GroupBy(c => c.Address.Row).OrderBy(g => g.Key))
             {
                 for (; lastRow < row.Key; lastRow++)
                     text.Append("\r\n");

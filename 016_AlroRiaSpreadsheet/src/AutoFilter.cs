@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 
@@ -22,6 +23,19 @@ namespace AlroRia.Spreadsheet
 
 		public Range Range { get; private set; }
 		public ObservableCollection<FilterColumn> Columns { get { return _columns; } }
+
+		/// <summary>
+		/// Puts the filter on the range where its rows and columns moved: each of its columns takes
+		/// back its filter column among those given, or a new one without criterion.
+		/// </summary>
+		internal AutoFilter MoveTo(Range range, IList<FilterColumn> columns)
+		{
+			Range = range;
+			_columns.Clear();
+			foreach (Column column in range.GetColumns())
+				_columns.Add(columns.FirstOrDefault(c => c.Column == column) ?? new FilterColumn(this, column));
+			return this;
+		}
 
 		/// <summary>
 		/// Shows the rows below the header whose cells meet the criteria of every column, and hides

@@ -126,7 +126,7 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// The cells holding a value or a formula, area by area, each by row then column.
+		/// The cells holding a value, a formula or a comment, area by area, each by row then column.
 		/// </summary>
 		public IEnumerable<Cell> GetNonEmptyCells()
 		{
@@ -634,7 +634,7 @@ namespace AlroRia.Spreadsheet
 		ICell IRange.FirstCell { get { return FirstCell; } }
 		ICell IRange.this[int row, int column] { get { return this[row, column]; } }
 		IWorksheet IRange.Worksheet { get { return Worksheet; } }
-		IEnumerable<ICell> IRange.GetNonEmptyCells() { return GetNonEmptyCells().Cast<ICell>(); }
+		IEnumerable<ICell> IRange.GetNonEmptyCells() { return GetNonEmptyCells().Where(c => !c.IsEmpty).Cast<ICell>(); }
 
 		public int RowIndex { get { return Address.TopLeft.Row; } }
 		public int ColumnIndex { get { return Address.TopLeft.Column; } }

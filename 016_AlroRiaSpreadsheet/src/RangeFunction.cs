@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using AlroRia.Spreadsheet.Internals;
 
 namespace AlroRia.Spreadsheet
 {
@@ -39,12 +40,13 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// Copies into the target what the function takes from the source.
+		/// Copies into the target what the function takes from the source; a formula has its
+		/// relative references moved as far as the target, unless the cells are moved.
 		/// </summary>
-		public void Apply(Cell source, Cell target)
+		public void Apply(Cell source, Cell target, bool moved = false)
 		{
 			if (Has(Parts.Formula) && source.Formula != null)
-				target.Formula = source.Formula;
+				target.Formula = moved ? source.Formula : CellContent.Moved(source.Formula, target.Address - source.Address, target);
 			else if (Has(Parts.Value) || Has(Parts.Formula))
 				target.Value = source.Value;
 			if (Has(Parts.Format))

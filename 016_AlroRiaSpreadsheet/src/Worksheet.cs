@@ -264,14 +264,19 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// Inserts empty columns (rows) from the first index to the last, moving the following
-		/// ones, with their cells, right (down); a table they are inserted in grows. Undoing
-		/// deletes them.
+		/// ones, with their cells, right (down); a table, merged cells or a range of formats,
+		/// validation or filter they are inserted in grows. Undoing deletes them.
 		/// </summary>
 		public void InsertColumnRange(int first, int last)
 		{
-			_columns.Shift(first, last - first + 1);
-			Shift(new RangeAddress(new CellAddress(0, first), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), 0, last - first + 1);
-			Workbook.AddUndo(() => DeleteFullRange(new FullColumnRange(_columns[first], _columns[last])));
+			using (CreateUndoScope("Insert"))
+			{
+				Action move = MoveWithCells(null);
+				_columns.Shift(first, last - first + 1);
+				Shift(new RangeAddress(new CellAddress(0, first), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), 0, last - first + 1);
+				move();
+				Workbook.AddUndo(() => DeleteFullRange(new FullColumnRange(_columns[first], _columns[last])));
+			}
 		}
 
 		public void InsertColumnRange(RangeAddress address)
@@ -281,9 +286,14 @@ namespace AlroRia.Spreadsheet
 
 		public void InsertRowRange(int first, int last)
 		{
-			_rows.Shift(first, last - first + 1);
-			Shift(new RangeAddress(new CellAddress(first, 0), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), last - first + 1, 0);
-			Workbook.AddUndo(() => DeleteFullRange(new FullRowRange(_rows[first], _rows[last])));
+			using (CreateUndoScope("Insert"))
+			{
+				Action move = MoveWithCells(null);
+				_rows.Shift(first, last - first + 1);
+				Shift(new RangeAddress(new CellAddress(first, 0), new CellAddress(CellAddress.MaxRowIndex, CellAddress.MaxColumnIndex)), last - first + 1, 0);
+				move();
+				Workbook.AddUndo(() => DeleteFullRange(new FullRowRange(_rows[first], _rows[last])));
+			}
 		}
 
 		public void InsertRowRange(RangeAddress address)
@@ -326,8 +336,9 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// Deletes whole rows or columns, moving the following ones up or left: the references
-		/// to them become #REF!, the ranges and tables over them lose them. Undoing puts back the
-		/// same rows or columns with their cells, formulas and tables.
+		/// to them become #REF!, the ranges, names, tables, merged cells and ranges of formats,
+		/// validation and filter over them lose them. Undoing puts back the same rows or columns
+		/// with their cells, formulas, names and tables.
 		/// </summary>
 		public void DeleteFullRange(FullRange range)
 		{
@@ -335,10 +346,12 @@ namespace AlroRia.Spreadsheet
 			var cells = GetCells().Where(c => a.Contains(c.Address)).ToList();
 			var tables = _tables.ToList();
 			var tableRanges = tables.Select(t => t.Range).ToList();
+			var names = Workbook.DefinedNames.Select(n => new KeyValuePair<DefinedName, Expression>(n, n.Expression)).ToList();
 			Action insert;
 			using (CreateUndoScope("Delete"))
 			{
 				TakeOutReferencesTo(range);
+				Action move = MoveWithCells(range);
 				if (range is FullRowRange)
 				{
 					List<Row> rows = _rows.Shift(a.TopLeft.Row, -a.RowSpan);
@@ -359,11 +372,14 @@ namespace AlroRia.Spreadsheet
 						_columns.Restore(columns);
 					};
 				}
+				move();
 				Workbook.AddUndo(() =>
 				{
 					insert();
 					foreach (Cell cell in cells)
 						_cells.Restore(cell);
+					foreach (var name in names)
+						name.Key.Expression = name.Value;
 					_tables.Clear();
 					_tables.AddRange(tables);
 					for (int i = 0; i < tables.Count; i++)
@@ -376,9 +392,9 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// Before whole rows or columns are deleted, takes them out of the formulas and tables
-		/// over them: a reference to nothing else becomes #REF!, a table with nothing else left
-		/// is removed.
+		/// Before whole rows or columns are deleted, takes them out of the formulas, names and
+		/// tables over them: a reference to nothing else becomes #REF!, a table with nothing else
+		/// left is removed.
 		/// </summary>
 		private void TakeOutReferencesTo(FullRange range)
 		{
@@ -390,6 +406,13 @@ namespace AlroRia.Spreadsheet
 				if ("=" + expression.GetText(cell) != cell.Formula)
 					cell.Expression = expression;
 			}
+			foreach (DefinedName name in Workbook.DefinedNames.Where(n => n.Expression != null
+				&& n.Expression.GetReferencedRanges(new EvaluationContext(this, null)).Any(r => Range.Intersects(r, range))))
+			{
+				// The text of a name's references is read on the worksheet they were written on.
+				var reference = new[] { name.Expression }.Concat(name.Expression.GetSubExpressions()).OfType<ReferenceExpression>().FirstOrDefault();
+				name.Expression = parser.Parse(name.Expression.GetText((Cell)null), reference != null && reference.Worksheet != null ? reference.Worksheet : this);
+			}
 			foreach (Table table in _tables.Where(t => Range.Intersects(t.Range, range)).ToList())
 			{
 				var reference = parser.Parse(table.Range.Label, this) as ReferenceExpression;
@@ -398,6 +421,68 @@ namespace AlroRia.Spreadsheet
 				else
 					table.Range = reference.GetRange(new EvaluationContext(this, null));
 			}
+		}
+
+		/// <summary>
+		/// Binds to their rows and columns, before these move, the merged cells and the ranges of
+		/// conditional formats, validations and the auto filter, the deleted rows or columns taken
+		/// out of them. The action returned, run once the rows or columns have moved, puts each
+		/// where its cells went and drops those with no cell left; undoing puts them back.
+		/// </summary>
+		private Action MoveWithCells(FullRange deleted)
+		{
+			var parser = new GenericParser { Deleted = deleted };
+			var moves = new List<Action>();
+			var undo = new List<Action>();
+			Func<Range, Func<Range>> bind = range =>
+			{
+				var references = range.GetSimpleRanges().Select(r => parser.Parse(r.Label, this)).OfType<ReferenceExpression>().ToList();
+				return () => references.Count == 0 ? null : references.Select(r => r.GetRange(new EvaluationContext(this, null))).Aggregate(Range.Union);
+			};
+			Action<Range, Action<Range>> follow = (range, set) =>
+			{
+				Func<Range> moved = bind(range);
+				moves.Add(() => set(moved()));
+				undo.Add(() => set(range));
+			};
+			foreach (ConditionalFormatting formatting in _conditionalFormatting)
+				follow(formatting.Range, r => formatting.Range = r);
+			foreach (DataValidation validation in _dataValidations)
+				follow(validation.Range, r => validation.Range = r);
+			AutoFilter filter = AutoFilter;
+			if (filter != null)
+			{
+				var columns = filter.Columns.ToList();
+				follow(filter.Range, r => AutoFilter = r == null ? null : filter.MoveTo(r, columns));
+			}
+			foreach (Cell cell in GetCells().Where(c => c.HasSpan))
+			{
+				Func<Range> merge = bind(CellsRange.Create(this, new RangeAddress(cell.Address, cell.Address + new CellRelativeAddress(cell.RowSpan - 1, cell.ColumnSpan - 1))));
+				moves.Add(() =>
+				{
+					Range r = merge();
+					if (r != null)
+						this[r.Address.TopLeft].SetSpan(r.RowSpan, r.ColumnSpan);
+				});
+			}
+			var formats = _conditionalFormatting.ToList();
+			var validations = _dataValidations.ToList();
+			return () =>
+			{
+				moves.ForEach(m => m());
+				_conditionalFormatting.RemoveAll(f => f.Range == null);
+				_dataValidations.RemoveAll(v => v.Range == null);
+				Workbook.AddUndo(() =>
+				{
+					undo.ForEach(u => u());
+					_conditionalFormatting.Clear();
+					_conditionalFormatting.AddRange(formats);
+					_dataValidations.Clear();
+					_dataValidations.AddRange(validations);
+					OnCellBordersOrBackgroundChanged();
+				});
+				OnCellBordersOrBackgroundChanged();
+			};
 		}
 
 		/// <summary>
@@ -590,7 +675,7 @@ namespace AlroRia.Spreadsheet
 						foreach (var pair in sources)
 						{
 							var offset = info.Transpose ? new CellRelativeAddress(pair.Key.Column, pair.Key.Row) : pair.Key;
-							info.Function.Apply(pair.Value, this[target.TopLeft + new CellRelativeAddress(down * rows + offset.Row, across * columns + offset.Column)]);
+							info.Function.Apply(pair.Value, this[target.TopLeft + new CellRelativeAddress(down * rows + offset.Row, across * columns + offset.Column)], info.WasCut);
 						}
 		}
 

@@ -1,4 +1,6 @@
+using System.Linq;
 using AlroRia.Spreadsheet;
+using AlroRia.Spreadsheet.UI.Internals;
 using Xunit;
 
 namespace AlroRia.Tests
@@ -158,6 +160,97 @@ namespace AlroRia.Tests
 				Assert.Equal("=B" + (i + 1) + "*10", sheet[i, 0].Formula);
 				Assert.Equal((i + 1) * 10d, sheet[i, 0].Value);
 			}
+		}
+
+		[Fact]
+		public void SortingErrorsComparesThemWithEachOther()
+		{
+			Worksheet sheet = NewSheet();
+			object[] keys = { Errors.DivError, 1d, Errors.NaError };
+			for (int i = 0; i < 3; i++)
+				sheet[i, 0].Value = keys[i];
+			Cells(sheet, "A1:A3").Sort((r1, r2) => AlroRia.Spreadsheet.UI.CellComparator.CompareCellsUp(r1.Cells[0], r2.Cells[0]), RowOrColumn.Row);
+			Assert.Equal(1d, sheet[0, 0].Value);
+			Assert.IsType<Error>(sheet[2, 0].Value);
+		}
+
+		[Fact]
+		public void PastedAndFilledFormulasMoveTheirRelativeReferences()
+		{
+			Worksheet sheet = NewSheet();
+			sheet[0, 0].Value = 3;
+			sheet[1, 0].Value = 4;
+			sheet[0, 1].Formula = "=A1*2+$A$1";
+			// As GridClipboard pastes: the target selected, then the copied range pasted on it.
+			sheet.Selection = Cells(sheet, "B2:C2");
+			sheet.Paste(Cells(sheet, "B1"), new PasteInfo(RangeFunctions.ApplyAll, false, false));
+			Assert.Equal("=A2*2+$A$1", sheet[1, 1].Formula);
+			Assert.Equal(11d, sheet[1, 1].Value);
+			Assert.Equal("=B2*2+$A$1", sheet[1, 2].Formula);
+			// As AutoFill (fill handle, Fill Down) copies a cell of the source line.
+			RangeFunctions.ApplyAll.Apply(sheet[0, 1], sheet[2, 1]);
+			Assert.Equal("=A3*2+$A$1", sheet[2, 1].Formula);
+			// A reference moved off the sheet reads #REF!.
+			RangeFunctions.ApplyAll.Apply(sheet[1, 1], sheet[2, 0]);
+			Assert.Equal("=#REF!*2+$A$1", sheet[2, 0].Formula);
+		}
+
+		[Fact]
+		public void NamesMergesFormatsValidationsAndTheFilterMoveWithInsertedAndDeletedRowsAndColumns()
+		{
+			Worksheet sheet = NewSheet();
+			Workbook book = sheet.Workbook;
+			sheet[4, 9].Value = 7;
+			DefinedName rate = book.DefineName("Rate", "Sheet1!$J$5");
+			sheet[0, 0].Formula = "=Rate*2";
+			sheet.Merge(Cells(sheet, "C2:D3"));
+			sheet.ApplyFormattingRule(new CellIsFormattingRule(), Cells(sheet, "E2:E4"));
+			sheet.DataValidations.Add(new DataValidation { Range = Cells(sheet, "F3:F5") });
+			sheet.AutoFilter = new AutoFilter(Cells(sheet, "G2:H4"));
+
+			sheet.InsertRowRange(2, 2);
+			Assert.Equal("$J$6", rate.Formula);
+			Assert.Equal(3, sheet[1, 2].RowSpan);
+			Assert.Equal("E2:E5", sheet.ConditionalFormatting[0].Range.Label);
+			Assert.Equal("F4:F6", sheet.DataValidations[0].Range.Label);
+			Assert.Equal("G2:H5", sheet.AutoFilter.Range.Label);
+
+			sheet.DeleteFullRange(new FullRowRange(sheet.Rows[1]));
+			Assert.Equal(2, sheet[1, 2].RowSpan);
+			Assert.Equal("E2:E4", sheet.ConditionalFormatting[0].Range.Label);
+			Assert.Equal("F3:F5", sheet.DataValidations[0].Range.Label);
+			Assert.Equal("G2:H4", sheet.AutoFilter.Range.Label);
+			sheet.DeleteFullRange(new FullColumnRange(sheet.Columns[6]));
+			Assert.Equal("G2:G4", sheet.AutoFilter.Range.Label);
+			Assert.Equal(6, sheet.AutoFilter.Columns.Single().Column.Index);
+
+			sheet.DeleteFullRange(new FullRowRange(sheet.Rows[4]));
+			Assert.Equal("#REF!", rate.Formula);
+			Assert.Equal(Errors.RefError, sheet[0, 0].Value);
+			book.Undo(null);
+			Assert.Equal("$I$5", rate.Formula);
+			Assert.Equal(14d, sheet[0, 0].Value);
+			book.Undo(null);
+			Assert.Equal(2, sheet.AutoFilter.Columns.Count);
+			book.Undo(null);
+			Assert.Equal("G2:H5", sheet.AutoFilter.Range.Label);
+			Assert.Equal(3, sheet[1, 2].RowSpan);
+			Assert.Equal("E2:E5", sheet.ConditionalFormatting[0].Range.Label);
+		}
+
+		[Fact]
+		public void ACommentOnAnEmptyCellIsAmongTheSelectedCellsButNotAmongTheValues()
+		{
+			Worksheet sheet = NewSheet();
+			sheet[0, 0].Value = "h";
+			sheet[1, 0].Value = 2;
+			sheet[2, 0].Comment = new Comment();
+			// As the comment commands walk the selection.
+			sheet.Selection = Cells(sheet, "A1:A3");
+			Assert.Equal(new[] { sheet[0, 0], sheet[1, 0], sheet[2, 0] }, sheet.Selection.GetNonEmptyCells());
+			// The filter's drop-down lists the values only.
+			sheet.AutoFilter = new AutoFilter(sheet.Selection);
+			Assert.Equal(new[] { "2" }, new FilterColumnViewModel(sheet.AutoFilter.Columns[0]).Values);
 		}
 
 		[Fact]

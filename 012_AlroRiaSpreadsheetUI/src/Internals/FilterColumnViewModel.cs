@@ -30,7 +30,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		/// </summary>
 		public IEnumerable<string> Values
 		{
-			get { return Model.RangeWithoutHeader.GetNonEmptyCells().Select(c => c.Text).Distinct().OrderBy(t => t).ToList(); }
+			get { return Model.RangeWithoutHeader.GetNonEmptyCells().Where(c => !c.IsEmpty).Select(c => c.Text).Distinct().OrderBy(t => t).ToList(); }
 		}
 
 		public object Operator

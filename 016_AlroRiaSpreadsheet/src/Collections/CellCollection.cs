@@ -88,11 +88,11 @@ namespace AlroRia.Spreadsheet.Collections
 		}
 
 		/// <summary>
-		/// Cells holding a value or a formula inside the address, by row and then column.
+		/// Cells holding a value, a formula or a comment inside the address, by row and then column.
 		/// </summary>
 		internal IEnumerable<Cell> GetNonEmptyCells(RangeAddress address)
 		{
-			return _cells.Values.Where(c => !c.IsEmpty && address.Contains(c.Address))
+			return _cells.Values.Where(c => (!c.IsEmpty || c.Comment != null) && address.Contains(c.Address))
 				.OrderBy(c => c.Address.Row).ThenBy(c => c.Address.Column);
 		}
 	}

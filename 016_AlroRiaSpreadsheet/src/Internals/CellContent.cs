@@ -28,12 +28,20 @@ namespace AlroRia.Spreadsheet.Internals
 		public void ApplyTo(Cell cell)
 		{
 			if (_formula != null)
-				cell.Formula = "=" + new GenericParser { Offset = cell.Address - _address }.Parse(_formula.Substring(1), cell.Worksheet).GetText(cell);
+				cell.Formula = Moved(_formula, cell.Address - _address, cell);
 			else
 				cell.Value = _value;
 			cell.SetFormattingRecordSafe(_record);
 			cell.Comment = _comment;
 			cell.Hyperlink = _hyperlink;
+		}
+
+		/// <summary>
+		/// The formula with its relative references moved by the offset, for the cell.
+		/// </summary>
+		public static string Moved(string formula, CellRelativeAddress offset, Cell cell)
+		{
+			return "=" + new GenericParser { Offset = offset }.Parse(formula.Substring(1), cell.Worksheet).GetText(cell);
 		}
 	}
 }

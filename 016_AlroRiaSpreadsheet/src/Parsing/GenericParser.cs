@@ -36,6 +36,9 @@ namespace AlroRia.Spreadsheet.Parsing
 		/// </summary>
 		internal CellRelativeAddress Offset { get; set; }
 
+		// Whether the reference read last was moved by the offset off the sheet: it reads #REF!.
+		private bool _offSheet;
+
 		/// <summary>
 		/// Whole rows or columns about to be deleted: a reference into them alone reads #REF!, and
 		/// a range loses its rows or columns in them.
@@ -298,7 +301,9 @@ namespace AlroRia.Spreadsheet.Parsing
 				case TokenId.Error:
 					return new ErrorExpression(Values.ParseError(token.Text));
 				case TokenId.Reference:
-					return ToReference(token);
+					_offSheet = false;
+					Expression reference = ToReference(token);
+					return _offSheet ? new ErrorExpression(Errors.RefError) : reference;
 				case TokenId.Name:
 					return new NameExpression(_worksheet.Workbook, token.Text);
 				case TokenId.Function:
@@ -450,13 +455,17 @@ namespace AlroRia.Spreadsheet.Parsing
 		private RowReference ToRowReference(Worksheet worksheet, Match part)
 		{
 			bool isAbsolute = part.Groups[3].Length > 0 || part.Groups[2].Length == 0 && part.Groups[1].Length > 0;
-			return new AnchoredRowReference(worksheet.Rows[int.Parse(part.Groups[4].Value) - 1 + (isAbsolute ? 0 : Offset.Row)], isAbsolute);
+			int index = int.Parse(part.Groups[4].Value) - 1 + (isAbsolute ? 0 : Offset.Row);
+			_offSheet |= !isAbsolute && !worksheet.Rows.ValidIndex(index);
+			return new AnchoredRowReference(worksheet.Rows[_offSheet ? 0 : index], isAbsolute);
 		}
 
 		private ColumnReference ToColumnReference(Worksheet worksheet, Match part)
 		{
 			bool isAbsolute = part.Groups[1].Length > 0;
-			return new AnchoredColumnReference(worksheet.Columns[CellAddress.ParseColumnLabel(part.Groups[2].Value) + (isAbsolute ? 0 : Offset.Column)], isAbsolute);
+			int index = CellAddress.ParseColumnLabel(part.Groups[2].Value) + (isAbsolute ? 0 : Offset.Column);
+			_offSheet |= !isAbsolute && !worksheet.Columns.ValidIndex(index);
+			return new AnchoredColumnReference(worksheet.Columns[_offSheet ? 0 : index], isAbsolute);
 		}
 
 		#endregion
