@@ -9,8 +9,8 @@ namespace AlroRia.Chart.UI
 
     /// <summary>
     /// The outline of an area series across a plot area, for a Polygon: values[0] is the
-    /// AreaSeries, values[1] the ChartLayout, values[2] the ValueAxisProjector from values onto 0
-    /// to the height, values[3] and values[4] the width and height. The outline runs along the
+    /// AreaSeries, values[1] the ChartLayout, values[2] the AxisInfo of the value axis, values[3]
+    /// and values[4] the width and height. The outline runs along the
     /// tops of the values from the first category (at the left edge) to the last (at the right),
     /// then back along their bottoms.
     /// </summary>
@@ -18,10 +18,13 @@ namespace AlroRia.Chart.UI
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
+            if (!StrictConverter.Has(values, 5))
+                return null;
             var series = (AreaSeries)values[0];
             var layout = (ChartLayout)values[1];
-            var scaler = (ValueAxisProjector)values[2];
+            var info = (AxisInfo)values[2];
             double width = System.Convert.ToDouble(values[3], culture), height = System.Convert.ToDouble(values[4], culture);
+            var scaler = new ValueAxisProjector(info.Minimum, info.Maximum, 0, height, AxisOrientation.MinimumToMaximum);
             var ordered = series.GetValues().OrderBy(v => v.Index).ToList();
             Func<NumericValue, double> x = v => layout.Count > 1 ? v.Index * width / (layout.Count - 1) : width / 2;
             var tops = ordered.Select(v => new Point(x(v), height - scaler.GetValue(layout.GetBounds(v, series, 0).High)));

@@ -17,6 +17,8 @@ namespace AlroRia.Chart.UI
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
+            if (!StrictConverter.Has(values, 4))
+                return null;
             var series = (BarSeries)values[0];
             var layout = (ChartLayout)values[1];
             var scaler = (ValueAxisProjector)values[2];

@@ -2,6 +2,7 @@ namespace AlroRia.Chart.UI
 {
     using System;
     using System.Globalization;
+    using System.Windows;
     using System.Windows.Data;
     using System.Windows.Media.Media3D;
 
@@ -18,6 +19,8 @@ namespace AlroRia.Chart.UI
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
+            if (values[8] == DependencyProperty.UnsetValue || values[9] == DependencyProperty.UnsetValue)
+                return null;
             double tilt = StrictConverter.Convert<int?>(values[0], null) ?? 15;
             double turn = StrictConverter.Convert<int?>(values[1], null) ?? 20;
             double perspective = StrictConverter.Convert<int?>(values[2], null) ?? 30;

@@ -13,6 +13,8 @@ namespace AlroRia.Chart.UI
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
+            if (!StrictConverter.Has(values, 1))
+                return null;
             var info = (AxisInfo)values[0];
             double length = values.Length > 1 ? System.Convert.ToDouble(values[1], culture) : 1;
             var orientation = values.Length > 2 ? StrictConverter.Convert(values[2], AxisOrientation.MinimumToMaximum) : AxisOrientation.MinimumToMaximum;

@@ -10,18 +10,21 @@ namespace AlroRia.Chart.UI
 
     /// <summary>
     /// The line through the points of a scatter series, in their order: values[0] is the
-    /// ScatterSeries, values[1] and values[2] the ValueAxisProjectors from X onto 0 to the width
-    /// and from Y onto 0 to the height, values[3] the height. The line is smoothed where the
-    /// series says so.
+    /// ScatterSeries, values[1] and values[2] the AxisInfos of the X and Y axes, values[3] and
+    /// values[4] the width and height. The line is smoothed where the series says so.
     /// </summary>
     class ScatterSeriesToGeometryConverter : IMultiValueConverter
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
+            if (!StrictConverter.Has(values, 5))
+                return null;
             var series = (ScatterSeries)values[0];
-            var x = (ValueAxisProjector)values[1];
-            var y = (ValueAxisProjector)values[2];
-            double height = System.Convert.ToDouble(values[3], culture);
+            var xInfo = (AxisInfo)values[1];
+            var yInfo = (AxisInfo)values[2];
+            double width = System.Convert.ToDouble(values[3], culture), height = System.Convert.ToDouble(values[4], culture);
+            var x = new ValueAxisProjector(xInfo.Minimum, xInfo.Maximum, 0, width, AxisOrientation.MinimumToMaximum);
+            var y = new ValueAxisProjector(yInfo.Minimum, yInfo.Maximum, 0, height, AxisOrientation.MinimumToMaximum);
             var points = new PointCollection(ScatterSeriesObserver.GetScatterValues(series)
                 .Select(v => new Point(x.GetValue(v.X), height - y.GetValue(v.Y))));
             return CurveFactory.CreateCurve(points, series.IsSmooth ?? false);

@@ -95,6 +95,8 @@ namespace AlroRia.Chart.UI.Internals
         public static IMultiValueConverter AreaSeriesToPointsConverter { get { return _areaSeriesToPointsConverter; } }
         public static IMultiValueConverter LineSeriesToGeometryConverter { get { return _lineSeriesToGeometryConverter; } }
         public static IMultiValueConverter ScatterSeriesToGeometryConverter { get { return _scatterSeriesToGeometryConverter; } }
+        public static IMultiValueConverter BarSeriesToGeometryConverter { get { return _barSeriesToGeometryConverter; } }
+        public static IMultiValueConverter SeriesToScatterValuesConverter { get { return _seriesToScatterValuesConverter; } }
         public static IMultiValueConverter PatternConverter { get { return _patternConverter; } }
         public static IMultiValueConverter NumericValueToArcDataConverter { get { return _numericValueToArcDataConverter; } }
         public static IMultiValueConverter ThemedElementToFillConverter { get { return _themedElementToFillConverter; } }
@@ -188,6 +190,8 @@ namespace AlroRia.Chart.UI.Internals
         private static readonly AreaSeriesToPointsConverter _areaSeriesToPointsConverter = new AreaSeriesToPointsConverter();
         private static readonly LineSeriesToGeometryConverter _lineSeriesToGeometryConverter = new LineSeriesToGeometryConverter();
         private static readonly ScatterSeriesToGeometryConverter _scatterSeriesToGeometryConverter = new ScatterSeriesToGeometryConverter();
+        private static readonly BarSeriesToGeometryConverter _barSeriesToGeometryConverter = new BarSeriesToGeometryConverter();
+        private static readonly SeriesToScatterValuesConverter _seriesToScatterValuesConverter = new SeriesToScatterValuesConverter();
         private static readonly PatternConverter _patternConverter = new PatternConverter();
         private static readonly NumericValueToArcDataConverter _numericValueToArcDataConverter = new NumericValueToArcDataConverter();
         private static readonly ThemedElementToFillConverter _themedElementToFillConverter = new ThemedElementToFillConverter();
