@@ -20,8 +20,10 @@ namespace AlroRia.Chart.UI
             if (!(step > 0))
                 return result;
             // Counting steps instead of adding them up keeps rounding errors from piling up.
+            // Rounding to 15 digits drops the binary remainder, so that 3 steps of 0.2 are 0.6 and
+            // not 0.6000000000000001.
             for (int i = 0; minimum + i * step <= maximum + step / 1000; i++)
-                result.Add(minimum + i * step);
+                result.Add(double.Parse((minimum + i * step).ToString("G15", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
             return result;
         }
 

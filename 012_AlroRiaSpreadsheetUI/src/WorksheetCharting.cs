@@ -291,6 +291,8 @@ namespace AlroRia.Spreadsheet.UI
             chartSpace.PlotArea = plotArea;
 
             var lc = new Line3DChart();
+            // As for 3-D bars, the chart area holds the 3-D view that Format 3-D Rotation edits.
+            chartSpace.View3D = new View3D();
             plotArea.Axes.Add(lc.FirstAxis);
             plotArea.Axes.Add(lc.SecondAxis);
             plotArea.Charts.Add(lc);
@@ -342,6 +344,7 @@ namespace AlroRia.Spreadsheet.UI
             axisx.Position = AxisPosition.Bottom;
 
             var ac = new Area3DChart();
+            chartSpace.View3D = new View3D();
 
             plotArea.Axes.Add(axisx);
             axisx.CrossAxis = axisy;
