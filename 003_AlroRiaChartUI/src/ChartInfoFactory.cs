@@ -14,6 +14,8 @@ namespace AlroRia.Chart.UI
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
+            if (!StrictConverter.Has(values, 1))
+                return null;
             var series = (IEnumerable)values[0];
             var pie = series.OfType<PieSeries>().FirstOrDefault();
             if (pie != null)

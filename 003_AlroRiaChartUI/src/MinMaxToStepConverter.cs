@@ -19,6 +19,8 @@ namespace AlroRia.Chart.UI
 
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
+            if (!StrictConverter.Has(values, 2))
+                return null;
             return GetStep(System.Convert.ToDouble(values[0], culture), System.Convert.ToDouble(values[1], culture), count);
         }
 

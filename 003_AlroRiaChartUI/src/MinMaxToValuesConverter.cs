@@ -13,6 +13,8 @@ namespace AlroRia.Chart.UI
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
+            if (!StrictConverter.Has(values, 3))
+                return null;
             double minimum = System.Convert.ToDouble(values[0], culture);
             double maximum = System.Convert.ToDouble(values[1], culture);
             double step = System.Convert.ToDouble(values[2], culture);

@@ -222,9 +222,10 @@ namespace AlroRia.Spreadsheet.UI
 
         private static void insertPie3DChart(Worksheet worksheet, bool hasexplosion)
         {
-            // The explosion is either 0 or 1, and the same value is applied to every pie series.
+            // The explosion (in percent of the radius) is either 0 or 25, as in an exploded pie of
+            // Excel, and the same value is applied to every pie series.
             int explosion = 0;
-            if (hasexplosion) explosion = 1;
+            if (hasexplosion) explosion = 25;
 
             var chartSpace = new ChartArea();
 
@@ -249,7 +250,7 @@ namespace AlroRia.Spreadsheet.UI
         private static void insertPieChart(Worksheet worksheet, bool hasexplosion)
         {
             int explosion = 0;
-            if (hasexplosion) explosion = 1;
+            if (hasexplosion) explosion = 25;
 
             var plotArea = new PlotArea();
 
