@@ -277,6 +277,12 @@ namespace AlroRia.Spreadsheet.UI
 			FrameworkElement elementThatGotFocus = (FrameworkElement)sender;
 			AdornerLayer layer = GetAdornerLayer(sender);
 
+			// Focus moving inside the drawing (from a chart's area to its axis or series) leaves it
+			// selected, with its handles, so that the Design tab stays.
+			var focused = FocusManager.GetFocusedElement(FocusManager.GetFocusScope(elementThatGotFocus)) as Visual;
+			if (focused != null && elementThatGotFocus.IsAncestorOf(focused))
+				return;
+
 			// A chart is the selected anchor while it holds the sheet's focus.
 			if (layer != null)
 				SpreadsheetElement.SetSelectedAnchor(AlroRia.UI.WindowServices.GetAncestor<ItemsControl>(sender), null);
