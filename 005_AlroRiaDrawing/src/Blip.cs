@@ -33,8 +33,6 @@ namespace AlroRia.Drawing
         /// </summary>
         public string Extension { get { return extension; } set { extension = value; } }
 
-        public string CompressionState { get { return cstate; } set { cstate = value; } }
-
         void IOfficeXmlSerializable.ReadXml(ReadContext context)
         {
             using (ReadContext c = context.Read("blip"))

@@ -19,10 +19,7 @@ namespace AlroRia.Drawing
         private GeometryRelativeRectangle srcRect;
         private FillModeProperties fillMode;
 
-        public int? Dpi { get { return dpi; } set { dpi = value; } }
-        public bool? RotateWithShape { get { return rotWithShape; } set { rotWithShape = value; } }
         public Blip Blip { get { return blip; } set { blip = value; } }
-        public GeometryRelativeRectangle SourceRectangle { get { return srcRect; } set { srcRect = value; } }
         public FillModeProperties FillModeProperties { get { return fillMode; } set { fillMode = value; } }
 
         internal override void ReadXmlCore(ReadContext context)

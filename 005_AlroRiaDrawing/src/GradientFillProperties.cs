@@ -34,10 +34,8 @@ namespace AlroRia.Drawing
         /// Set for a linear gradient, null for a path gradient.
         /// </summary>
         public int? LinearAngle { get { return linAngle; } set { linAngle = value; } }
-        public bool? LinearScaled { get { return linScaled; } set { linScaled = value; } }
         public string Path { get { return path; } set { path = value; } }
         public GeometryRelativeRectangle FillToRectangle { get { return fillToRect; } set { fillToRect = value; } }
-        public GeometryRelativeRectangle TileRectangle { get { return tileRect; } set { tileRect = value; } }
 
         internal override void ReadXmlCore(ReadContext context)
         {

@@ -11,8 +11,8 @@ namespace AlroRia.Drawing
     public class LineProperties : ViewModelBase, IOfficeXmlSerializable
     {
         private double? w;
-        private string cap;
-        private string cmpd;
+        private string cap; // rnd, sq or flat
+        private string cmpd; // sng, dbl, thickThin, thinThick or tri
         private string algn;
         private LineFillProperties fill;
         private LineDashProperties dash;
@@ -30,16 +30,6 @@ namespace AlroRia.Drawing
             get { return w; }
             set { w = value; notifyPropertyChanged("Width"); }
         }
-
-        /// <summary>
-        /// rnd, sq or flat.
-        /// </summary>
-        public string Cap { get { return cap; } set { cap = value; } }
-
-        /// <summary>
-        /// sng, dbl, thickThin, thinThick or tri.
-        /// </summary>
-        public string Compound { get { return cmpd; } set { cmpd = value; } }
 
         public string Alignment { get { return algn; } set { algn = value; } }
 
@@ -60,7 +50,6 @@ namespace AlroRia.Drawing
         /// </summary>
         public string Join { get { return join; } set { join = value; } }
         public int? MiterLimit { get { return miterLimit; } set { miterLimit = value; } }
-        public LineEndProperties HeadEnd { get { return headEnd; } set { headEnd = value; } }
         public LineEndProperties TailEnd { get { return tailEnd; } set { tailEnd = value; } }
 
         void IOfficeXmlSerializable.ReadXml(ReadContext context)

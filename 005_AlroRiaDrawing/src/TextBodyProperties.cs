@@ -11,6 +11,7 @@ namespace AlroRia.Drawing
     {
         private int? rot;
         private bool? spcFirstLastPara;
+        // vert: horz, vert, vert270, wordArtVert, eaVert ...; wrap: none or square; anchor: t, ctr, b, just or dist.
         private string vertOverflow, horzOverflow, vert, wrap, anchor;
         private int? lIns, tIns, rIns, bIns, numCol, spcCol;
         private bool? rtlCol, fromWordArt, anchorCtr, forceAA, upright, compatLnSpc;
@@ -24,37 +25,6 @@ namespace AlroRia.Drawing
         /// In 60000ths of a degree.
         /// </summary>
         public int? Rotation { get { return rot; } set { rot = value; } }
-        public bool? SpaceFirstLastParagraph { get { return spcFirstLastPara; } set { spcFirstLastPara = value; } }
-        public string VerticalOverflow { get { return vertOverflow; } set { vertOverflow = value; } }
-        public string HorizontalOverflow { get { return horzOverflow; } set { horzOverflow = value; } }
-
-        /// <summary>
-        /// horz, vert, vert270, wordArtVert, eaVert ...
-        /// </summary>
-        public string Vertical { get { return vert; } set { vert = value; } }
-
-        /// <summary>
-        /// none or square.
-        /// </summary>
-        public string Wrap { get { return wrap; } set { wrap = value; } }
-        public int? LeftInset { get { return lIns; } set { lIns = value; } }
-        public int? TopInset { get { return tIns; } set { tIns = value; } }
-        public int? RightInset { get { return rIns; } set { rIns = value; } }
-        public int? BottomInset { get { return bIns; } set { bIns = value; } }
-        public int? ColumnCount { get { return numCol; } set { numCol = value; } }
-        public int? ColumnSpacing { get { return spcCol; } set { spcCol = value; } }
-        public bool? RightToLeftColumns { get { return rtlCol; } set { rtlCol = value; } }
-        public bool? FromWordArt { get { return fromWordArt; } set { fromWordArt = value; } }
-
-        /// <summary>
-        /// t, ctr, b, just or dist.
-        /// </summary>
-        public string Anchor { get { return anchor; } set { anchor = value; } }
-        public bool? AnchorCenter { get { return anchorCtr; } set { anchorCtr = value; } }
-        public bool? ForceAntiAlias { get { return forceAA; } set { forceAA = value; } }
-        public bool? Upright { get { return upright; } set { upright = value; } }
-        public bool? CompatibleLineSpacing { get { return compatLnSpc; } set { compatLnSpc = value; } }
-        public TextAutofit Autofit { get { return autofit; } set { autofit = value; } }
         public Scene3D Scene3D { get { return scene3d; } set { scene3d = value; } }
         public Shape3D Shape3D { get { return sp3d; } set { sp3d = value; } }
         public FlatText FlatText { get { return flatTx; } set { flatTx = value; } }

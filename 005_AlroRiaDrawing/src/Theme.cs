@@ -37,9 +37,6 @@ namespace AlroRia.Drawing
 			set { formatScheme = value; notifyPropertyChanged ("FormatScheme"); }
 		}
 
-		public DefaultShapeDefinition ShapeDefinition { get { return spDef; } set { spDef = value; } }
-		public DefaultShapeDefinition LineDefinition { get { return lnDef; } set { lnDef = value; } }
-		public DefaultShapeDefinition TextDefinition { get { return txDef; } set { txDef = value; } }
 
 		void IOfficeXmlSerializable.ReadXml (ReadContext context)
 		{
