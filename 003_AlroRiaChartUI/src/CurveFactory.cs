@@ -28,7 +28,7 @@ namespace AlroRia.Chart.UI
 		{
 			if (spoints.Count == 0) return null;
 
-			if (!isSmooth)
+			if (!isSmooth || spoints.Count < 2)
 				return new PathGeometry(new List<PathFigure>() { new PathFigure(spoints[0], new List<PathSegment>() { new PolyLineSegment(spoints, true) }, false) });
 
 			// The smooth path asserts at least two points.
