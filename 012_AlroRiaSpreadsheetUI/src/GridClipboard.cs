@@ -72,7 +72,8 @@ namespace AlroRia.Spreadsheet.UI
 		}
 
 		/// <summary>
-		/// The highlight is set before the cut so the source range stays marked; all exceptions are
+		/// As for a copy, the highlight is set after the cut, since a monitor still watching an
+		/// earlier copy clears the highlight when the cut changes the clipboard; all exceptions are
 		/// swallowed, so a failed cut leaves no message.
 		/// </summary>
 		static void onCut(object sender, ExecutedRoutedEventArgs args)
@@ -82,8 +83,8 @@ namespace AlroRia.Spreadsheet.UI
 				var ws = getWorksheet(sender);
 				if (ws.Selection == null)
 					return;
-				SpreadsheetElement.SetHighlightFor(sender, ws.Selection);
 				ClipboardManager.Cut(ws.Selection);
+				SpreadsheetElement.SetHighlightFor(sender, ws.Selection);
 				ClipboardMonitor.EnsureMonitored((UIElement)sender);
 			}
 			catch (Exception)
