@@ -16,7 +16,7 @@ namespace AlroRia.Tests
 			sheet[2, 3].Value = "Plum";
 			var validation = new DataValidation { Range = sheet.GetRange("A1:A3"), Type = DataValidationType.Whole, AllowBlank = true, ShowErrorMessage = true };
 			validation.Formula1Text = "1";
-			validation.Formula2Text = "=D1";
+			validation.Formula2Text = "=$D$1";
 			sheet.DataValidations.Add(validation);
 			Cell cell = sheet[1, 0];
 			Assert.Same(validation, cell.DataValidation);
@@ -47,12 +47,14 @@ namespace AlroRia.Tests
 			validation.Formula1Text = "Apple, Banana";
 			Assert.True(accepts("banana"));
 			Assert.False(accepts("Cherry"));
-			validation.Formula1Text = "=D2:D3";
+			validation.Formula1Text = "=$D$2:$D$3";
 			Assert.True(accepts("plum"));
 			Assert.False(accepts("Apple"));
 
 			validation.Type = DataValidationType.Custom;
-			validation.Formula1Text = "=A2>5";
+			// Written for the range's top-left cell, A1 reads the cell checked.
+			validation.Formula1Text = "=A1>5";
+			Assert.True(accepts("7"));
 			Assert.False(accepts("4"));
 
 			// The editor keeps a value its cell accepts, with no alert.
