@@ -381,16 +381,17 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// The fill drawn for the cell: the colour of an applying colour scale at its value's place
-		/// between the lowest and highest numbers of the range, else the fill of the conditional
-		/// formats that apply or of its table's style, else its own.
+		/// The fill drawn for the cell: that of the first applying rule by priority that gives one,
+		/// for a colour scale its colour at the value's place between the lowest and highest numbers
+		/// of the range, else the fill of its table's style, else its own.
 		/// </summary>
 		public Fill ActualBackground
 		{
 			get
 			{
-				var scale = GetAppliedRules().FirstOrDefault(r => r.First is ColorScaleFormattingRule);
-				if (scale.First != null)
+				var scale = GetAppliedRules().FirstOrDefault(r => r.First is ColorScaleFormattingRule
+					|| r.First is StandardConditionalFormattingRule && ((StandardConditionalFormattingRule)r.First).Background != null);
+				if (scale.First is ColorScaleFormattingRule)
 					return new PatternFill(((ColorScaleFormattingRule)scale.First).GetColor(scale.Second.GetPlace(this), Workbook.ColorScheme));
 				DifferentialStyleRecord style = GetDifferentialStyle(r => r.Background != null);
 				return style != null ? style.Background : _formattingRecord != null ? _formattingRecord.Background : null;

@@ -35,6 +35,8 @@ namespace AlroRia.Tests
 			sheet.ApplyFormattingRule(less, range);
 			var bar = new DataBarFormattingRule();
 			sheet.ApplyFormattingRule(bar, range);
+			// A colour scale after them gives way where they set a fill.
+			sheet.ApplyFormattingRule(new ColorScaleFormattingRule(), sheet.GetRange("A1:A3"));
 			Assert.Same(less.Background, sheet[0, 0].ActualBackground);
 			Assert.Same(less.Background, sheet[1, 0].ActualBackground);
 			// Both apply to 20 (< 25); the first rule wins.
