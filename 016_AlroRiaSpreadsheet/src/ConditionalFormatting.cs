@@ -25,8 +25,13 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		internal double GetPlace(Cell cell)
 		{
-			var numbers = Range.GetNonEmptyCells().Select(c => c.Value).OfType<double>().ToList();
-			double min = numbers.Min(), max = numbers.Max();
+			double[] bounds;
+			if (!Range.Worksheet.NumberBounds.TryGetValue(this, out bounds))
+			{
+				var numbers = Range.GetNonEmptyCells().Select(c => c.Value).OfType<double>().ToList();
+				Range.Worksheet.NumberBounds[this] = bounds = new[] { numbers.Min(), numbers.Max() };
+			}
+			double min = bounds[0], max = bounds[1];
 			return max > min ? ((double)cell.Value - min) / (max - min) : 0;
 		}
 	}

@@ -35,6 +35,9 @@ namespace AlroRia.Spreadsheet
 		private PageMargins _pageMargins;
 		// While above 0, cell changes do not recompute the formulas that read them (loading).
 		private int _notificationsSuspended;
+		// The lowest and highest numbers of each conditional format's range, read once for all its
+		// cells drawn, until the cells, their values or the ranges change.
+		internal readonly Dictionary<ConditionalFormatting, double[]> NumberBounds = new Dictionary<ConditionalFormatting, double[]>();
 
 		public Worksheet(Workbook workbook, string name)
 			: base(workbook, name)
@@ -793,6 +796,7 @@ namespace AlroRia.Spreadsheet
 
 		internal void OnLayoutChanged()
 		{
+			NumberBounds.Clear();
 			if (NotificationsSuspended)
 				return;
 			foreach (WorksheetPane pane in _panes.Values)
@@ -806,6 +810,7 @@ namespace AlroRia.Spreadsheet
 
 		internal void OnCellBordersOrBackgroundChanged()
 		{
+			NumberBounds.Clear();
 			var handler = CellBordersOrBackgroundChanged;
 			if (handler != null)
 				handler(this, EventArgs.Empty);

@@ -52,6 +52,9 @@ namespace AlroRia.Tests
 			Assert.True(told);
 			Assert.Same(greater.Background, sheet[1, 0].ActualBackground);
 			Assert.Equal(1d, sheet[1, 0].DataBar.Second);
+			// The range's lowest and highest numbers follow its rows.
+			sheet.DeleteFullRange(new FullRowRange(sheet.Rows[1]));
+			Assert.Equal(1d, sheet[1, 0].DataBar.Second);
 		}
 
 		[Fact]
