@@ -35,6 +35,8 @@ namespace AlroRia.Tests
 			sheet.ApplyFormattingRule(less, range);
 			var bar = new DataBarFormattingRule();
 			sheet.ApplyFormattingRule(bar, range);
+			// A colour scale after them gives way where they set a fill.
+			sheet.ApplyFormattingRule(new ColorScaleFormattingRule(), sheet.GetRange("A1:A3"));
 			Assert.Same(less.Background, sheet[0, 0].ActualBackground);
 			Assert.Same(less.Background, sheet[1, 0].ActualBackground);
 			// Both apply to 20 (< 25); the first rule wins.
@@ -49,6 +51,9 @@ namespace AlroRia.Tests
 			sheet[1, 0].Value = 40d;
 			Assert.True(told);
 			Assert.Same(greater.Background, sheet[1, 0].ActualBackground);
+			Assert.Equal(1d, sheet[1, 0].DataBar.Second);
+			// The range's lowest and highest numbers follow its rows.
+			sheet.DeleteFullRange(new FullRowRange(sheet.Rows[1]));
 			Assert.Equal(1d, sheet[1, 0].DataBar.Second);
 		}
 
