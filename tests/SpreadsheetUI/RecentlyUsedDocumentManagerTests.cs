@@ -6,6 +6,9 @@ using Xunit;
 
 namespace AlroRia.Tests
 {
+	// The test changes the process's environment, so it runs apart from the others.
+	[CollectionDefinition("Environment", DisableParallelization = true)]
+	[Collection("Environment")]
 	public class RecentlyUsedDocumentManagerTests
 	{
 		[Fact]
