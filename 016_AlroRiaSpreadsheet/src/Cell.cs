@@ -389,10 +389,10 @@ namespace AlroRia.Spreadsheet
 		{
 			get
 			{
-				var scale = GetAppliedRules().FirstOrDefault(r => r.First is ColorScaleFormattingRule
+				var fill = GetAppliedRules().FirstOrDefault(r => r.First is ColorScaleFormattingRule
 					|| r.First is StandardConditionalFormattingRule && ((StandardConditionalFormattingRule)r.First).Background != null);
-				if (scale.First is ColorScaleFormattingRule)
-					return new PatternFill(((ColorScaleFormattingRule)scale.First).GetColor(scale.Second.GetPlace(this), Workbook.ColorScheme));
+				if (fill.First is ColorScaleFormattingRule)
+					return new PatternFill(((ColorScaleFormattingRule)fill.First).GetColor(fill.Second.GetPlace(this), Workbook.ColorScheme));
 				DifferentialStyleRecord style = GetDifferentialStyle(r => r.Background != null);
 				return style != null ? style.Background : _formattingRecord != null ? _formattingRecord.Background : null;
 			}
