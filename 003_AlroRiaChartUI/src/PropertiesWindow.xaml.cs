@@ -28,6 +28,8 @@ namespace AlroRia.Chart.UI
         /// </summary>
         private void Button_Click(object sender, RoutedEventArgs e)
         {
+            // Focusing the button first commits the editor's pending value, also when Escape closes.
+            ((UIElement)sender).Focus();
             Close();
         }
 

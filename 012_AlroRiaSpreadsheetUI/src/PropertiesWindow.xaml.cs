@@ -13,8 +13,12 @@ namespace AlroRia.Spreadsheet.UI
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Focusing the button first commits the editor's pending value, also when OK comes by Enter.
+        /// </summary>
         private void onOK(object sender, RoutedEventArgs e)
         {
+            ((UIElement)sender).Focus();
             DialogResult = true;
         }
     }

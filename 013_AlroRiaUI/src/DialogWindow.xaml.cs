@@ -34,8 +34,12 @@ namespace AlroRia.UI
             _hasError = () => hasError((T)FrontContent.Content);
         }
 
+        /// <summary>
+        /// Focusing the button first commits the editor's pending value, also when OK comes by Enter.
+        /// </summary>
         private void OnOk(object sender, RoutedEventArgs e)
         {
+            ((UIElement)sender).Focus();
             if (_hasError != null && _hasError())
                 return;
             DialogResult = true;
