@@ -1,8 +1,8 @@
 namespace AlroRia.Chart.UI
 {
     /// <summary>
-    /// The range an axis shows. The actual minimum, where given, is that of the data drawn on it;
-    /// where not, it is the range's own. Nothing reads the actual maximum, so it is not kept.
+    /// The range an axis shows, and the lowest value it starts from: that of the data drawn on it
+    /// where given, else the range's own minimum.
     /// </summary>
     public class AxisInfo
     {

@@ -37,7 +37,6 @@ namespace AlroRia.Drawing
 			set { formatScheme = value; notifyPropertyChanged ("FormatScheme"); }
 		}
 
-
 		void IOfficeXmlSerializable.ReadXml (ReadContext context)
 		{
 			using (var child = context.Read ("theme")) {

@@ -25,8 +25,10 @@ namespace AlroRia.Spreadsheet.UI
             }
         }
 
-        // The line of each side as the dialog sets it; each change makes new borders, None
-        // leaving the side without border.
+        /// <summary>
+        /// The line of each side as the dialog sets it; each change makes new borders, None
+        /// leaving the side without border.
+        /// </summary>
         public BorderStyle Left { get { return GetStyle(b => b.Left); } set { ChangeBorders(b => b.Left = ToBorder(value)); } }
         public BorderStyle Top { get { return GetStyle(b => b.Top); } set { ChangeBorders(b => b.Top = ToBorder(value)); } }
         public BorderStyle Right { get { return GetStyle(b => b.Right); } set { ChangeBorders(b => b.Right = ToBorder(value)); } }

@@ -39,7 +39,9 @@ namespace AlroRia.Spreadsheet.UI
             }
         }
 
-        // The parts of the font the dialog sets; each change makes a new font, as Range does.
+        /// <summary>
+        /// The parts of the font the dialog sets; each change makes a new font, as Range does.
+        /// </summary>
         public FontFamily FontFamily
         {
             get { return _font != null ? _font.FontFamily : null; }

@@ -17,11 +17,12 @@ namespace AlroRia.Spreadsheet.UI
         /// <summary>
         /// Offers the styles of the rule's view model, starting on the first: the one chosen is given
         /// to the rule, and Custom Format runs its command, which opens the style dialog over this
-        /// one.
+        /// one. Done once, on the first Loaded.
         /// </summary>
         private void OnStylesLoaded(object sender, RoutedEventArgs e)
         {
             var box = (ComboBox)sender;
+            box.Loaded -= OnStylesLoaded;
             var viewModel = new ConditionalFormattingRuleViewModel((ConditionalFormattingRule)box.DataContext);
             box.ItemsSource = viewModel.Items.ToList();
             box.SelectionChanged += (s, a) =>

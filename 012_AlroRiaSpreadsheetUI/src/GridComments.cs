@@ -31,8 +31,7 @@ namespace AlroRia.Spreadsheet.UI
         }
 
         /// <summary>
-        /// A point with no stored cell gives a null hover cell, which clears the hover; the comment
-        /// template shows the hovered cell's comment.
+        /// A point with no stored cell gives a null hover cell, which clears the hover.
         /// </summary>
         static void GridMouseMove(object sender, MouseEventArgs e)
         {

@@ -44,7 +44,7 @@ namespace AlroRia.Spreadsheet.UI
             {
                 RestoreDirectory = true,
                 InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal),
-                DefaultExt = "*.emf; *.wmf; *.jpg; *.jpeg; *.jfif; *.jpe; *.png; *.bmp; *.dib; *.rle; *bmz; *.gif; *.gfa; *.emz; *.wmz; *.pcz; *.tif; *.tiff; *.cdr; *.cgm; *.eps; *.pct; *.pict; *.wpg",
+                DefaultExt = "*.emf; *.wmf; *.jpg; *.jpeg; *.jfif; *.jpe; *.png; *.bmp; *.dib; *.rle; *bmz; *.gif, *.gfa, *.emz; *.wmz; *.pcz; *.tif; *.tiff; *.cdr; *.cgm; *.eps; *.pct; *.pict; *.wpg",
                 Filter = "All Pictures|*.emf; *.wmf; *.jpg; *.jpeg; *.jfif; *.jpe; *.png; *.bmp; *.dib; *.rle; *bmz; *.gif; *.gfa; *.emz; *.wmz; *.pcz; *.tif; *.tiff; *.cdr; *.cgm; *.eps; *.pct; *.pict; *.wpg"
             };
             if (fd.ShowDialog(AlroRia.UI.WindowServices.GetAncestor<Window>(sender)).GetValueOrDefault())

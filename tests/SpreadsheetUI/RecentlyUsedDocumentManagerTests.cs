@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using AlroRia.Spreadsheet.UI;
 using Xunit;
 
@@ -12,27 +13,36 @@ namespace AlroRia.Tests
 	public class RecentlyUsedDocumentManagerTests
 	{
 		[Fact]
-		public void RecentDocumentsListAPathOnceAndAtMostTwenty()
+		public void RecentDocumentsListAPathOnceNewestFirstAndAtMostTwenty()
 		{
-			// Under Mono the application data folder is XDG_CONFIG_HOME: the manager's file is kept in a folder of the test's own.
-			string kept = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			// The manager's file lies in the application data folder: under Mono XDG_CONFIG_HOME, here a folder
+			// of the test's own; elsewhere the user's file is kept and put back.
+			string keptFolder = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(folder);
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+			string file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "mru.xml");
+			byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
+			File.Delete(file);
 			try
 			{
-				Assert.StartsWith(folder, Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData));
-				foreach (string name in new[] { "a.xls", "b.xls", "a.xls" })
-					RecentlyUsedDocumentManager.Retrieved.AddRecentlyUsedDocument(name);
-				Assert.Equal(new[] { "a.xls", "b.xls" }, RecentlyUsedDocumentManager.Retrieved.Documents.Select(d => d.FullName).OrderBy(n => n));
+				// Each entry is dated when added: a pause keeps the dates apart on a coarse clock.
+				Action<string> add = name => { Thread.Sleep(20); RecentlyUsedDocumentManager.Retrieved.AddRecentlyUsedDocument(name); };
+				foreach (string name in new[] { "a.xls", "b.xls", "c.xls", "b.xls" })
+					add(name);
+				Assert.Equal(new[] { "b.xls", "c.xls", "a.xls" }, RecentlyUsedDocumentManager.Retrieved.Documents.Select(d => d.FullName));
 
 				for (int i = 0; i < 20; i++)
-					RecentlyUsedDocumentManager.Retrieved.AddRecentlyUsedDocument(i + ".xls");
-				Assert.Equal(Enumerable.Range(0, 20).Select(i => i + ".xls").OrderBy(n => n), RecentlyUsedDocumentManager.Retrieved.Documents.Select(d => d.FullName).OrderBy(n => n));
+					add(i + ".xls");
+				Assert.Equal(Enumerable.Range(0, 20).Reverse().Select(i => i + ".xls"), RecentlyUsedDocumentManager.Retrieved.Documents.Select(d => d.FullName));
 			}
 			finally
 			{
-				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", kept);
+				if (kept != null)
+					File.WriteAllBytes(file, kept);
+				else
+					File.Delete(file);
+				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", keptFolder);
 				Directory.Delete(folder, true);
 			}
 		}

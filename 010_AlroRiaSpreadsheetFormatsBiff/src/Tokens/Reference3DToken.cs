@@ -13,7 +13,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
         private readonly FormulaTokenId _arrayId;
         private readonly FormulaTokenId _referenceId;
         private readonly FormulaTokenId _valueId;
-        protected ushort _ixti;
+        private ushort _ixti;
 
         protected Reference3DToken(AccessorType type, ushort ixti, FormulaTokenId arrayId, FormulaTokenId referenceId, FormulaTokenId valueId)
         {
