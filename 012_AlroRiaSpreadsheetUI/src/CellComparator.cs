@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using AlroRia.Spreadsheet.Internals;
 
 namespace AlroRia.Spreadsheet.UI
 {
@@ -27,7 +27,7 @@ namespace AlroRia.Spreadsheet.UI
 			int rank = Rank(x).CompareTo(Rank(y));
 			if (rank != 0)
 				return sign * rank;
-			int result = x is string ? string.Compare((string)x, (string)y, StringComparison.CurrentCultureIgnoreCase) : x is Error ? 0 : Comparer<object>.Default.Compare(x, y);
+			int result = x is string ? string.Compare((string)x, (string)y, StringComparison.CurrentCultureIgnoreCase) : x is Error ? 0 : Values.Compare(x, y);
 			return sign * result;
 		}
 

@@ -271,20 +271,10 @@ namespace AlroRia.Spreadsheet.UI
 				}
 
 
-				// For a cut, the source cells are cleared before the paste writes to the target.
-				if (ClipboardManager.LastWasCut)
-				{
-					if (hl != null)
-					{
-						foreach (Cell c in hl.GetNonEmptyCells())
-							fns.RangeFunction.ClearCell(c);
-						fns.RangeFunction.TableFunction.ClearFunction(hl);
-					}
-				}
-
-				// The selection must be the paste range before Paste is called.
+				// The selection must be the paste range before Paste is called; a cut still
+				// highlighted is moved, Paste emptying the source after reading it.
 				ws.Selection = pasteRange;
-				ws.Paste(copiedRange, new PasteInfo(fns.RangeFunction, fns.Transpose, ClipboardManager.LastWasCut));
+				ws.Paste(copiedRange, new PasteInfo(fns.RangeFunction, fns.Transpose, ClipboardManager.LastWasCut && hl != null));
 				if (hl != null)
 				{
 					if( hl is CellsRange )

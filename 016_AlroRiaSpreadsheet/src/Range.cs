@@ -327,25 +327,27 @@ namespace AlroRia.Spreadsheet
 		#region Formatting
 
 		/// <summary>
-		/// Changes the formatting of every cell of the range, and of its whole rows or columns.
+		/// Changes the formatting of every cell of the range, and of its whole rows or columns, as
+		/// one undo step.
 		/// </summary>
 		public void ChangeFormatting(Action<CellFormattingRecord> change)
 		{
-			foreach (SimpleRange range in GetSimpleRanges())
-			{
-				IEnumerable<Cell> cells;
-				if (range is FullRowRange || range is FullColumnRange)
+			using (Worksheet.CreateUndoScope("Format"))
+				foreach (SimpleRange range in GetSimpleRanges())
 				{
-					IEnumerable<Dimension> dimensions = range is FullRowRange ? range.GetRows().Cast<Dimension>() : range.GetColumns();
-					foreach (Dimension dimension in dimensions)
-						dimension.SetFormattingRecord(Changed(dimension.FormattingRecord, change));
-					cells = Worksheet.GetCells().Where(c => range.Address.Contains(c.Address)).ToList();
+					IEnumerable<Cell> cells;
+					if (range is FullRowRange || range is FullColumnRange)
+					{
+						IEnumerable<Dimension> dimensions = range is FullRowRange ? range.GetRows().Cast<Dimension>() : range.GetColumns();
+						foreach (Dimension dimension in dimensions)
+							dimension.SetFormattingRecord(Changed(dimension.FormattingRecord, change));
+						cells = Worksheet.GetCells().Where(c => range.Address.Contains(c.Address)).ToList();
+					}
+					else
+						cells = range.GetAllCells();
+					foreach (Cell cell in cells)
+						cell.SetFormattingRecordSafe(Changed(cell.FormattingRecord ?? cell.Row.FormattingRecord ?? cell.Column.FormattingRecord, change));
 				}
-				else
-					cells = range.GetAllCells();
-				foreach (Cell cell in cells)
-					cell.SetFormattingRecordSafe(Changed(cell.FormattingRecord ?? cell.Row.FormattingRecord ?? cell.Column.FormattingRecord, change));
-			}
 			Worksheet.OnCellBordersOrBackgroundChanged();
 		}
 

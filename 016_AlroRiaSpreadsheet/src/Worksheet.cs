@@ -671,8 +671,13 @@ namespace AlroRia.Spreadsheet
 			int rows = info.Transpose ? s.ColumnSpan : s.RowSpan, columns = info.Transpose ? s.RowSpan : s.ColumnSpan;
 			int timesDown = target.RowSpan % rows == 0 ? target.RowSpan / rows : 1;
 			int timesAcross = target.ColumnSpan % columns == 0 ? target.ColumnSpan / columns : 1;
-			var sources = source.GetAllCells().Select(c => new KeyValuePair<CellRelativeAddress, Cell>(c.Address - s.TopLeft, c)).ToList();
+			// The cells farthest along the move go first, so a target overlapping the source reads
+			// each source cell before writing over it.
+			CellRelativeAddress shift = target.TopLeft - s.TopLeft;
+			var sources = source.GetAllCells().Select(c => new KeyValuePair<CellRelativeAddress, Cell>(c.Address - s.TopLeft, c))
+				.OrderBy(p => -Math.Sign(shift.Row) * p.Key.Row).ThenBy(p => -Math.Sign(shift.Column) * p.Key.Column).ToList();
 			using (CreateUndoScope("Paste"))
+			{
 				for (int down = 0; down < timesDown; down++)
 					for (int across = 0; across < timesAcross; across++)
 						foreach (var pair in sources)
@@ -680,6 +685,14 @@ namespace AlroRia.Spreadsheet
 							var offset = info.Transpose ? new CellRelativeAddress(pair.Key.Column, pair.Key.Row) : pair.Key;
 							info.Function.Apply(pair.Value, this[target.TopLeft + new CellRelativeAddress(down * rows + offset.Row, across * columns + offset.Column)], info.WasCut);
 						}
+				// A cut empties the source cells the paste did not write over, and drops its tables.
+				if (info.WasCut)
+				{
+					foreach (Cell cell in source.GetNonEmptyCells().Where(c => !Selection.Contains(c)).ToList())
+						info.Function.ClearCell(cell);
+					info.Function.TableFunction.ClearFunction(source);
+				}
+			}
 		}
 
 		/// <summary>
