@@ -1,5 +1,5 @@
 using System;
-using AlroRia.Spreadsheet.Internals;
+using System.Collections.Generic;
 
 namespace AlroRia.Spreadsheet.UI
 {
@@ -22,12 +22,17 @@ namespace AlroRia.Spreadsheet.UI
 		private static int Compare(Cell a, Cell b, int sign)
 		{
 			object x = a.Value, y = b.Value;
+			// A date compares with numbers by its serial.
+			if (x is DateTime)
+				x = ((DateTime)x).ToOADate();
+			if (y is DateTime)
+				y = ((DateTime)y).ToOADate();
 			if (x == null || y == null)
 				return (x == null ? 1 : 0) - (y == null ? 1 : 0);
 			int rank = Rank(x).CompareTo(Rank(y));
 			if (rank != 0)
 				return sign * rank;
-			int result = x is string ? string.Compare((string)x, (string)y, StringComparison.CurrentCultureIgnoreCase) : x is Error ? 0 : Values.Compare(x, y);
+			int result = x is string ? string.Compare((string)x, (string)y, StringComparison.CurrentCultureIgnoreCase) : x is Error ? 0 : Comparer<object>.Default.Compare(x, y);
 			return sign * result;
 		}
 
