@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 
 namespace AlroRia.Spreadsheet
 {
@@ -25,12 +24,7 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		internal double GetPlace(Cell cell)
 		{
-			double[] bounds;
-			if (!Range.Worksheet.NumberBounds.TryGetValue(this, out bounds))
-			{
-				var numbers = Range.GetNonEmptyCells().Select(c => c.Value).OfType<double>().ToList();
-				Range.Worksheet.NumberBounds[this] = bounds = new[] { numbers.Min(), numbers.Max() };
-			}
+			double[] bounds = Range.Worksheet.GetNumberBounds(this);
 			double min = bounds[0], max = bounds[1];
 			return max > min ? ((double)cell.Value - min) / (max - min) : 0;
 		}

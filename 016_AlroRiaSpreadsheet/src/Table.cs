@@ -13,6 +13,7 @@ namespace AlroRia.Spreadsheet
 		private readonly List<TableColumn> _columns = new List<TableColumn>();
 		// The range bound to its rows and columns, so that it moves and grows with them.
 		private RangeReference _reference;
+		private TableStyle _style;
 
 		/// <summary>
 		/// Each column is named after its header cell, "Column1", "Column2"... where that is
@@ -36,8 +37,6 @@ namespace AlroRia.Spreadsheet
 		}
 
 		public IList<TableColumn> Columns { get { return _columns; } }
-
-		private TableStyle _style;
 
 		/// <summary>
 		/// Setting it changes the fills, fonts and borders shown in the table.

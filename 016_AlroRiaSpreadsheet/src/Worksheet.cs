@@ -37,7 +37,8 @@ namespace AlroRia.Spreadsheet
 		private int _notificationsSuspended;
 		// The lowest and highest numbers of each conditional format's range, read once for all its
 		// cells drawn, until the cells, their values or the ranges change.
-		internal readonly Dictionary<ConditionalFormatting, double[]> NumberBounds = new Dictionary<ConditionalFormatting, double[]>();
+		private readonly Dictionary<ConditionalFormatting, double[]> _numberBounds = new Dictionary<ConditionalFormatting, double[]>();
+		private WorksheetProperties _properties;
 
 		public Worksheet(Workbook workbook, string name)
 			: base(workbook, name)
@@ -763,8 +764,6 @@ namespace AlroRia.Spreadsheet
 			}
 		}
 
-		private WorksheetProperties _properties;
-
 		public WorksheetProperties EnsureProperties()
 		{
 			return Properties ?? (Properties = new WorksheetProperties());
@@ -807,9 +806,23 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public event EventHandler CellContentChanged;
 
+		/// <summary>
+		/// The lowest and highest numbers of the conditional format's range.
+		/// </summary>
+		internal double[] GetNumberBounds(ConditionalFormatting formatting)
+		{
+			double[] bounds;
+			if (!_numberBounds.TryGetValue(formatting, out bounds))
+			{
+				var numbers = formatting.Range.GetNonEmptyCells().Select(c => c.Value).OfType<double>().ToList();
+				_numberBounds[formatting] = bounds = new[] { numbers.Min(), numbers.Max() };
+			}
+			return bounds;
+		}
+
 		internal void OnLayoutChanged()
 		{
-			NumberBounds.Clear();
+			_numberBounds.Clear();
 			if (NotificationsSuspended)
 				return;
 			foreach (WorksheetPane pane in _panes.Values)
@@ -823,7 +836,7 @@ namespace AlroRia.Spreadsheet
 
 		internal void OnCellBordersOrBackgroundChanged()
 		{
-			NumberBounds.Clear();
+			_numberBounds.Clear();
 			var handler = CellBordersOrBackgroundChanged;
 			if (handler != null)
 				handler(this, EventArgs.Empty);
