@@ -42,7 +42,8 @@ namespace AlroRia.Chart
 		}
 
 		/// <summary>
-		/// The values; their ValueChanged is passed on as the series' own while they are set.
+		/// The values; their ValueChanged is passed on as the series' own, and as a change of Values,
+		/// while they are set.
 		/// </summary>
 		public NumericDataSource Values
 		{
@@ -91,6 +92,7 @@ namespace AlroRia.Chart
 			{
 				handler(sender, e);
 			}
+			base.notifyPropertyChanged("Values");
 		}
 
 		/// <summary>

@@ -8,7 +8,8 @@ namespace AlroRia.Chart.UI
 
     /// <summary>
     /// The layout of a chart's series: values[0] is the series collection and values[1] the
-    /// grouping, a Grouping or a BarGrouping. Pie series are laid out as slices of the first.
+    /// grouping, a Grouping or a BarGrouping. Pie series are laid out as slices of the first (a
+    /// pie binds its values second, to be laid out again when they change).
     /// </summary>
     class ChartInfoFactory : IMultiValueConverter
     {

@@ -383,7 +383,9 @@ namespace AlroRia.Spreadsheet
 		/// <summary>
 		/// The fill drawn for the cell: that of the first applying rule by priority that gives one,
 		/// for a colour scale its colour at the value's place between the lowest and highest numbers
-		/// of the range, else the fill of its table's style, else its own.
+		/// of the range, else the fill of its table's style, else its own. A solid fill of a rule or
+		/// style holding its colour as background colour, as they keep it, is given as the solid
+		/// fill of that colour.
 		/// </summary>
 		public Fill ActualBackground
 		{
@@ -394,6 +396,9 @@ namespace AlroRia.Spreadsheet
 				if (fill.First is ColorScaleFormattingRule)
 					return new PatternFill(((ColorScaleFormattingRule)fill.First).GetColor(fill.Second.GetPlace(this), Workbook.ColorScheme));
 				DifferentialStyleRecord style = GetDifferentialStyle(r => r.Background != null);
+				var solid = style != null ? style.Background as PatternFill : null;
+				if (solid != null && solid.Type == PatternType.Solid && solid.ForegroundColor == null && solid.BackgroundColor != null)
+					return new PatternFill(solid.BackgroundColor);
 				return style != null ? style.Background : _formattingRecord != null ? _formattingRecord.Background : null;
 			}
 		}

@@ -5,7 +5,8 @@ namespace AlroRia.Spreadsheet.Chart
 {
 	/// <summary>
 	/// Chart numbers read from a range of the sheet: the formula is the range's address, and each
-	/// number cell gives a value at its position in the range.
+	/// number cell gives a value at its position in the range. A change of the sheet's cells tells
+	/// that the values may have changed.
 	/// </summary>
 	public class RangeNumericReference : NumericReference
 	{
@@ -14,6 +15,7 @@ namespace AlroRia.Spreadsheet.Chart
 		public RangeNumericReference(Range range)
 		{
 			_range = range;
+			range.Worksheet.CellContentChanged += (s, e) => OnValueChanged();
 		}
 
 		public Range Range { get { return _range; } }

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.Linq;
+using AlroRia.Chart;
+using AlroRia.Spreadsheet;
+using AlroRia.Spreadsheet.Chart;
+using Xunit;
+
+namespace AlroRia.Tests
+{
+	public class ChartFollowsCellsTests
+	{
+		[Fact]
+		public void AChangedCellOfAChartedRangeReachesTheSeries()
+		{
+			Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+			sheet[0, 0].Value = 1d;
+			sheet[1, 0].Formula = "=C1*2";
+			// As Insert Chart joins a series to its slice of the selection.
+			var series = new PieSeries { Values = new RangeNumericReference(sheet.GetRange("A1:A2")) };
+			var told = new List<string>();
+			series.ValueChanged += (s, e) => told.Add("ValueChanged");
+			series.PropertyChanged += (s, e) => told.Add(e.PropertyName);
+
+			sheet[0, 0].Value = 4d;
+			Assert.Equal(new[] { "ValueChanged", "Values" }, told);
+			// A cell the range's formula reads changes it too.
+			told.Clear();
+			sheet[0, 2].Value = 3d;
+			Assert.Equal(new[] { "ValueChanged", "Values" }, told.Distinct());
+			Assert.Equal(new[] { 4d, 6d }, series.GetValues().Select(v => v.Value));
+		}
+	}
+}
