@@ -214,7 +214,8 @@ namespace AlroRia.Spreadsheet
 		/// The formula text, "=" and the expression, or null without an expression. Text starting
 		/// with "=" is parsed into the expression (a malformed one throws ParseException and
 		/// leaves the cell as it was); null drops the expression and keeps the value; any other
-		/// text is entered as a value: a number, TRUE or FALSE, or else the text itself.
+		/// text is entered as a value: a number, a date or time, TRUE or FALSE, or else the text
+		/// itself.
 		/// </summary>
 		public string Formula
 		{

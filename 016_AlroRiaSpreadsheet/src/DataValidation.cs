@@ -35,8 +35,9 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// The first formula as it is typed in a cell: "=" and the expression, or a constant
-		/// ("10", or a list's items "a,b,c"); empty for none. Text set is read on the range's
-		/// worksheet; a malformed formula throws ParseException and keeps the formula as it was.
+		/// ("10", a date "1/1/2020" as its serial number, or a list's items "a,b,c", kept as
+		/// typed); empty for none. Text set is read on the range's worksheet; a malformed formula
+		/// throws ParseException and keeps the formula as it was.
 		/// </summary>
 		public string Formula1Text { get { return GetText(_formula1); } set { _formula1 = ToFormula(value); } }
 		public string Formula2Text { get { return GetText(_formula2); } set { _formula2 = ToFormula(value); } }
@@ -54,11 +55,11 @@ namespace AlroRia.Spreadsheet
 			if (string.IsNullOrEmpty(text))
 				return null;
 			Expression expression;
-			object constant = Values.FromText(text);
+			object constant = Type == DataValidationType.List ? text : Values.FromText(text);
 			if (text.StartsWith("=") && text.Length > 1)
 				expression = new GenericParser().Parse(text.Substring(1), Range.Worksheet);
-			else if (constant is double)
-				expression = new DoubleConstantExpression(text, (double)constant);
+			else if (constant is double || constant is DateTime)
+				expression = new DoubleConstantExpression(text, constant is DateTime ? Range.Worksheet.Workbook.DateTimeToDouble((DateTime)constant) : (double)constant);
 			else
 				expression = new StringConstantExpression(text);
 			return new WorksheetExpressionFormula(expression, Range.Worksheet);
@@ -67,9 +68,10 @@ namespace AlroRia.Spreadsheet
 		/// <summary>
 		/// Whether the value of the cell is one the validation accepts: anything for Any, a blank
 		/// when AllowBlank; for a list, one of its items (the cells of a range, or text items
-		/// separated by commas), in any case; for Custom, a first formula giving TRUE; else a number
-		/// or date (whole for Whole) or, for TextLength, the length of its text, compared with the
-		/// formulas by the operator. The formulas are computed where the cell stands.
+		/// separated by commas, each read as a typed value), in any case; for Custom, a first
+		/// formula giving TRUE; else a number or date (whole for Whole) or, for TextLength, the
+		/// length of its text, compared with the formulas by the operator. The formulas are
+		/// computed where the cell stands.
 		/// </summary>
 		public bool IsValid(Cell cell)
 		{
@@ -98,7 +100,7 @@ namespace AlroRia.Spreadsheet
 			var range = items as Range;
 			if (range != null)
 				return range.GetNonEmptyCells().Select(c => c.Text);
-			return Values.ToText(Values.ToCellValue(items, context)).Split(',', '\0').Select(i => i.Trim());
+			return Values.ToText(Values.ToCellValue(items, context)).Split(',', '\0').Select(i => Values.ToText(Values.FromText(i.Trim())));
 		}
 
 		private bool Compare(double value, EvaluationContext context)

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using AlroRia.Spreadsheet.Expressions;
 
 namespace AlroRia.Spreadsheet.Internals
@@ -22,16 +23,25 @@ namespace AlroRia.Spreadsheet.Internals
 		}
 
 		/// <summary>
-		/// Typed text as a value: empty is null, then a number, TRUE/FALSE, an error code, else
-		/// the text.
+		/// Typed text as a value, in the current culture: empty is null, then a number (thousands
+		/// in groups of three; a trailing % divides it by 100), a DateTime for a short date,
+		/// yyyy-mm-dd, a time (on the day of serial 0, as Insert Current Time gives) or a short date
+		/// and long time, TRUE/FALSE, an error code, else the text.
 		/// </summary>
 		public static object FromText(string text)
 		{
 			if (string.IsNullOrEmpty(text))
 				return null;
 			double d;
-			if (double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out d))
-				return d;
+			string number = text.EndsWith("%") ? text.Substring(0, text.Length - 1) : text;
+			if (double.TryParse(number, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out d)
+				&& !Regex.IsMatch(number, Regex.Escape(NumberFormatInfo.CurrentInfo.NumberGroupSeparator) + @"(?!\d{3}(\D|$))"))
+				return number == text ? d : d / 100;
+			DateTimeFormatInfo f = DateTimeFormatInfo.CurrentInfo;
+			DateTime date;
+			if (DateTime.TryParseExact(text, new[] { f.ShortDatePattern, "yyyy-MM-dd", f.ShortTimePattern, f.LongTimePattern, "H:mm", f.ShortDatePattern + " " + f.LongTimePattern },
+				f, DateTimeStyles.NoCurrentDateDefault, out date))
+				return DateTime.FromOADate(date.ToOADate());
 			bool b;
 			if (bool.TryParse(text, out b))
 				return b;
