@@ -139,7 +139,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		/// <summary>
 		/// Writes the text into the cell, with the suggestion when it is the edited text. A formula
 		/// that does not parse or refers to its own cell is refused with a message, and the cell
-		/// stays as it was. A value the cell's validation does not accept is told by its error
+		/// stays as it was; a typed date or time gets a date or time format. A value the cell's validation does not accept is told by its error
 		/// alert, when it shows one, and taken back (undone) when the alert refuses it.
 		/// </summary>
 		public void Commit(string text)
@@ -148,7 +148,17 @@ namespace AlroRia.Spreadsheet.UI.Internals
 				text += SuggestionRemainingText;
 			try
 			{
-				Cell.LocalizedFormula = text;
+				// A typed date or time is shown as one, as Insert Current Date's and Time's are, in one undo step.
+				using (Cell.Worksheet.CreateUndoScope("Typing"))
+				{
+					Cell.LocalizedFormula = text;
+					if (Cell.Value is DateTime)
+					{
+						bool time = ((DateTime)Cell.Value).Date == Cell.Workbook.DoubleToDateTime(0);
+						if (Cell.Format == null || Cell.Format.Category != (time ? Core.FormatCategory.Time : Core.FormatCategory.Date))
+							Cell.Format = time ? Core.Formats.Time : Core.Formats.ShortDate;
+					}
+				}
 				DataValidation validation = Cell.DataValidation;
 				if (validation != null && validation.ShowErrorMessage && !validation.IsValid(Cell) && !keepsInvalidValue(validation))
 				{
