@@ -96,10 +96,10 @@ namespace AlroRia.Spreadsheet
 
 		private IEnumerable<string> GetItems(EvaluationContext context)
 		{
-			object items = _formula1 == null ? null : At(_formula1, context.Cell).Evaluate(context);
+			object items = _formula1 == null ? null : _formula1.At(Range.TopLeftCell, context.Cell).Evaluate(context);
 			var range = items as Range;
 			if (range != null)
-				return range.GetNonEmptyCells().Select(c => c.Text);
+				return range.GetNonEmptyCells().Where(c => c.Value != null).Select(c => c.Text);
 			return Values.ToText(Values.ToCellValue(items, context)).Split(',', '\0').Select(i => Values.ToText(Values.FromText(i.Trim())));
 		}
 
@@ -126,18 +126,7 @@ namespace AlroRia.Spreadsheet
 
 		private object Evaluate(ExpressionFormula formula, EvaluationContext context)
 		{
-			return formula == null ? null : Values.ToCellValue(At(formula, context.Cell).Evaluate(context), context);
-		}
-
-		/// <summary>
-		/// The formula, written for the range's top-left cell, with its relative references moved
-		/// as far as the cell lies from it.
-		/// </summary>
-		private Expression At(ExpressionFormula formula, Cell cell)
-		{
-			Cell origin = Range.TopLeftCell;
-			return cell == origin ? formula.Expression
-				: new GenericParser { Offset = cell.Address - origin.Address }.Parse(formula.Expression.GetText(origin), cell.Worksheet);
+			return formula == null ? null : Values.ToCellValue(formula.At(Range.TopLeftCell, context.Cell).Evaluate(context), context);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using AlroRia.Spreadsheet.Expressions;
+using AlroRia.Spreadsheet.Parsing;
 
 namespace AlroRia.Spreadsheet
 {
@@ -14,5 +15,15 @@ namespace AlroRia.Spreadsheet
 		}
 
 		public Expression Expression { get; private set; }
+
+		/// <summary>
+		/// The expression, written for the origin cell, with its relative references moved as far
+		/// as the cell lies from it.
+		/// </summary>
+		internal Expression At(Cell origin, Cell cell)
+		{
+			return cell == origin ? Expression
+				: new GenericParser { Offset = cell.Address - origin.Address }.Parse(Expression.GetText(origin), cell.Worksheet);
+		}
 	}
 }

@@ -42,11 +42,8 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		internal static object GetValue(ExpressionFormula formula, Cell cell, ConditionalFormatting formatting)
 		{
-			Cell origin = formatting.ReferenceCell;
-			Expression expression = cell == origin ? formula.Expression
-				: new GenericParser { Offset = cell.Address - origin.Address }.Parse(formula.Expression.GetText(origin), cell.Worksheet);
 			var context = new EvaluationContext(cell.Worksheet, cell);
-			return Values.ToCellValue(expression.Evaluate(context), context);
+			return Values.ToCellValue(formula.At(formatting.ReferenceCell, cell).Evaluate(context), context);
 		}
 
 		/// <summary>

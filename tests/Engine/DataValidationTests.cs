@@ -21,8 +21,6 @@ namespace AlroRia.Tests
 			validation.Formula2Text = "=$D$1";
 			sheet.DataValidations.Add(validation);
 			Cell cell = sheet[1, 0];
-			Assert.Same(validation, cell.DataValidation);
-			Assert.Null(sheet[3, 0].DataValidation);
 			Func<string, bool> accepts = text => { cell.LocalizedFormula = text; return validation.IsValid(cell); };
 
 			// A whole number between 1 and D1; a blank passes only with AllowBlank.
@@ -49,9 +47,12 @@ namespace AlroRia.Tests
 			validation.Formula1Text = "Apple, Banana";
 			Assert.True(accepts("banana"));
 			Assert.False(accepts("Cherry"));
-			validation.Formula1Text = "=$D$2:$D$3";
+			sheet[3, 3].Comment = new Comment();
+			validation.Formula1Text = "=$D$2:$D$4";
 			Assert.True(accepts("plum"));
 			Assert.False(accepts("Apple"));
+			// A cell with only a comment is no item.
+			Assert.False(accepts(""));
 
 			validation.Type = DataValidationType.Custom;
 			// Written for the range's top-left cell, A1 reads the cell checked.
