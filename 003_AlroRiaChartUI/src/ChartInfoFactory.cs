@@ -9,7 +9,7 @@ namespace AlroRia.Chart.UI
     /// <summary>
     /// The layout of a chart's series: values[0] is the series collection and values[1] the
     /// grouping, a Grouping or a BarGrouping. Pie series are laid out as slices of the first (a
-    /// pie binds its values second, to be laid out again when they change).
+    /// pie binds its items second, to be laid out again once its slices are made from new values).
     /// </summary>
     class ChartInfoFactory : IMultiValueConverter
     {

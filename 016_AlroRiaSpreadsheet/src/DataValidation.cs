@@ -46,6 +46,9 @@ namespace AlroRia.Spreadsheet
 		{
 			if (formula == null)
 				return string.Empty;
+			// A number is given back as it was typed ("1,000", "1/1/2020"), another constant as its value.
+			if (formula.Expression is DoubleConstantExpression)
+				return formula.Expression.GetText((Cell)null);
 			var constant = formula.Expression as ConstantExpression;
 			return constant != null ? Values.ToText(constant.Value) : "=" + formula.Expression.GetText((Cell)null);
 		}

@@ -18,11 +18,11 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// The expression, written for the origin cell, with its relative references moved as far
-		/// as the cell lies from it.
+		/// as the cell lies from it; a constant stays as it is.
 		/// </summary>
 		internal Expression At(Cell origin, Cell cell)
 		{
-			return cell == origin ? Expression
+			return cell == origin || Expression is ConstantExpression ? Expression
 				: new GenericParser { Offset = cell.Address - origin.Address }.Parse(Expression.GetText(origin), cell.Worksheet);
 		}
 	}

@@ -554,30 +554,32 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// Sets a border on edges of the range: its outer edges, or the lines between its cells.
+		/// Sets a border on edges of the range: its outer edges, or the lines between its cells, as
+		/// one undo step.
 		/// </summary>
 		public void SetBorder(Border border, BorderType type)
 		{
 			RangeAddress a = Address;
-			foreach (Cell cell in GetAllCells())
-			{
-				CellAddress c = cell.Address;
-				bool left = c.Column == a.TopLeft.Column ? (type & BorderType.Left) != 0 : (type & BorderType.InsideVertical) != 0;
-				bool right = c.Column == a.BottomRight.Column ? (type & BorderType.Right) != 0 : (type & BorderType.InsideVertical) != 0;
-				bool top = c.Row == a.TopLeft.Row ? (type & BorderType.Top) != 0 : (type & BorderType.InsideHorizontal) != 0;
-				bool bottom = c.Row == a.BottomRight.Row ? (type & BorderType.Bottom) != 0 : (type & BorderType.InsideHorizontal) != 0;
-				if (!(left || right || top || bottom))
-					continue;
-				cell.SetFormattingRecordSafe(Changed(cell.FormattingRecord, r =>
+			using (Worksheet.CreateUndoScope("Format"))
+				foreach (Cell cell in GetAllCells())
 				{
-					Borders old = r.Borders ?? new Borders();
-					r.Borders = new Borders
+					CellAddress c = cell.Address;
+					bool left = c.Column == a.TopLeft.Column ? (type & BorderType.Left) != 0 : (type & BorderType.InsideVertical) != 0;
+					bool right = c.Column == a.BottomRight.Column ? (type & BorderType.Right) != 0 : (type & BorderType.InsideVertical) != 0;
+					bool top = c.Row == a.TopLeft.Row ? (type & BorderType.Top) != 0 : (type & BorderType.InsideHorizontal) != 0;
+					bool bottom = c.Row == a.BottomRight.Row ? (type & BorderType.Bottom) != 0 : (type & BorderType.InsideHorizontal) != 0;
+					if (!(left || right || top || bottom))
+						continue;
+					cell.SetFormattingRecordSafe(Changed(cell.FormattingRecord, r =>
 					{
-						Left = left ? border : old.Left, Right = right ? border : old.Right, Top = top ? border : old.Top, Bottom = bottom ? border : old.Bottom,
-						Diagonal = old.Diagonal, DiagonalDown = old.DiagonalDown, DiagonalUp = old.DiagonalUp,
-					};
-				}));
-			}
+						Borders old = r.Borders ?? new Borders();
+						r.Borders = new Borders
+						{
+							Left = left ? border : old.Left, Right = right ? border : old.Right, Top = top ? border : old.Top, Bottom = bottom ? border : old.Bottom,
+							Diagonal = old.Diagonal, DiagonalDown = old.DiagonalDown, DiagonalUp = old.DiagonalUp,
+						};
+					}));
+				}
 			Worksheet.OnCellBordersOrBackgroundChanged();
 		}
 
@@ -595,8 +597,9 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public void ClearValues()
 		{
-			foreach (Cell cell in GetNonEmptyCells().ToList())
-				cell.Value = null;
+			using (Worksheet.CreateUndoScope("Clear"))
+				foreach (Cell cell in GetNonEmptyCells().ToList())
+					cell.Value = null;
 		}
 
 		public void ClearContents()
@@ -606,8 +609,9 @@ namespace AlroRia.Spreadsheet
 
 		public void ClearFormats()
 		{
-			foreach (Cell cell in Worksheet.GetCells().Where(c => c.FormattingRecord != null && ContainsAddress(c.Address)).ToList())
-				cell.SetFormattingRecordSafe(null);
+			using (Worksheet.CreateUndoScope("Clear"))
+				foreach (Cell cell in Worksheet.GetCells().Where(c => c.FormattingRecord != null && ContainsAddress(c.Address)).ToList())
+					cell.SetFormattingRecordSafe(null);
 			Worksheet.OnCellBordersOrBackgroundChanged();
 		}
 
@@ -628,10 +632,13 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public void Clear()
 		{
-			ClearContents();
-			ClearFormats();
-			ClearHyperlinks();
-			ClearComments();
+			using (Worksheet.CreateUndoScope("Clear"))
+			{
+				ClearContents();
+				ClearFormats();
+				ClearHyperlinks();
+				ClearComments();
+			}
 		}
 
 		#endregion

@@ -73,10 +73,11 @@ namespace AlroRia.Tests
 			try
 			{
 				Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
-				var validation = new DataValidation { Range = sheet.GetRange("A1"), Type = DataValidationType.Date };
+				var validation = new DataValidation { Range = sheet.GetRange("A1:A2"), Type = DataValidationType.Date };
 				validation.Formula1Text = "1/1/2020";
 				validation.Formula2Text = "12/31/2020";
-				Cell cell = sheet[0, 0];
+				Assert.Equal("1/1/2020", validation.Formula1Text);
+				Cell cell = sheet[1, 0];
 				Func<string, bool> accepts = text => { cell.LocalizedFormula = text; return validation.IsValid(cell); };
 				Assert.True(accepts("6/15/2020"));
 				Assert.False(accepts("1/1/2021"));

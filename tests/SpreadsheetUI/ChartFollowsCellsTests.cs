@@ -23,10 +23,12 @@ namespace AlroRia.Tests
 
 			sheet[0, 0].Value = 4d;
 			Assert.Equal(new[] { "ValueChanged", "Values" }, told);
-			// A cell the range's formula reads changes it too.
+			// A cell the range's formula reads changes it too, once; a cell outside it that changes
+			// none of its numbers is not told.
 			told.Clear();
 			sheet[0, 2].Value = 3d;
-			Assert.Equal(new[] { "ValueChanged", "Values" }, told.Distinct());
+			sheet[5, 5].Value = 1d;
+			Assert.Equal(new[] { "ValueChanged", "Values" }, told);
 			Assert.Equal(new[] { 4d, 6d }, series.GetValues().Select(v => v.Value));
 		}
 	}

@@ -1,21 +1,26 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using AlroRia.Chart;
 
 namespace AlroRia.Spreadsheet.Chart
 {
 	/// <summary>
 	/// Chart numbers read from a range of the sheet: the formula is the range's address, and each
-	/// number cell gives a value at its position in the range. A change of the sheet's cells tells
-	/// that the values may have changed.
+	/// number cell gives a value at its position in the range. A change of the sheet's cells that
+	/// changes the range's numbers is told as a change of the values.
 	/// </summary>
 	public class RangeNumericReference : NumericReference
 	{
 		private readonly Range _range;
+		// The range's numbers by position, as last told.
+		private List<double?> _numbers;
 
 		public RangeNumericReference(Range range)
 		{
 			_range = range;
-			range.Worksheet.CellContentChanged += (s, e) => OnValueChanged();
+			_numbers = ReadNumbers();
+			range.Worksheet.CellContentChanged += onCellContentChanged;
 		}
 
 		public Range Range { get { return _range; } }
@@ -37,6 +42,20 @@ namespace AlroRia.Spreadsheet.Chart
 					index++;
 				}
 			}
+		}
+
+		private List<double?> ReadNumbers()
+		{
+			return _range.GetAllCells().Select(c => c.Value as double?).ToList();
+		}
+
+		private void onCellContentChanged(object sender, EventArgs e)
+		{
+			List<double?> numbers = ReadNumbers();
+			if (numbers.SequenceEqual(_numbers))
+				return;
+			_numbers = numbers;
+			OnValueChanged();
 		}
 	}
 }

@@ -139,8 +139,9 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		/// <summary>
 		/// Writes the text into the cell, with the suggestion when it is the edited text. A formula
 		/// that does not parse or refers to its own cell is refused with a message, and the cell
-		/// stays as it was; a typed date or time gets a date or time format. A value the cell's validation does not accept is told by its error
-		/// alert, when it shows one, and taken back (undone) when the alert refuses it.
+		/// stays as it was; a typed date or time gets a date or time format. A value the cell's
+		/// validation does not accept is told by its error alert, when it shows one, and taken back
+		/// (undone) when the alert refuses it.
 		/// </summary>
 		public void Commit(string text)
 		{
@@ -148,7 +149,8 @@ namespace AlroRia.Spreadsheet.UI.Internals
 				text += SuggestionRemainingText;
 			try
 			{
-				// A typed date or time is shown as one, as Insert Current Date's and Time's are, in one undo step.
+				// A typed date or time is shown as one, as Insert Current Date's and Time's are, in
+				// one undo step.
 				using (Cell.Worksheet.CreateUndoScope("Typing"))
 				{
 					Cell.LocalizedFormula = text;

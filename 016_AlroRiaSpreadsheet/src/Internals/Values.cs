@@ -39,7 +39,7 @@ namespace AlroRia.Spreadsheet.Internals
 				return number == text ? d : d / 100;
 			DateTimeFormatInfo f = DateTimeFormatInfo.CurrentInfo;
 			DateTime date;
-			if (DateTime.TryParseExact(text, new[] { f.ShortDatePattern, "yyyy-MM-dd", f.ShortTimePattern, f.LongTimePattern, "H:mm", f.ShortDatePattern + " " + f.LongTimePattern },
+			if (DateTime.TryParseExact(text, new[] { f.ShortDatePattern, "yyyy-MM-dd", f.ShortTimePattern, f.LongTimePattern, "H:mm", "H:mm:ss", f.ShortDatePattern + " " + f.LongTimePattern },
 				f, DateTimeStyles.NoCurrentDateDefault, out date))
 				return DateTime.FromOADate(date.ToOADate());
 			bool b;
