@@ -1,6 +1,4 @@
 using System;
-using System.Globalization;
-using System.Threading;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.UI.Internals;
 using Xunit;
@@ -63,42 +61,6 @@ namespace AlroRia.Tests
 			// The editor keeps a value its cell accepts, with no alert.
 			new EditedCell(null, cell, "7").Commit("7");
 			Assert.Equal(7d, cell.Value);
-		}
-
-		[Fact]
-		public void TypedDateAndTimeBoundsAreReadAsDatesAndTimes()
-		{
-			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-			try
-			{
-				Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
-				var validation = new DataValidation { Range = sheet.GetRange("A1:A2"), Type = DataValidationType.Date };
-				validation.Formula1Text = "1/1/2020";
-				validation.Formula2Text = "12/31/2020";
-				Assert.Equal("1/1/2020", validation.Formula1Text);
-				Cell cell = sheet[1, 0];
-				Func<string, bool> accepts = text => { cell.LocalizedFormula = text; return validation.IsValid(cell); };
-				Assert.True(accepts("6/15/2020"));
-				Assert.False(accepts("1/1/2021"));
-
-				validation.Type = DataValidationType.Time;
-				validation.Operator = DataValidationOperator.LessThan;
-				validation.Formula1Text = "12:00";
-				Assert.True(accepts("9:30"));
-				Assert.False(accepts("13:00"));
-
-				// A list's items stay items, each read as a typed value.
-				validation.Type = DataValidationType.List;
-				validation.Formula1Text = "100,200";
-				Assert.True(accepts("200"));
-				validation.Formula1Text = "5%, 10%";
-				Assert.True(accepts("10%"));
-			}
-			finally
-			{
-				Thread.CurrentThread.CurrentCulture = culture;
-			}
 		}
 	}
 }

@@ -8,12 +8,24 @@ namespace AlroRia.Tests
 {
 	public class TypedValuesTests
 	{
-		[Fact]
-		public void TypedThousandsPercentsDatesAndTimesReadAsNumbersAndDates()
+		private static void InUnitedStatesCulture(Action test)
 		{
 			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
 			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 			try
+			{
+				test();
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
+
+		[Fact]
+		public void TypedThousandsPercentsDatesAndTimesReadAsNumbersAndDates()
+		{
+			InUnitedStatesCulture(() =>
 			{
 				Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
 				Cell cell = sheet[2, 3];
@@ -27,11 +39,37 @@ namespace AlroRia.Tests
 				Assert.Equal(45307d, sheet[2, 4].Value);
 				// Thousands come in groups of three, and dates only in the culture's patterns.
 				Assert.Equal("1,2", typed("1,2"));
-			}
-			finally
+			});
+		}
+
+		[Fact]
+		public void TypedDateAndTimeBoundsOfAValidationAreReadAsDatesAndTimes()
+		{
+			InUnitedStatesCulture(() =>
 			{
-				Thread.CurrentThread.CurrentCulture = culture;
-			}
+				Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+				var validation = new DataValidation { Range = sheet.GetRange("A1:A2"), Type = DataValidationType.Date };
+				validation.Formula1Text = "1/1/2020";
+				validation.Formula2Text = "12/31/2020";
+				Assert.Equal("1/1/2020", validation.Formula1Text);
+				Cell cell = sheet[1, 0];
+				Func<string, bool> accepts = text => { cell.LocalizedFormula = text; return validation.IsValid(cell); };
+				Assert.True(accepts("6/15/2020"));
+				Assert.False(accepts("1/1/2021"));
+
+				validation.Type = DataValidationType.Time;
+				validation.Operator = DataValidationOperator.LessThan;
+				validation.Formula1Text = "12:00";
+				Assert.True(accepts("9:30"));
+				Assert.False(accepts("13:00"));
+
+				// A list's items stay items, each read as a typed value.
+				validation.Type = DataValidationType.List;
+				validation.Formula1Text = "100,200";
+				Assert.True(accepts("200"));
+				validation.Formula1Text = "5%, 10%";
+				Assert.True(accepts("10%"));
+			});
 		}
 	}
 }
