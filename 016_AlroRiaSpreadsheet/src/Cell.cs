@@ -266,9 +266,9 @@ namespace AlroRia.Spreadsheet
 			{
 				object value = Value;
 				Format format = Format;
-				if (value is double && format != null && (format.Category == FormatCategory.Date || format.Category == FormatCategory.Time))
+				if ((value is double || value is DateTime) && format != null && (format.Category == FormatCategory.Date || format.Category == FormatCategory.Time))
 				{
-					DateTime dt = Workbook.DoubleToDateTime((double)value);
+					DateTime dt = value is DateTime ? (DateTime)value : Workbook.DoubleToDateTime((double)value);
 					return format.Category == FormatCategory.Time ? dt.ToLongTimeString() : dt.TimeOfDay == TimeSpan.Zero ? dt.ToShortDateString() : dt.ToString(CultureInfo.CurrentCulture);
 				}
 				return Text;
