@@ -1,8 +1,8 @@
 namespace AlroRia.Chart.UI
 {
     /// <summary>
-    /// The range an axis shows, and the lowest value it starts from: that of the data drawn on it
-    /// where given, else the range's own minimum.
+    /// The range an axis shows (Minimum to Maximum), and the lowest value of the data drawn on it
+    /// (ActualMinimum; Minimum where not given).
     /// </summary>
     public class AxisInfo
     {

@@ -35,8 +35,8 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// The first formula as it is typed in a cell: "=" and the expression, or a constant
-		/// ("10", a date "1/1/2020" as its serial number, or a list's items "a,b,c", kept as
-		/// typed); empty for none. Text set is read on the range's worksheet; a malformed formula
+		/// ("10", a date "1/1/2020" kept as its serial number and given back as typed, or a list's
+		/// items "a,b,c", kept as typed); empty for none. Text set is read on the range's worksheet; a malformed formula
 		/// throws ParseException and keeps the formula as it was.
 		/// </summary>
 		public string Formula1Text { get { return GetText(_formula1); } set { _formula1 = ToFormula(value); } }
@@ -46,10 +46,13 @@ namespace AlroRia.Spreadsheet
 		{
 			if (formula == null)
 				return string.Empty;
-			// A number is given back as it was typed ("1,000", "1/1/2020"), another constant as its value.
-			if (formula.Expression is DoubleConstantExpression)
-				return formula.Expression.GetText((Cell)null);
+			// A number is given back as it was typed ("1,000", "1/1/2020") where that reads as the same
+			// number in the current culture (a number read from a file is written invariantly).
 			var constant = formula.Expression as ConstantExpression;
+			string typed = constant is DoubleConstantExpression ? constant.GetText((Cell)null) : null;
+			double number;
+			if (typed != null && Values.TryGetDouble(Values.FromText(typed), out number) && number.Equals(constant.Value))
+				return typed;
 			return constant != null ? Values.ToText(constant.Value) : "=" + formula.Expression.GetText((Cell)null);
 		}
 

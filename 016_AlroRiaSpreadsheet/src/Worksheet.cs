@@ -39,6 +39,7 @@ namespace AlroRia.Spreadsheet
 		// cells drawn, until the cells, their values or the ranges change.
 		private readonly Dictionary<ConditionalFormatting, double[]> _numberBounds = new Dictionary<ConditionalFormatting, double[]>();
 		private WorksheetProperties _properties;
+		private AutoFilter _autoFilter;
 
 		public Worksheet(Workbook workbook, string name)
 			: base(workbook, name)
@@ -79,7 +80,6 @@ namespace AlroRia.Spreadsheet
 			}
 		}
 
-		private AutoFilter _autoFilter;
 		public SheetProtection Protection { get; set; }
 
 		/// <summary>

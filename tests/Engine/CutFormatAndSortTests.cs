@@ -50,7 +50,7 @@ namespace AlroRia.Tests
 		}
 
 		[Fact]
-		public void OneUndoAfterFormattingARangeUndoesAllItsCells()
+		public void OneUndoAfterFormattingOrClearingARangeUndoesAllItsCells()
 		{
 			Worksheet sheet = NewSheet();
 			sheet.GetRange("T1:T3").IncreaseIndentation();
@@ -58,6 +58,15 @@ namespace AlroRia.Tests
 			sheet.Workbook.Undo(null);
 			for (int i = 0; i < 3; i++)
 				Assert.Equal(0, sheet[i, 19].Indentation);
+
+			sheet.GetRange("T1:T3").SetBorder(new Border { Style = BorderStyle.Thin }, BorderType.Left);
+			sheet.Workbook.Undo(null);
+			Assert.Null(sheet[0, 19].Borders);
+
+			FillA1ToA3(sheet);
+			sheet.GetRange("A1:A3").ClearValues();
+			sheet.Workbook.Undo(null);
+			Assert.Equal(1d, sheet[0, 0].Value);
 		}
 
 		[Fact]

@@ -33,6 +33,7 @@ namespace AlroRia.Tests
 				Assert.Equal(1000d, typed("1,000"));
 				Assert.Equal(0.05, typed("5%"));
 				Assert.Equal(DateTime.FromOADate(0.5), typed("12:00"));
+				Assert.Equal(DateTime.FromOADate(0.5) + new TimeSpan(1, 45, 30), typed("13:45:30"));
 				Assert.Equal(new DateTime(2024, 1, 15), typed("2024-01-15"));
 				Assert.Equal(new DateTime(2024, 1, 15), typed("1/15/2024"));
 				sheet[2, 4].LocalizedFormula = "=D3+1";
