@@ -30,6 +30,7 @@ namespace AlroRia.Spreadsheet
 		private readonly Dictionary<PaneType, WorksheetPane> _panes = new Dictionary<PaneType, WorksheetPane>();
 		private readonly RowGroup _rootRowGroup = new RowGroup(null, null, null);
 		private readonly ColumnGroup _rootColumnGroup = new ColumnGroup(null, null, null);
+		private readonly List<SparkLineGroup> _sparkLineGroups = new List<SparkLineGroup>();
 		private WorksheetView _view;
 		private PageSetup _pageSetup;
 		private PageMargins _pageMargins;
@@ -746,8 +747,6 @@ namespace AlroRia.Spreadsheet
 		#endregion
 
 		#region Layout, panes, printing
-
-		private readonly List<SparkLineGroup> _sparkLineGroups = new List<SparkLineGroup>();
 
 		public IList<SparkLineGroup> SparkLineGroups { get { return _sparkLineGroups; } }
 
