@@ -30,7 +30,7 @@ namespace AlroRia.Spreadsheet.UI
 
         protected override void ApplyOverride(Range selection)
         {
-            if (HorizontalAlignment.HasValue) selection.SetCellValue(CellProperty.HorizontalAlignment, HorizontalAlignment);
+            if (HorizontalAlignment.HasValue) selection.SetCellValue(CellProperty.HorizontalAlignment, HorizontalAlignment.Value);
             if (VerticalAlignment.HasValue) selection.SetCellValue(CellProperty.VerticalAlignment, VerticalAlignment.Value);
             if (WrapText.HasValue) selection.SetCellValue(CellProperty.WrapText, WrapText.Value);
         }

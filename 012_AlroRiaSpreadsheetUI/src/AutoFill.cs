@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows;
@@ -91,9 +92,8 @@ namespace AlroRia.Spreadsheet.UI
 			if (!IsEnabled || Target == null)
 				return;
 			var worksheet = Source.Worksheet;
-			bool vertical = _direction == NavigationDirection.Down || _direction == NavigationDirection.Up;
-			int count = vertical ? Target.RowSpan : Target.ColumnSpan;
 			var step = getStep(_direction);
+			int count = step.Row != 0 ? Target.RowSpan : Target.ColumnSpan;
 			using (worksheet.CreateUndoScope("AutoFill"))
 			{
 				foreach (List<Cell> line in getLines())
@@ -170,9 +170,9 @@ namespace AlroRia.Spreadsheet.UI
 			if (!matches.All(m => m.Success && m.Groups[1].Value == matches[0].Groups[1].Value))
 				return null;
 			var function = new PrefxedDoubleAutoFillFunction(matches[0].Groups[1].Value,
-				double.Parse(matches[0].Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture),
-				double.Parse(matches[n - 1].Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture), n);
-			return k => function.GetValue(k);
+				double.Parse(matches[0].Groups[2].Value, CultureInfo.InvariantCulture),
+				double.Parse(matches[n - 1].Groups[2].Value, CultureInfo.InvariantCulture), n);
+			return function.GetValue;
 		}
 	}
 }

@@ -23,8 +23,6 @@ namespace AlroRia.Spreadsheet.Chart
 			range.Worksheet.CellContentChanged += onCellContentChanged;
 		}
 
-		public Range Range { get { return _range; } }
-
 		public override string Formula
 		{
 			get { return _range.FullLabel; }

@@ -21,8 +21,6 @@ namespace AlroRia.Spreadsheet.Chart
 			Cache = cache;
 		}
 
-		public Range Range { get { return _range; } }
-
 		public override string Formula
 		{
 			get { return _range.FullLabel; }
