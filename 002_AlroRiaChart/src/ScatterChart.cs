@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using AlroRia.Core.Serialization;
 
 namespace AlroRia.Chart

@@ -342,7 +342,7 @@ namespace AlroRia.Spreadsheet
 		{
 			var rules = (ConditionalFormattings ?? new ConditionalFormatting[0])
 				.SelectMany(f => f.Rules.Select(r => new Pair<ConditionalFormattingRule, ConditionalFormatting>(r, f)))
-				.OrderBy(p => p.First.Priority).ToList();
+				.OrderBy(p => p.First.Priority);
 			foreach (var rule in rules)
 				if (rule.First.Applies(this, rule.Second))
 				{

@@ -48,9 +48,6 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// The width in pixels.
-		/// </summary>
-		/// <summary>
 		/// The width in characters, the sheet's default when none is set.
 		/// </summary>
 		public double ActualCharacterWidth
@@ -58,6 +55,9 @@ namespace AlroRia.Spreadsheet
 			get { return _characterWidth ?? Worksheet.DefaultCharacterWidth; }
 		}
 
+		/// <summary>
+		/// The width in pixels.
+		/// </summary>
 		public double Width
 		{
 			get { return ActualWidth; }
@@ -94,7 +94,7 @@ namespace AlroRia.Spreadsheet
 
 		public override double ActualSize
 		{
-			get { return IsVisible ? (_characterWidth ?? Worksheet.DefaultCharacterWidth) * UnitsPerCharacter : 0; }
+			get { return IsVisible ? ActualCharacterWidth * UnitsPerCharacter : 0; }
 		}
 
 		public override double Offset

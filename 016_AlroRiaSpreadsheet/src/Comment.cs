@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using AlroRia.Core.Notification;
 
 namespace AlroRia.Spreadsheet

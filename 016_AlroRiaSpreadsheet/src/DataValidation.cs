@@ -36,8 +36,8 @@ namespace AlroRia.Spreadsheet
 		/// <summary>
 		/// The first formula as it is typed in a cell: "=" and the expression, or a constant
 		/// ("10", a date "1/1/2020" kept as its serial number and given back as typed, or a list's
-		/// items "a,b,c", kept as typed); empty for none. Text set is read on the range's worksheet; a malformed formula
-		/// throws ParseException and keeps the formula as it was.
+		/// items "a,b,c", kept as typed); empty for none. Text set is read on the range's worksheet;
+		/// a malformed formula throws ParseException and keeps the formula as it was.
 		/// </summary>
 		public string Formula1Text { get { return GetText(_formula1); } set { _formula1 = ToFormula(value); } }
 		public string Formula2Text { get { return GetText(_formula2); } set { _formula2 = ToFormula(value); } }

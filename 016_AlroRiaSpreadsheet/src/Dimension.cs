@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using AlroRia.Core.Notification;
 
 namespace AlroRia.Spreadsheet

@@ -7,6 +7,8 @@ namespace AlroRia.Spreadsheet
 	/// </summary>
 	public class TableStyle
 	{
+		private readonly List<TableStyleElement> _elements = new List<TableStyleElement>();
+
 		public TableStyle(string name)
 		{
 			Name = name;
@@ -19,8 +21,6 @@ namespace AlroRia.Spreadsheet
 		/// built-in styles theirs.
 		/// </summary>
 		public IList<TableStyleElement> Elements { get { return _elements; } }
-
-		private readonly List<TableStyleElement> _elements = new List<TableStyleElement>();
 
 		public override string ToString()
 		{

@@ -27,6 +27,7 @@ namespace AlroRia.Spreadsheet
 		private CellStyle _normalStyle;
 		private SharedStrings _sharedStrings;
 		private UndoManager _undoManager;
+		private Theme _theme;
 		private readonly ObservableCollection<TableDefinedName> _tableDefinedNames = new ObservableCollection<TableDefinedName>();
 		// While above 0, changes recompute nothing (loading).
 		private int _notificationsSuspended;
@@ -77,12 +78,10 @@ namespace AlroRia.Spreadsheet
 			set { _theme = value; }
 		}
 
-		private Theme _theme;
-
 		/// <summary>
 		/// The theme's colours.
 		/// </summary>
-		public AlroRia.Drawing.ColorScheme ColorScheme
+		public ColorScheme ColorScheme
 		{
 			get { return Theme.ColorScheme; }
 		}

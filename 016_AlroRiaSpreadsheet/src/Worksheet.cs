@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text.RegularExpressions;
 using AlroRia.Drawing;
@@ -25,7 +26,7 @@ namespace AlroRia.Spreadsheet
 		private readonly List<Table> _tables = new List<Table>();
 		private readonly List<DataValidation> _dataValidations = new List<DataValidation>();
 		private readonly List<ConditionalFormatting> _conditionalFormatting = new List<ConditionalFormatting>();
-		private readonly System.Collections.ObjectModel.ObservableCollection<Anchor> _anchors = new System.Collections.ObjectModel.ObservableCollection<Anchor>();
+		private readonly ObservableCollection<Anchor> _anchors = new ObservableCollection<Anchor>();
 		private readonly List<KeyValuePair<string, string>> _customProperties = new List<KeyValuePair<string, string>>();
 		private readonly Dictionary<PaneType, WorksheetPane> _panes = new Dictionary<PaneType, WorksheetPane>();
 		private readonly RowGroup _rootRowGroup = new RowGroup(null, null, null);
@@ -798,7 +799,7 @@ namespace AlroRia.Spreadsheet
 		/// <summary>
 		/// The comments of the cells, in the order they were given.
 		/// </summary>
-		public System.Collections.ObjectModel.ObservableCollection<Comment> Comments { get; } = new System.Collections.ObjectModel.ObservableCollection<Comment>();
+		public ObservableCollection<Comment> Comments { get; } = new ObservableCollection<Comment>();
 
 		/// <summary>
 		/// Raised when a cell's value, formula or comment changes.

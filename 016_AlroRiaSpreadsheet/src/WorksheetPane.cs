@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using AlroRia.Core.Notification;
@@ -21,6 +20,7 @@ namespace AlroRia.Spreadsheet
 		private int _left;
 		private double _width;
 		private double _height;
+		private CellsWindow _window;
 
 		internal WorksheetPane(Worksheet worksheet, PaneType paneType)
 		{
@@ -111,8 +111,6 @@ namespace AlroRia.Spreadsheet
 		{
 			get { return _window ?? (_window = new CellsWindow(this)); }
 		}
-
-		private CellsWindow _window;
 
 		/// <summary>
 		/// In a divided window the panes left of the division take the width of the columns they

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Json;
 using System.Text;
+using AlroRia.Core;
 using AlroRia.Spreadsheet.Formats.JsonStructures;
 
 namespace AlroRia.Spreadsheet.Formats
@@ -41,7 +42,7 @@ namespace AlroRia.Spreadsheet.Formats
                 for (int col = 0; col < a.ColumnSpan; col++)
                 {
                     Cell cell = range.Worksheet[a.TopLeft.Row + row, a.TopLeft.Column + col];
-                    bool isDate = cell.Value is double && cell.Format != null && cell.Format.Category == AlroRia.Core.FormatCategory.Date;
+                    bool isDate = cell.Value is double && cell.Format != null && cell.Format.Category == FormatCategory.Date;
                     values[row, col] = isDate ? DateTime.FromOADate((double)cell.Value) : cell.Value;
                 }
             return values;

@@ -35,9 +35,6 @@ namespace AlroRia.Spreadsheet.Internals
 		}
 
 		/// <summary>
-		/// A font of the family changed by the initializer, then frozen.
-		/// </summary>
-		/// <summary>
 		/// A font of the default family set up by the initializer, then frozen.
 		/// </summary>
 		public Font(Action<Font> initializer)
@@ -46,6 +43,9 @@ namespace AlroRia.Spreadsheet.Internals
 			Freeze();
 		}
 
+		/// <summary>
+		/// A font of the family changed by the initializer, then frozen.
+		/// </summary>
 		public Font(FontFamily fontFamily, Action<Font> initializer)
 			: this(fontFamily)
 		{
