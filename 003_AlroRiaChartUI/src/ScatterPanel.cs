@@ -6,8 +6,8 @@ namespace AlroRia.Chart.UI
 
     /// <summary>
     /// Places each child, at its own size, at the point given by its attached X and Y within the
-    /// ranges XAxis (from the left) and YAxis (from the bottom) it inherits: centred on the point, or above,
-    /// left of, below or right of it as its attached Position says.
+    /// ranges XAxis (from the left) and YAxis (from the bottom) it inherits: centred on the point,
+    /// or above, left of, below or right of it as its attached Position says.
     /// </summary>
     public class ScatterPanel : Panel
     {

@@ -237,7 +237,7 @@ namespace EvriMex.Quantum
             {
                 module.CurrentDataModule.DefineTableJsonFormat(new JsonDataTableFormat(table, module.TableName, module.TableComment));
             }
-            catch (System.ArgumentException ex)
+            catch (ArgumentException ex)
             {
                 MessageBox.Show(this, ex.Message, Title);
             }
