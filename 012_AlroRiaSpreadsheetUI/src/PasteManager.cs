@@ -1,4 +1,5 @@
 using System;
+using AlroRia.Spreadsheet.UI.Internals.Resources;
 
 namespace AlroRia.Spreadsheet.UI
 {
@@ -18,7 +19,7 @@ namespace AlroRia.Spreadsheet.UI
                 return copied.Projected(selection.Worksheet, selection.TopLeftCell.Address - copied.TopLeftCell.Address);
             if (selection.RowSpan % copied.RowSpan == 0 && selection.ColumnSpan % copied.ColumnSpan == 0)
                 return selection;
-            throw new ApplicationException("The copy and paste areas differ in shape.");
+            throw new ApplicationException(UIStringTable.InvalidPasteShape);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace AlroRia.Spreadsheet.UI
 		/// </summary>
 		public static IEnumerable<IEnumerable<string>> Parse(string text)
 		{
-			return text.Replace("\r\n", "\n").Split('\n', '\r').Select(line => (IEnumerable<string>)line.Split('\t'));
+			return text.Replace("\r\n", "\n").Split('\n', '\r').Select(line => line.Split('\t'));
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System.Windows;
 using AlroRia.UI;
 
 namespace AlroRia.Spreadsheet.UI

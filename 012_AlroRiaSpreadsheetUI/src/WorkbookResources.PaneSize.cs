@@ -11,9 +11,9 @@ namespace AlroRia.Spreadsheet.UI
 		/// </summary>
 		void OnPaneChanged(object sender, RoutedEventArgs e)
 		{
-			WorksheetPane pane = SpreadsheetElement.GetWorksheetPane((DependencyObject)sender);
-			if (pane == null) return;
 			FrameworkElement element = (FrameworkElement)sender;
+			WorksheetPane pane = SpreadsheetElement.GetWorksheetPane(element);
+			if (pane == null) return;
 			pane.Width = element.ActualWidth;
 			pane.Height = element.ActualHeight;
 		}

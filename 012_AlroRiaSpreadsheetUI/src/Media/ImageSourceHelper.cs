@@ -11,8 +11,7 @@ namespace AlroRia.Media
 		/// </summary>
 		public static BitmapSource CleanImageSource(BitmapSource source)
 		{
-			BitmapSource result = new FormatConvertedBitmap(source, PixelFormats.Bgr32, null, 0);
-			result = BitmapFrame.Create(result);
+			BitmapSource result = BitmapFrame.Create(new FormatConvertedBitmap(source, PixelFormats.Bgr32, null, 0));
 			result.Freeze();
 			return result;
 		}
