@@ -1,5 +1,6 @@
 using AlroRia.Spreadsheet;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
@@ -9,7 +10,7 @@ namespace AlroRia.Tests
 		[Fact]
 		public void NumberTextBecomesANumberAndOtherTextLeavesTheCell()
 		{
-			Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+			Worksheet sheet = NewSheet();
 			CellFormatter.TrySetDouble(sheet[0, 0], 12.5.ToString());
 			Assert.Equal(12.5, sheet[0, 0].Value);
 			sheet[1, 0].Value = "x";

@@ -1,6 +1,7 @@
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.Drawing;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
@@ -9,7 +10,7 @@ namespace AlroRia.Tests
 		[Fact]
 		public void DraggingAnAnchorMovesItByCellsAndTellsTheDrawingLayer()
 		{
-			Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+			Worksheet sheet = NewSheet();
 			var anchor = new OneCellAnchor(sheet) { Cell = new CellAddress(2, 2), ColumnOffset = 5, RowOffset = 4, Width = 100, Height = 50 };
 			int notices = 0;
 			anchor.PropertyChanged += (s, e) => notices++;

@@ -1,16 +1,13 @@
 using System;
 using AlroRia.Spreadsheet;
+using AlroRia.Spreadsheet.UI;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
 	public class CutFormatAndSortTests
 	{
-		private static Worksheet NewSheet()
-		{
-			return new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
-		}
-
 		private static void FillA1ToA3(Worksheet sheet)
 		{
 			sheet[0, 0].Value = 1;
@@ -76,7 +73,7 @@ namespace AlroRia.Tests
 			sheet[0, 13].Value = DateTime.Today;
 			sheet[1, 13].Value = 5;
 			// As the Sort A to Z command sorts the selection by its first column.
-			sheet.GetRange("N1:N2").Sort((r1, r2) => AlroRia.Spreadsheet.UI.CellComparator.CompareCellsUp(r1.Cells[0], r2.Cells[0]), RowOrColumn.Row);
+			sheet.GetRange("N1:N2").Sort((r1, r2) => CellComparator.CompareCellsUp(r1.Cells[0], r2.Cells[0]), RowOrColumn.Row);
 			Assert.Equal(5d, sheet[0, 13].Value);
 			Assert.Equal(DateTime.Today, sheet[1, 13].Value);
 		}

@@ -2,6 +2,7 @@ using System;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.UI.Internals;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
@@ -10,7 +11,7 @@ namespace AlroRia.Tests
 		[Fact]
 		public void EnteredValuesAreCheckedByTypeOperatorAndBounds()
 		{
-			Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+			Worksheet sheet = NewSheet();
 			sheet[0, 3].Value = 10;
 			sheet[1, 3].Value = "Pear";
 			sheet[2, 3].Value = "Plum";

@@ -1,17 +1,14 @@
 using System.Linq;
 using AlroRia.Spreadsheet;
+using AlroRia.Spreadsheet.UI;
 using AlroRia.Spreadsheet.UI.Internals;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
 	public class EditingTests
 	{
-		private static Worksheet NewSheet()
-		{
-			return new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
-		}
-
 		[Fact]
 		public void InsertedAndDeletedRowsMoveCellsAndTheFormulasFollow()
 		{
@@ -80,11 +77,6 @@ namespace AlroRia.Tests
 			Assert.False(sheet[0, 0].CanBeEdited);
 		}
 
-		private static Range Cells(Worksheet sheet, string label)
-		{
-			return sheet.GetRange(label);
-		}
-
 		[Fact]
 		public void DeletedRowsAndColumnsAreRecomputedAndReferencesToThemBecomeRefErrors()
 		{
@@ -116,7 +108,7 @@ namespace AlroRia.Tests
 			sheet[1, 0].Value = 1;
 			sheet[2, 0].Value = 2;
 			sheet[0, 3].Formula = "=SUM(A2:A3)";
-			Table table = sheet.AddTable(Cells(sheet, "A1:B3"), null, "T", null);
+			Table table = sheet.AddTable(sheet.GetRange("A1:B3"), null, "T", null);
 			sheet.InsertRowRange(0, 0);
 			Assert.Equal("A2:B4", table.Range.Label);
 			sheet.InsertRowRange(3, 3);
@@ -152,7 +144,7 @@ namespace AlroRia.Tests
 				sheet[i, 1].Value = keys[i];
 				sheet[i, 0].Formula = "=B" + (i + 1) + "*10";
 			}
-			Cells(sheet, "A1:B3").Sort((r1, r2) => AlroRia.Spreadsheet.UI.CellComparator.CompareCellsUp(r1.Cells[1], r2.Cells[1]), RowOrColumn.Row);
+			sheet.GetRange("A1:B3").Sort((r1, r2) => CellComparator.CompareCellsUp(r1.Cells[1], r2.Cells[1]), RowOrColumn.Row);
 			for (int i = 0; i < 3; i++)
 			{
 				Assert.Equal("=B" + (i + 1) + "*10", sheet[i, 0].Formula);
@@ -167,7 +159,7 @@ namespace AlroRia.Tests
 			object[] keys = { Errors.DivError, 1d, Errors.NaError };
 			for (int i = 0; i < 3; i++)
 				sheet[i, 0].Value = keys[i];
-			Cells(sheet, "A1:A3").Sort((r1, r2) => AlroRia.Spreadsheet.UI.CellComparator.CompareCellsUp(r1.Cells[0], r2.Cells[0]), RowOrColumn.Row);
+			sheet.GetRange("A1:A3").Sort((r1, r2) => CellComparator.CompareCellsUp(r1.Cells[0], r2.Cells[0]), RowOrColumn.Row);
 			Assert.Equal(1d, sheet[0, 0].Value);
 			Assert.IsType<Error>(sheet[2, 0].Value);
 		}
@@ -180,8 +172,8 @@ namespace AlroRia.Tests
 			sheet[1, 0].Value = 4;
 			sheet[0, 1].Formula = "=A1*2+$A$1";
 			// As GridClipboard pastes: the target selected, then the copied range pasted on it.
-			sheet.Selection = Cells(sheet, "B2:C2");
-			sheet.Paste(Cells(sheet, "B1"), new PasteInfo(RangeFunctions.ApplyAll, false, false));
+			sheet.Selection = sheet.GetRange("B2:C2");
+			sheet.Paste(sheet.GetRange("B1"), new PasteInfo(RangeFunctions.ApplyAll, false, false));
 			Assert.Equal("=A2*2+$A$1", sheet[1, 1].Formula);
 			Assert.Equal(11d, sheet[1, 1].Value);
 			Assert.Equal("=B2*2+$A$1", sheet[1, 2].Formula);
@@ -201,10 +193,10 @@ namespace AlroRia.Tests
 			sheet[4, 9].Value = 7;
 			DefinedName rate = book.DefineName("Rate", "Sheet1!$J$5");
 			sheet[0, 0].Formula = "=Rate*2";
-			sheet.Merge(Cells(sheet, "C2:D3"));
-			sheet.ApplyFormattingRule(new CellIsFormattingRule(), Cells(sheet, "E2:E4"));
-			sheet.DataValidations.Add(new DataValidation { Range = Cells(sheet, "F3:F5") });
-			sheet.AutoFilter = new AutoFilter(Cells(sheet, "G2:H4"));
+			sheet.Merge(sheet.GetRange("C2:D3"));
+			sheet.ApplyFormattingRule(new CellIsFormattingRule(), sheet.GetRange("E2:E4"));
+			sheet.DataValidations.Add(new DataValidation { Range = sheet.GetRange("F3:F5") });
+			sheet.AutoFilter = new AutoFilter(sheet.GetRange("G2:H4"));
 
 			sheet.InsertRowRange(2, 2);
 			Assert.Equal("$J$6", rate.Formula);
@@ -244,7 +236,7 @@ namespace AlroRia.Tests
 			sheet[1, 0].Value = 2;
 			sheet[2, 0].Comment = new Comment();
 			// As the comment commands walk the selection.
-			sheet.Selection = Cells(sheet, "A1:A3");
+			sheet.Selection = sheet.GetRange("A1:A3");
 			Assert.Equal(new[] { sheet[0, 0], sheet[1, 0], sheet[2, 0] }, sheet.Selection.GetNonEmptyCells());
 			// The filter's drop-down lists the values only.
 			sheet.AutoFilter = new AutoFilter(sheet.Selection);
@@ -259,7 +251,7 @@ namespace AlroRia.Tests
 			sheet[0, 0].Value = "a";
 			sheet[0, 1].Value = "b";
 			sheet[1, 1].Value = "c";
-			sheet.Merge(Cells(sheet, "A1:B2"));
+			sheet.Merge(sheet.GetRange("A1:B2"));
 			book.Undo(null);
 			Assert.False(sheet[0, 0].HasSpan);
 			Assert.Equal("b", sheet[0, 1].Value);

@@ -1,20 +1,13 @@
 using System.Collections.Generic;
-using System.Collections.Specialized;
-using System.ComponentModel;
 using AlroRia.Spreadsheet;
-using AlroRia.Spreadsheet.Drawing;
 using AlroRia.Spreadsheet.Parsing;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
 	public class EngineTests
 	{
-		private static Worksheet NewSheet()
-		{
-			return new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
-		}
-
 		[Fact]
 		public void CalculateComputesFormulasOfTheWorkbook()
 		{

@@ -1,6 +1,7 @@
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.UI.Internals;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
@@ -9,7 +10,7 @@ namespace AlroRia.Tests
 		[Fact]
 		public void ConditionOnAColumnHidesTheRowsThatDontMatchAndClearingShowsThem()
 		{
-			Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+			Worksheet sheet = NewSheet();
 			sheet[0, 0].Value = "Name";
 			sheet[0, 1].Value = "Qty";
 			string[] names = { "a", "b", "c" };

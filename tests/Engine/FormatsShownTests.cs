@@ -1,16 +1,11 @@
 using AlroRia.Spreadsheet;
-using AlroRia.Spreadsheet.Formats;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
 	public class FormatsShownTests
 	{
-		private static Worksheet NewSheet()
-		{
-			return new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
-		}
-
 		private static DifferentialStyleRecord Fill()
 		{
 			return new DifferentialStyleRecord { Background = new PatternFill(PatternType.Solid) };

@@ -2,16 +2,12 @@ using System.Linq;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.Formats;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
 	public class TableTests
 	{
-		private static Worksheet NewSheet()
-		{
-			return new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
-		}
-
 		[Fact]
 		public void AddTableTakesTheFlagsAsTheTableCommandsPassThemAndACopiedSheetKeepsThem()
 		{

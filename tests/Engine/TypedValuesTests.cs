@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Threading;
 using AlroRia.Spreadsheet;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
@@ -27,7 +28,7 @@ namespace AlroRia.Tests
 		{
 			InUnitedStatesCulture(() =>
 			{
-				Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+				Worksheet sheet = NewSheet();
 				Cell cell = sheet[2, 3];
 				Func<string, object> typed = text => { cell.LocalizedFormula = text; return cell.Value; };
 				Assert.Equal(1000d, typed("1,000"));
@@ -48,7 +49,7 @@ namespace AlroRia.Tests
 		{
 			InUnitedStatesCulture(() =>
 			{
-				Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+				Worksheet sheet = NewSheet();
 				var validation = new DataValidation { Range = sheet.GetRange("A1:A2"), Type = DataValidationType.Date };
 				validation.Formula1Text = "1/1/2020";
 				validation.Formula2Text = "12/31/2020";

@@ -4,6 +4,7 @@ using AlroRia.Chart;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.Chart;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
@@ -12,7 +13,7 @@ namespace AlroRia.Tests
 		[Fact]
 		public void AChangedCellOfAChartedRangeReachesTheSeries()
 		{
-			Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+			Worksheet sheet = NewSheet();
 			sheet[0, 0].Value = 1d;
 			sheet[1, 0].Formula = "=C1*2";
 			// As Insert Chart joins a series to its slice of the selection.

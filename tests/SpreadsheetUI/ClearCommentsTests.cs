@@ -2,6 +2,7 @@ using System.Reflection;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.UI;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
@@ -10,7 +11,7 @@ namespace AlroRia.Tests
 		[Fact]
 		public void ClearCommentsTakesTheSelectionsCommentsAndLeavesItsContents()
 		{
-			Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+			Worksheet sheet = NewSheet();
 			sheet[0, 0].Value = "keep";
 			sheet[0, 0].Comment = new Comment();
 			sheet[1, 1].Comment = new Comment();

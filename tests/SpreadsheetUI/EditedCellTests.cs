@@ -4,16 +4,12 @@ using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.UI;
 using AlroRia.Spreadsheet.UI.Internals;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
 	public class EditedCellTests
 	{
-		private static Worksheet NewSheet()
-		{
-			return new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
-		}
-
 		[Fact]
 		public void FormulaTextIsCutIntoTokensWithItsReferences()
 		{

@@ -3,6 +3,7 @@ using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.Data;
 using AlroRia.Spreadsheet.UI;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
@@ -11,7 +12,7 @@ namespace AlroRia.Tests
 		[Fact]
 		public void TabAndCommaSeparatedFilesAreWrittenFromTheActiveCell()
 		{
-			Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+			Worksheet sheet = NewSheet();
 			string tabs = Path.GetTempFileName(), commas = Path.GetTempFileName();
 			try
 			{

@@ -3,6 +3,7 @@ using System.Xml;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.UI;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
@@ -11,7 +12,7 @@ namespace AlroRia.Tests
 		[Fact]
 		public void SheetPasswordIsKeptAsItsHashAndCheckedOnUnprotect()
 		{
-			Worksheet sheet = new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
+			Worksheet sheet = NewSheet();
 			var protect = new WorksheetProtectionViewModel(sheet) { Password = "password" };
 			protect.Protection.FormatCells = true;
 			protect.Protect();

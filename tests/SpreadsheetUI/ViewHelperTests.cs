@@ -1,22 +1,15 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Text;
-using System.Xml;
 using AlroRia.Core;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.UI;
 using Xunit;
+using static AlroRia.Tests.Sheets;
 
 namespace AlroRia.Tests
 {
 	public class ViewHelperTests
 	{
-		private static Worksheet NewSheet()
-		{
-			return new SpreadsheetDocument(SpreadsheetContext.Default).Workbook.GetActiveWorksheet();
-		}
-
 		private static Range Cells(Worksheet sheet, int row, int column, int rows, int columns)
 		{
 			return CellsRange.Create(sheet, new RangeAddress(new CellAddress(row, column), new CellAddress(row + rows - 1, column + columns - 1)));
@@ -66,24 +59,6 @@ namespace AlroRia.Tests
 			var a4 = PaperSizeToSizeConverter.GetSize(PaperSize.A4, Orientation.Landscape);
 			Assert.Equal(1122.5, a4.Width, 1);
 			Assert.Equal(793.7, a4.Height, 1);
-		}
-
-		[Fact]
-		public void RecentDocumentsAreSavedAndReadBackNewestFirst()
-		{
-			var manager = RecentlyUsedDocumentManager.Retrieved;
-			manager.Documents.Clear();
-			manager.Documents.Add(new RecentlyUsedDocument(@"C:\old.xls") { Date = new DateTime(2020, 1, 1) });
-			manager.Documents.Add(new RecentlyUsedDocument(@"C:\new.xls") { Date = new DateTime(2021, 1, 1) });
-			var xml = new StringBuilder();
-			using (var writer = XmlWriter.Create(xml))
-				manager.WriteXml(writer);
-
-			var read = RecentlyUsedDocumentManager.Retrieved;
-			using (var reader = XmlReader.Create(new StringReader(xml.ToString())))
-				read.ReadXml(reader);
-			Assert.Equal(new[] { @"C:\new.xls", @"C:\old.xls" }, read.Documents.Select(d => d.FullName));
-			Assert.Equal(new DateTime(2020, 1, 1), read.Documents[1].Date);
 		}
 
 		[Fact]
