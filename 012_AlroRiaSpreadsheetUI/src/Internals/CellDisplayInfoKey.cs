@@ -13,15 +13,5 @@ namespace AlroRia.Spreadsheet.UI.Internals
 
 		public Cell Cell { get; private set; }
 		public ColorMode Mode { get; private set; }
-
-		public override bool Equals(object obj)
-		{
-			return obj is CellDisplayInfoKey && ((CellDisplayInfoKey)obj).Cell == Cell && ((CellDisplayInfoKey)obj).Mode == Mode;
-		}
-
-		public override int GetHashCode()
-		{
-			return (Cell != null ? Cell.GetHashCode() : 0) ^ (int)Mode;
-		}
 	}
 }

@@ -61,7 +61,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 
 		public string Text
 		{
-			get { return string.Concat(_tokens.Select(t => t.Text).ToArray()); }
+			get { return string.Concat(_tokens.Select(t => t.Text)); }
 		}
 
 		/// <summary>
@@ -72,9 +72,9 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		{
 			get
 			{
-				string text = Text;
 				if (ActiveReference != null)
 					return true;
+				string text = Text;
 				if (!text.StartsWith("="))
 					return false;
 				string before = text.Substring(0, Math.Min(_hotStart, text.Length)).TrimEnd();

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using System.Windows.Media;
 using System.Windows.Media.TextFormatting;
 using AlroRia.Drawing;
 
@@ -36,7 +35,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 				_typeFace = SpreadsheetFont.CreateTypeface(run.FontFamily ?? parent.Typeface.FontFamily,
 					run.IsItalic ? FontStyles.Italic : FontStyles.Normal, run.IsBold ? FontWeights.Bold : FontWeights.Normal);
 				_size = run.FontSize * 96 / 72;
-				_foregroundBrush = run.Foreground != null ? new SolidColorBrush(run.Foreground.GetColor(colorScheme)) : parent.ForegroundBrush;
+				_foregroundBrush = ColorToBrushConverter.GetBrush(run.Foreground, colorScheme) ?? parent.ForegroundBrush;
 				_backgroundBrush = parent.BackgroundBrush;
 			}
 		}

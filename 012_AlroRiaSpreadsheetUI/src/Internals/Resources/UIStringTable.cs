@@ -29,8 +29,8 @@ namespace AlroRia.Spreadsheet.UI.Internals.Resources
 		public const string IsInsertUpdateDeleteTable = "Insert, update, delete";
 		public const string IsPrivateTable = "Private";
 		public const string IsReadonlyTable = "Read-only";
-		public const string Light = "Light";
 		public const string KeepInvalidValue = "Keep it?";
+		public const string Light = "Light";
 		public const string LightRedFill = "Light Red Fill";
 		public const string LightRedFillWithDarkRedText = "Light Red Fill with Dark Red Text";
 		public const string Medium = "Medium";
