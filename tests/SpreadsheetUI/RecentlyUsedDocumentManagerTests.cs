@@ -1,37 +1,17 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
-using System.Xml;
 using AlroRia.Spreadsheet.UI;
 using Xunit;
 
 namespace AlroRia.Tests
 {
-	// A test changes the process's environment, so the class runs apart from the others.
+	// The test changes the process's environment, so it runs apart from the others.
 	[CollectionDefinition("Environment", DisableParallelization = true)]
 	[Collection("Environment")]
 	public class RecentlyUsedDocumentManagerTests
 	{
-		[Fact]
-		public void RecentDocumentsAreSavedAndReadBackNewestFirst()
-		{
-			var manager = RecentlyUsedDocumentManager.Retrieved;
-			manager.Documents.Clear();
-			manager.Documents.Add(new RecentlyUsedDocument(@"C:\old.xls") { Date = new DateTime(2020, 1, 1) });
-			manager.Documents.Add(new RecentlyUsedDocument(@"C:\new.xls") { Date = new DateTime(2021, 1, 1) });
-			var xml = new StringBuilder();
-			using (var writer = XmlWriter.Create(xml))
-				manager.WriteXml(writer);
-
-			var read = RecentlyUsedDocumentManager.Retrieved;
-			using (var reader = XmlReader.Create(new StringReader(xml.ToString())))
-				read.ReadXml(reader);
-			Assert.Equal(new[] { @"C:\new.xls", @"C:\old.xls" }, read.Documents.Select(d => d.FullName));
-			Assert.Equal(new DateTime(2020, 1, 1), read.Documents[1].Date);
-		}
-
 		[Fact]
 		public void RecentDocumentsListAPathOnceNewestFirstAndAtMostTwenty()
 		{

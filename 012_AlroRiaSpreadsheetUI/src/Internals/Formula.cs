@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
-using System.Text.RegularExpressions;
 using AlroRia.Spreadsheet.Expressions;
 using AlroRia.Spreadsheet.Parsing;
 
@@ -229,12 +228,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		/// </summary>
 		internal string QualifiedLabel(Worksheet worksheet, string label)
 		{
-			if (worksheet == Worksheet)
-				return label;
-			string name = worksheet.Name;
-			if (!Regex.IsMatch(name, @"^[A-Za-z_][\w\.]*$") || Regex.IsMatch(name, @"^[A-Za-z]{1,3}\d+$"))
-				name = "'" + name.Replace("'", "''") + "'";
-			return name + "!" + label;
+			return worksheet == Worksheet ? label : worksheet.GetRange(label).FullLabel;
 		}
 
 		/// <summary>
