@@ -99,7 +99,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
             double min = rect.Left, max = rect.Right;
             if (cell.CanOverflow)
             {
-                int row = cell.Address.Row, last = WorksheetPane.GetColumns().Select(c => c.Index).DefaultIfEmpty(0).Max();
+                int row = cell.Address.Row, last = WorksheetPane.GetColumns().Select(c => c.Index).Max(0);
                 for (int c = cell.Address.Column + cell.ColumnSpan; c <= last && IsFree(row, c); c++)
                     max = GetRect(new CellAddress(row, c)).Right;
                 var alignment = cell.ActualHorizontalAlignment;
