@@ -35,10 +35,26 @@ namespace AlroRia.Chart
 			get { return this._trendLines; }
 		}
 
+		/// <summary>
+		/// The categories (a scatter's X values); numeric ones pass on their ValueChanged as the
+		/// series' own, and as a change of Categories, while they are set.
+		/// </summary>
 		public DataSource Categories
 		{
 			get { return this._cat; }
-			set { this._cat = value; base.notifyPropertyChanged("Categories"); }
+			set
+			{
+				if (this._cat is NumericDataSource)
+				{
+					((NumericDataSource)this._cat).ValueChanged -= this.onCategoriesChanged;
+				}
+				this._cat = value;
+				base.notifyPropertyChanged("Categories");
+				if (this._cat is NumericDataSource)
+				{
+					((NumericDataSource)this._cat).ValueChanged += this.onCategoriesChanged;
+				}
+			}
 		}
 
 		/// <summary>
@@ -87,12 +103,22 @@ namespace AlroRia.Chart
 
 		private void onValueChanged(object sender, EventArgs e)
 		{
+			this.passOnValueChanged(sender, e, "Values");
+		}
+
+		private void onCategoriesChanged(object sender, EventArgs e)
+		{
+			this.passOnValueChanged(sender, e, "Categories");
+		}
+
+		private void passOnValueChanged(object sender, EventArgs e, string propertyName)
+		{
 			EventHandler handler = this.ValueChanged;
 			if (handler != null)
 			{
 				handler(sender, e);
 			}
-			base.notifyPropertyChanged("Values");
+			base.notifyPropertyChanged(propertyName);
 		}
 
 		/// <summary>

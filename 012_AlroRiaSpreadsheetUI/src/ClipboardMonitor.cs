@@ -91,6 +91,9 @@ namespace AlroRia.Spreadsheet.UI
             AllowsTransparency = true;
             Background = null;
             ResizeMode = ResizeMode.NoResize;
+            // Shown without taking the focus from the sheet, and out of the taskbar.
+            ShowActivated = false;
+            ShowInTaskbar = false;
             Show();
         }
 

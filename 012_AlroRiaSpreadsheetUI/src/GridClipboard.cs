@@ -144,6 +144,8 @@ namespace AlroRia.Spreadsheet.UI
 		/// </summary>
 		static void onPaste(object sender, Worksheet worksheet, object parameter)
 		{
+			if (isPastedCut(sender))
+				return;
 			using (UndoUnitScope undo = worksheet.CreateUndoScope(ApplicationCommands.Paste.Name))
 			{
 				onPasteWithFunction(sender, new PasteSpecialOperation(RangeFunctions.ApplyValueAndFormulaAndStyleRecord));
@@ -176,6 +178,8 @@ namespace AlroRia.Spreadsheet.UI
 		/// </summary>
 		static void onPasteWithFunction(object sender, PasteSpecialOperation fns)
 		{
+			if (isPastedCut(sender))
+				return;
 			Worksheet ws = getWorksheet(sender);
 			Range copiedRange = ClipboardManager.CopiedRange();
 			if (copiedRange==null)
@@ -291,6 +295,14 @@ namespace AlroRia.Spreadsheet.UI
 						SpreadsheetElement.ForgetHightlightForAndClipboardMonitor(sender);
 				}
 			}
+		}
+
+		/// <summary>
+		/// A cut is pasted once: its paste ends its highlight, and a paste after that does nothing.
+		/// </summary>
+		static bool isPastedCut(object sender)
+		{
+			return ClipboardManager.LastWasCut && ClipboardManager.CopiedRange() != null && SpreadsheetElement.GetHighlight((DependencyObject)sender) == null;
 		}
 
 		/// <summary>

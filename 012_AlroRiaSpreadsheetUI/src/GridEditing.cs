@@ -457,7 +457,7 @@ namespace AlroRia.Spreadsheet.UI
 				{
 					try
 					{
-						ws.ActiveCell.Formula = tb.Text;
+						ws.ActiveCell.LocalizedFormula = tb.Text;
 					}
 					catch (CircularReferenceException)
 					{

@@ -248,12 +248,26 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// The formula as the user types it, in the current culture; here the same as Formula.
+		/// The formula as the user types it, in the current culture; here the same as Formula. A
+		/// date, time or percentage typed as a value is shown as one, in the same undo step: a date
+		/// ShortDate, a time Time (as Insert Current Date and Time give), a percentage Percent.
 		/// </summary>
 		public string LocalizedFormula
 		{
 			get { return Formula; }
-			set { Formula = value; }
+			set
+			{
+				using (_worksheet.CreateUndoScope("Typing"))
+				{
+					Formula = value;
+					if (value == null || value.StartsWith("="))
+						return;
+					Format typed = Value is DateTime ? (((DateTime)Value).Date == Workbook.DoubleToDateTime(0) ? AlroRia.Core.Formats.Time : AlroRia.Core.Formats.ShortDate)
+						: Value is double && value.EndsWith("%") ? AlroRia.Core.Formats.Percent : null;
+					if (typed != null && (Format == null || Format.Category != typed.Category))
+						Format = typed;
+				}
+			}
 		}
 
 		/// <summary>

@@ -87,6 +87,12 @@ namespace AlroRia.Spreadsheet
 
 		public void SetFormattingRecord(CellFormattingRecord record)
 		{
+			CellFormattingRecord old = FormattingRecord;
+			_worksheet.Workbook.AddUndo(() =>
+			{
+				SetFormattingRecord(old);
+				_worksheet.OnCellBordersOrBackgroundChanged();
+			});
 			FormattingRecord = record;
 		}
 

@@ -304,7 +304,7 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// Reorders the rows (or the columns) of the range by the comparison, with the contents
-		/// and formatting of their cells.
+		/// and formatting of their cells; those the comparison finds equal keep their order.
 		/// </summary>
 		public void Sort(Comparison<PartialRowOrColumnRange> comparison, RowOrColumn rowOrColumn)
 		{
@@ -313,8 +313,7 @@ namespace AlroRia.Spreadsheet
 			int count = byRow ? a.RowSpan : a.ColumnSpan, length = byRow ? a.ColumnSpan : a.RowSpan;
 			var slices = Enumerable.Range(0, count).Select(i => new PartialRowOrColumnRange(Enumerable.Range(0, length)
 				.Select(j => byRow ? this[i, j] : this[j, i]).ToList())).ToList();
-			var sorted = slices.ToList();
-			sorted.Sort(comparison);
+			var sorted = slices.OrderBy(s => s, Comparer<PartialRowOrColumnRange>.Create(comparison)).ToList();
 			var contents = sorted.Select(s => s.Cells.Select(c => new CellContent(c)).ToList()).ToList();
 			using (Worksheet.Workbook.CreateUndoScope("Sort"))
 				for (int i = 0; i < count; i++)

@@ -33,6 +33,8 @@ namespace AlroRia.Spreadsheet
 			get { return _height; }
 			set
 			{
+				if (_height == value)
+					return;
 				double? old = _height;
 				Worksheet.Workbook.AddUndo(() => Height = old);
 				_height = value;

@@ -405,13 +405,7 @@ namespace AlroRia.Spreadsheet
 		private void TakeOutReferencesTo(FullRange range)
 		{
 			var parser = new GenericParser { Deleted = range };
-			foreach (Cell cell in Workbook.GetFormulaCells().Where(c => !range.Contains(c)
-				&& c.Expression.GetReferencedRanges(new EvaluationContext(c.Worksheet, c)).Any(r => Range.Intersects(r, range))).ToList())
-			{
-				Expression expression = parser.Parse(cell.Formula.Substring(1), cell.Worksheet);
-				if ("=" + expression.GetText(cell) != cell.Formula)
-					cell.Expression = expression;
-			}
+			Reparse(Workbook.GetFormulaCells().Where(c => !range.Contains(c)), range, parser);
 			foreach (DefinedName name in Workbook.DefinedNames.Where(n => n.Expression != null
 				&& n.Expression.GetReferencedRanges(new EvaluationContext(this, null)).Any(r => Range.Intersects(r, range))))
 			{
@@ -426,6 +420,19 @@ namespace AlroRia.Spreadsheet
 					_tables.Remove(table);
 				else
 					table.Range = reference.GetRange(new EvaluationContext(this, null));
+			}
+		}
+
+		/// <summary>
+		/// Reads again with the parser the formulas of the cells that read the range.
+		/// </summary>
+		private static void Reparse(IEnumerable<Cell> cells, Range range, GenericParser parser)
+		{
+			foreach (Cell cell in cells.Where(c => c.Expression.GetReferencedRanges(new EvaluationContext(c.Worksheet, c)).Any(r => Range.Intersects(r, range))).ToList())
+			{
+				Expression expression = parser.Parse(cell.Formula.Substring(1), cell.Worksheet);
+				if ("=" + expression.GetText(cell) != cell.Formula)
+					cell.Expression = expression;
 			}
 		}
 
@@ -688,12 +695,15 @@ namespace AlroRia.Spreadsheet
 							var offset = info.Transpose ? new CellRelativeAddress(pair.Key.Column, pair.Key.Row) : pair.Key;
 							info.Function.Apply(pair.Value, this[target.TopLeft + new CellRelativeAddress(down * rows + offset.Row, across * columns + offset.Column)], info.WasCut);
 						}
-				// A cut empties the source cells the paste did not write over, and drops its tables.
+				// A cut empties the source cells the paste did not write over, and drops its tables;
+				// unless transposed, the references to its cells in the workbook follow them.
 				if (info.WasCut)
 				{
 					foreach (Cell cell in source.GetNonEmptyCells().Where(c => !Selection.Contains(c)).ToList())
 						info.Function.ClearCell(cell);
 					info.Function.TableFunction.ClearFunction(source);
+					if (!info.Transpose)
+						Reparse(Workbook.GetFormulaCells(), source, new GenericParser { Moved = source, MovedBy = shift, MovedTo = this });
 				}
 			}
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using AlroRia.Spreadsheet;
 using AlroRia.Spreadsheet.UI;
 using Xunit;
@@ -26,24 +27,33 @@ namespace AlroRia.Tests
 		}
 
 		[Fact]
-		public void CutCellsStandInTheTargetAndLeaveTheSourceEmptyInOneUndoStep()
+		public void CutCellsMoveWithTheReferencesToThemInOneUndoStep()
 		{
 			Worksheet sheet = NewSheet();
 			FillA1ToA3(sheet);
+			sheet[0, 4].Formula = "=A1+100";
+			Worksheet other = sheet.Workbook.AddWorksheet();
+			other[0, 0].Formula = "=" + sheet.Name + "!$A$2+SUM(" + sheet.Name + "!A1:A3)+" + sheet.Name + "!A1:A4";
 			PasteCut(sheet, "C1:C3");
-			Assert.Equal(new object[] { 1d, 2d }, new[] { sheet[0, 2].Value, sheet[1, 2].Value });
-			Assert.Equal("=A1*2", sheet[2, 2].Formula);
+			Assert.Equal(new object[] { 1d, 2d, 2d }, new[] { sheet[0, 2].Value, sheet[1, 2].Value, sheet[2, 2].Value });
+			Assert.Equal("=C1*2", sheet[2, 2].Formula);
+			Assert.Equal("=C1+100", sheet[0, 4].Formula);
+			Assert.Equal(101d, sheet[0, 4].Value);
+			// Locks stay; a range reaching outside the cut cells stays where it was.
+			Assert.Equal("=" + sheet.Name + "!$C$2+SUM(" + sheet.Name + "!C1:C3)+" + sheet.Name + "!A1:A4", other[0, 0].Formula);
 			Assert.Empty(sheet.GetRange("A1:A3").GetNonEmptyCells());
 			sheet.Workbook.Undo(null);
 			Assert.Equal("=A1*2", sheet[2, 0].Formula);
 			Assert.Equal(2d, sheet[2, 0].Value);
+			Assert.Equal("=A1+100", sheet[0, 4].Formula);
+			Assert.Equal(101d, sheet[0, 4].Value);
 			Assert.Null(sheet[0, 2].Value);
 
 			sheet = NewSheet();
 			FillA1ToA3(sheet);
 			PasteCut(sheet, "A2:A4");
-			Assert.Equal(new object[] { null, 1d, 2d }, new[] { sheet[0, 0].Value, sheet[1, 0].Value, sheet[2, 0].Value });
-			Assert.Equal("=A1*2", sheet[3, 0].Formula);
+			Assert.Equal(new object[] { null, 1d, 2d, 2d }, new[] { sheet[0, 0].Value, sheet[1, 0].Value, sheet[2, 0].Value, sheet[3, 0].Value });
+			Assert.Equal("=A2*2", sheet[3, 0].Formula);
 		}
 
 		[Fact]
@@ -67,15 +77,44 @@ namespace AlroRia.Tests
 		}
 
 		[Fact]
-		public void SortingADateAndANumberOrdersThemBySerial()
+		public void WrapTextAndFormattingWholeRowsAreOneUndoStep()
+		{
+			Worksheet sheet = NewSheet();
+			// As Wrap Text does: the cells' format changed (the toggle reads types Mono lacks, so
+			// the indent stands for it), then the rows of no set height fitted again.
+			Range range = sheet.GetRange("A1:A3");
+			range.IncreaseIndentation();
+			foreach (Row row in range.GetRows().Where(r => !r.CustomHeight))
+				row.AutoFit();
+			sheet.Workbook.Undo(null);
+			Assert.Equal(0, sheet[2, 0].Indentation);
+			Assert.Empty(sheet.Workbook.UndoManager.UndoStack);
+
+			sheet.GetRange("2:2").IncreaseIndentation();
+			Assert.Equal(1, sheet.Rows[1].FormattingRecord.Indentation);
+			sheet.Workbook.Undo(null);
+			Assert.Null(sheet.Rows[1].FormattingRecord);
+		}
+
+		[Fact]
+		public void SortingOrdersDatesBySerialAndKeepsTheOrderOfEqualRows()
 		{
 			Worksheet sheet = NewSheet();
 			sheet[0, 13].Value = DateTime.Today;
 			sheet[1, 13].Value = 5;
 			// As the Sort A to Z command sorts the selection by its first column.
-			sheet.GetRange("N1:N2").Sort((r1, r2) => CellComparator.CompareCellsUp(r1.Cells[0], r2.Cells[0]), RowOrColumn.Row);
+			Comparison<PartialRowOrColumnRange> byFirstColumn = (r1, r2) => CellComparator.CompareCellsUp(r1.Cells[0], r2.Cells[0]);
+			sheet.GetRange("N1:N2").Sort(byFirstColumn, RowOrColumn.Row);
 			Assert.Equal(5d, sheet[0, 13].Value);
 			Assert.Equal(DateTime.Today, sheet[1, 13].Value);
+
+			for (int i = 0; i < 20; i++)
+			{
+				sheet[i, 0].Value = 1;
+				sheet[i, 1].Value = i;
+			}
+			sheet.GetRange("A1:B20").Sort(byFirstColumn, RowOrColumn.Row);
+			Assert.Equal(Enumerable.Range(0, 20).Select(i => (object)(double)i), Enumerable.Range(0, 20).Select(i => sheet[i, 1].Value));
 		}
 	}
 }

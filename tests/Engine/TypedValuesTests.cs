@@ -30,17 +30,21 @@ namespace AlroRia.Tests
 			{
 				Worksheet sheet = NewSheet();
 				Cell cell = sheet[2, 3];
-				Func<string, object> typed = text => { cell.LocalizedFormula = text; return cell.Value; };
+				// Formula reads typed values as LocalizedFormula does, without the formats that Mono lacks.
+				Func<string, object> typed = text => { cell.Formula = text; return cell.Value; };
 				Assert.Equal(1000d, typed("1,000"));
 				Assert.Equal(0.05, typed("5%"));
 				Assert.Equal(DateTime.FromOADate(0.5), typed("12:00"));
 				Assert.Equal(DateTime.FromOADate(0.5) + new TimeSpan(1, 45, 30), typed("13:45:30"));
 				Assert.Equal(new DateTime(2024, 1, 15), typed("2024-01-15"));
 				Assert.Equal(new DateTime(2024, 1, 15), typed("1/15/2024"));
-				sheet[2, 4].LocalizedFormula = "=D3+1";
+				sheet[2, 4].Formula = "=D3+1";
 				Assert.Equal(45307d, sheet[2, 4].Value);
-				// Thousands come in groups of three, and dates only in the culture's patterns.
+				// Thousands come in groups of three; a year of two digits is read as the calendar
+				// reads it, and a date before 1900 stays text.
 				Assert.Equal("1,2", typed("1,2"));
+				Assert.Equal(new DateTime(2024, 1, 2), typed("1/2/24"));
+				Assert.Equal("1/2/0050", typed("1/2/0050"));
 			});
 		}
 
@@ -55,7 +59,7 @@ namespace AlroRia.Tests
 				validation.Formula2Text = "12/31/2020";
 				Assert.Equal("1/1/2020", validation.Formula1Text);
 				Cell cell = sheet[1, 0];
-				Func<string, bool> accepts = text => { cell.LocalizedFormula = text; return validation.IsValid(cell); };
+				Func<string, bool> accepts = text => { cell.Formula = text; return validation.IsValid(cell); };
 				Assert.True(accepts("6/15/2020"));
 				Assert.False(accepts("1/1/2021"));
 

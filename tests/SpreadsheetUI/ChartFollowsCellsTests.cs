@@ -31,6 +31,14 @@ namespace AlroRia.Tests
 			sheet[5, 5].Value = 1d;
 			Assert.Equal(new[] { "ValueChanged", "Values" }, told);
 			Assert.Equal(new[] { 4d, 6d }, series.GetValues().Select(v => v.Value));
+
+			// A scatter's X values, its categories, are followed as its values are.
+			var scatter = new ScatterSeries { XValues = new RangeNumericReference(sheet.GetRange("E1:E2")), YValues = new RangeNumericReference(sheet.GetRange("A1:A2")) };
+			told.Clear();
+			scatter.ValueChanged += (s, e) => told.Add("ValueChanged");
+			scatter.PropertyChanged += (s, e) => told.Add(e.PropertyName);
+			sheet[1, 4].Value = 7d;
+			Assert.Equal(new[] { "ValueChanged", "Categories" }, told);
 		}
 	}
 }

@@ -75,6 +75,12 @@ namespace AlroRia.Tests
 			Assert.Equal("=SUM(B3, D:D", edited.Text);
 			Assert.True(formula.ActiveReference.IsFullColumn);
 
+			// The text rebuilt keeps the locks typed in a reference to another sheet.
+			edited.Text = "='My sheet'!$A$1+";
+			formula.updateHotReference(17, 17);
+			formula.ActivateCellReference(other[2, 1]);
+			Assert.Equal("='My sheet'!$A$1+'My sheet'!B3", edited.Text);
+
 			edited.Text = "abc";
 			Assert.False(edited.AcceptsPoint);
 		}

@@ -149,18 +149,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 				text += SuggestionRemainingText;
 			try
 			{
-				// A typed date or time is shown as one, as Insert Current Date's and Time's are, in
-				// one undo step.
-				using (Cell.Worksheet.CreateUndoScope("Typing"))
-				{
-					Cell.LocalizedFormula = text;
-					if (Cell.Value is DateTime)
-					{
-						bool time = ((DateTime)Cell.Value).Date == Cell.Workbook.DoubleToDateTime(0);
-						if (Cell.Format == null || Cell.Format.Category != (time ? Core.FormatCategory.Time : Core.FormatCategory.Date))
-							Cell.Format = time ? Core.Formats.Time : Core.Formats.ShortDate;
-					}
-				}
+				Cell.LocalizedFormula = text;
 				DataValidation validation = Cell.DataValidation;
 				if (validation != null && validation.ShowErrorMessage && !validation.IsValid(Cell) && !keepsInvalidValue(validation))
 				{

@@ -228,7 +228,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		/// </summary>
 		internal string QualifiedLabel(Worksheet worksheet, string label)
 		{
-			return worksheet == Worksheet ? label : worksheet.GetRange(label).FullLabel;
+			return worksheet == Worksheet ? label : AlroRia.Spreadsheet.Internals.ReferenceText.QuoteSheetName(worksheet.Name) + "!" + label;
 		}
 
 		/// <summary>

@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 
 namespace AlroRia.Spreadsheet.Internals
 {
-	internal static class ReferenceText
+	public static class ReferenceText
 	{
 		/// <summary>
 		/// A sheet name as written before "!": quoted, with quotes doubled, unless it is a plain

@@ -46,6 +46,14 @@ namespace AlroRia.Spreadsheet.Parsing
 		internal FullRange Deleted { get; set; }
 
 		/// <summary>
+		/// Cut cells pasted MovedBy away on MovedTo: a reference lying inside them refers to where
+		/// they went.
+		/// </summary>
+		internal Range Moved { get; set; }
+		internal CellRelativeAddress MovedBy { get; set; }
+		internal Worksheet MovedTo { get; set; }
+
+		/// <summary>
 		/// The last token read; a StartToken before the first.
 		/// </summary>
 		public Token CurrentToken { get; protected set; }
@@ -404,6 +412,8 @@ namespace AlroRia.Spreadsheet.Parsing
 			string[] parts = text.Split(':');
 			if (Deleted != null && referred == Deleted.Worksheet && !TakeOutDeleted(parts))
 				return new ErrorExpression(Errors.RefError);
+			if (Moved != null && referred == Moved.Worksheet && FollowMoved(parts))
+				referred = MovedTo;
 			Match first = PartRegex.Match(parts[0]);
 			if (parts.Length == 1)
 				return new CellReferenceExpression(ToCellReference(referred, first), _worksheet);
@@ -443,6 +453,26 @@ namespace AlroRia.Spreadsheet.Parsing
 				Match m = matches[i];
 				int index = indexes[i] == low ? first : last;
 				parts[i] = m.Groups[1].Value + (rows ? m.Groups[2].Value : CellAddress.GetColumnLabel(index)) + m.Groups[3].Value + (rows ? (index + 1).ToString() : m.Groups[4].Value);
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Puts in the cell parts of a reference ("A1", "$B$3") lying inside the moved cells the
+		/// cells they went to, with the same locks; false when the reference is not inside them.
+		/// </summary>
+		private bool FollowMoved(string[] parts)
+		{
+			var matches = parts.Select(p => PartRegex.Match(p)).ToList();
+			if (matches.Any(m => m.Groups[2].Length == 0 || m.Groups[4].Length == 0))
+				return false;
+			var addresses = matches.Select(m => new CellAddress(int.Parse(m.Groups[4].Value) - 1, CellAddress.ParseColumnLabel(m.Groups[2].Value))).ToList();
+			if (!addresses.All(a => Moved.Address.Contains(a)))
+				return false;
+			for (int i = 0; i < parts.Length; i++)
+			{
+				CellAddress moved = addresses[i] + MovedBy;
+				parts[i] = matches[i].Groups[1].Value + CellAddress.GetColumnLabel(moved.Column) + matches[i].Groups[3].Value + (moved.Row + 1);
 			}
 			return true;
 		}
