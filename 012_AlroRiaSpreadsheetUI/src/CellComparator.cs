@@ -38,7 +38,7 @@ namespace AlroRia.Spreadsheet.UI
 
 		private static int Rank(object value)
 		{
-			return value is double || value is DateTime ? 0 : value is string ? 1 : value is bool ? 2 : 3;
+			return value is double ? 0 : value is string ? 1 : value is bool ? 2 : 3;
 		}
 	}
 }

@@ -139,7 +139,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		/// <summary>
 		/// Writes the text into the cell, with the suggestion when it is the edited text. A formula
 		/// that does not parse or refers to its own cell is refused with a message, and the cell
-		/// stays as it was; a typed date or time gets a date or time format. A value the cell's
+		/// stays as it was; a typed date, time or percentage gets its format. A value the cell's
 		/// validation does not accept is told by its error alert, when it shows one, and taken back
 		/// (undone) when the alert refuses it.
 		/// </summary>

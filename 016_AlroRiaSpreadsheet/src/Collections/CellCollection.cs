@@ -30,9 +30,6 @@ namespace AlroRia.Spreadsheet.Collections
 		}
 
 		/// <summary>
-		/// The cells kept so far, whether or not they hold anything.
-		/// </summary>
-		/// <summary>
 		/// Moves the cells of the block by the offset, replacing the cells where they arrive;
 		/// the cells of the block moved out of the sheet are dropped.
 		/// </summary>
@@ -72,6 +69,9 @@ namespace AlroRia.Spreadsheet.Collections
 			_worksheet.Workbook.SetFormulaCell(cell, false);
 		}
 
+		/// <summary>
+		/// The cells kept so far, whether or not they hold anything.
+		/// </summary>
 		public ICollection<Cell> NonVolatileCells
 		{
 			get { return _cells.Values; }

@@ -6,6 +6,8 @@ using Xunit;
 
 namespace AlroRia.Tests
 {
+    // Writes to the table store CodeSessionTests reads, so the two run one at a time.
+    [Collection("Table store")]
     public class BigDataTableDALTests
     {
         static JsonTableDocument Document(string name, string fieldType)

@@ -8,6 +8,8 @@ using Xunit;
 
 namespace AlroRia.Tests
 {
+    // Writes to the table store BigDataTableDALTests reads, so the two run one at a time.
+    [Collection("Table store")]
     public class CodeSessionTests
     {
         [Fact]
