@@ -17,6 +17,11 @@ namespace AlroRia.Spreadsheet.UI
         public static bool LastWasCut = false;
 
         /// <summary>
+        /// Whether the cut last put in the clipboard was pasted: a cut is pasted once.
+        /// </summary>
+        internal static bool CutWasPasted;
+
+        /// <summary>
         /// Copy and Cut share one path; only the LastWasCut flag differs.
         /// </summary>
         internal static void Copy(Range selection)
@@ -77,6 +82,7 @@ namespace AlroRia.Spreadsheet.UI
             // The flag is set before the range is stored so a paste reading it sees the matching
             // operation.
             LastWasCut = isCut;
+            CutWasPasted = false;
             CurrentClipboard.SetRange(selection);
         }
 

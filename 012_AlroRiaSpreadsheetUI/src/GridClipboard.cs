@@ -144,7 +144,7 @@ namespace AlroRia.Spreadsheet.UI
 		/// </summary>
 		static void onPaste(object sender, Worksheet worksheet, object parameter)
 		{
-			if (isPastedCut(sender))
+			if (isPastedCut())
 				return;
 			using (UndoUnitScope undo = worksheet.CreateUndoScope(ApplicationCommands.Paste.Name))
 			{
@@ -178,7 +178,7 @@ namespace AlroRia.Spreadsheet.UI
 		/// </summary>
 		static void onPasteWithFunction(object sender, PasteSpecialOperation fns)
 		{
-			if (isPastedCut(sender))
+			if (isPastedCut())
 				return;
 			Worksheet ws = getWorksheet(sender);
 			Range copiedRange = ClipboardManager.CopiedRange();
@@ -292,17 +292,20 @@ namespace AlroRia.Spreadsheet.UI
 						}
 					}
 					if (ClipboardManager.LastWasCut)
+					{
+						ClipboardManager.CutWasPasted = true;
 						SpreadsheetElement.ForgetHightlightForAndClipboardMonitor(sender);
+					}
 				}
 			}
 		}
 
 		/// <summary>
-		/// A cut is pasted once: its paste ends its highlight, and a paste after that does nothing.
+		/// A cut is pasted once: a paste after that does nothing, while the clipboard still holds it.
 		/// </summary>
-		static bool isPastedCut(object sender)
+		static bool isPastedCut()
 		{
-			return ClipboardManager.LastWasCut && ClipboardManager.CopiedRange() != null && SpreadsheetElement.GetHighlight((DependencyObject)sender) == null;
+			return ClipboardManager.CutWasPasted && ClipboardManager.CopiedRange() != null;
 		}
 
 		/// <summary>

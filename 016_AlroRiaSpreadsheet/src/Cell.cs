@@ -248,7 +248,7 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// The formula as the user types it, in the current culture; here the same as Formula. A
+		/// The formula as the user types it, in the current culture, read as Formula reads it. A
 		/// date, time or percentage typed as a value is shown as one, in the same undo step: a date
 		/// ShortDate, a time Time (as Insert Current Date and Time give), a percentage Percent.
 		/// </summary>
@@ -262,10 +262,14 @@ namespace AlroRia.Spreadsheet
 					Formula = value;
 					if (value == null || value.StartsWith("="))
 						return;
-					Format typed = Value is DateTime ? (((DateTime)Value).Date == Workbook.DoubleToDateTime(0) ? AlroRia.Core.Formats.Time : AlroRia.Core.Formats.ShortDate)
-						: Value is double && value.EndsWith("%") ? AlroRia.Core.Formats.Percent : null;
-					if (typed != null && (Format == null || Format.Category != typed.Category))
-						Format = typed;
+					if (Value is DateTime)
+					{
+						bool time = ((DateTime)Value).Date == Workbook.DoubleToDateTime(0);
+						if (Format == null || Format.Category != (time ? FormatCategory.Time : FormatCategory.Date))
+							Format = time ? AlroRia.Core.Formats.Time : AlroRia.Core.Formats.ShortDate;
+					}
+					else if (Value is double && value.EndsWith("%") && (Format == null || Format.Category != FormatCategory.Percent))
+						Format = AlroRia.Core.Formats.Percent;
 				}
 			}
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using AlroRia.Spreadsheet.Internals;
+using AlroRia.Spreadsheet.Parsing;
 
 namespace AlroRia.Spreadsheet
 {
@@ -40,13 +41,24 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
+		/// Whether the values or formulas go with the cells.
+		/// </summary>
+		internal bool MovesContents
+		{
+			get { return Has(Parts.Value) || Has(Parts.Formula); }
+		}
+
+		/// <summary>
 		/// Copies into the target what the function takes from the source; a formula has its
-		/// relative references moved as far as the target, unless the cells are moved.
+		/// relative references moved as far as the target, unless the cells are moved: then it
+		/// reads the same cells, named with their sheet when it moves to another one.
 		/// </summary>
 		public void Apply(Cell source, Cell target, bool moved = false)
 		{
 			if (Has(Parts.Formula) && source.Formula != null)
-				target.Formula = moved ? source.Formula : CellContent.Moved(source.Formula, target.Address - source.Address, target);
+				target.Formula = !moved ? CellContent.Moved(source.Formula, target.Address - source.Address, target)
+					: source.Worksheet == target.Worksheet ? source.Formula
+					: "=" + new GenericParser { Owner = target.Worksheet }.Parse(source.Formula.Substring(1), source.Worksheet).GetText(target);
 			else if (Has(Parts.Value) || Has(Parts.Formula))
 				target.Value = source.Value;
 			if (Has(Parts.Format))

@@ -406,13 +406,6 @@ namespace AlroRia.Spreadsheet
 		{
 			var parser = new GenericParser { Deleted = range };
 			Reparse(Workbook.GetFormulaCells().Where(c => !range.Contains(c)), range, parser);
-			foreach (DefinedName name in Workbook.DefinedNames.Where(n => n.Expression != null
-				&& n.Expression.GetReferencedRanges(new EvaluationContext(this, null)).Any(r => Range.Intersects(r, range))))
-			{
-				// The text of a name's references is read on the worksheet they were written on.
-				var reference = new[] { name.Expression }.Concat(name.Expression.GetSubExpressions()).OfType<ReferenceExpression>().FirstOrDefault();
-				name.Expression = parser.Parse(name.Expression.GetText((Cell)null), reference != null && reference.Worksheet != null ? reference.Worksheet : this);
-			}
 			foreach (Table table in _tables.Where(t => Range.Intersects(t.Range, range)).ToList())
 			{
 				var reference = parser.Parse(table.Range.Label, this) as ReferenceExpression;
@@ -424,9 +417,10 @@ namespace AlroRia.Spreadsheet
 		}
 
 		/// <summary>
-		/// Reads again with the parser the formulas of the cells that read the range.
+		/// Reads again with the parser the formulas of the cells, and the defined names, that read
+		/// the range; undoing puts the names back.
 		/// </summary>
-		private static void Reparse(IEnumerable<Cell> cells, Range range, GenericParser parser)
+		private void Reparse(IEnumerable<Cell> cells, Range range, GenericParser parser)
 		{
 			foreach (Cell cell in cells.Where(c => c.Expression.GetReferencedRanges(new EvaluationContext(c.Worksheet, c)).Any(r => Range.Intersects(r, range))).ToList())
 			{
@@ -434,6 +428,32 @@ namespace AlroRia.Spreadsheet
 				if ("=" + expression.GetText(cell) != cell.Formula)
 					cell.Expression = expression;
 			}
+			var names = Workbook.DefinedNames.Where(n => n.Expression != null
+				&& n.Expression.GetReferencedRanges(new EvaluationContext(this, null)).Any(r => Range.Intersects(r, range))).ToList();
+			if (names.Count == 0)
+				return;
+			Workbook.AddUndo(RefreshFormulas);
+			foreach (DefinedName name in names)
+			{
+				// The text of a name's references is read on the worksheet they were written on.
+				var reference = new[] { name.Expression }.Concat(name.Expression.GetSubExpressions()).OfType<ReferenceExpression>().FirstOrDefault();
+				Expression old = name.Expression;
+				name.Expression = parser.Parse(name.Expression.GetText((Cell)null), reference != null && reference.Worksheet != null ? reference.Worksheet : this);
+				Workbook.AddUndo(() => name.Expression = old);
+			}
+			RefreshFormulas();
+		}
+
+		/// <summary>
+		/// Works out again the ranges the formulas read, after cells moved or names changed, and
+		/// computes them again.
+		/// </summary>
+		private void RefreshFormulas()
+		{
+			foreach (Cell cell in Workbook.GetFormulaCells())
+				cell.RefreshPrecedents();
+			if (Workbook.IsAutomatic)
+				Workbook.Calculate();
 		}
 
 		/// <summary>
@@ -506,10 +526,7 @@ namespace AlroRia.Spreadsheet
 		{
 			var offset = new CellRelativeAddress(rows, columns);
 			_cells.Move(block, offset);
-			foreach (Cell cell in Workbook.GetFormulaCells())
-				cell.RefreshPrecedents();
-			if (Workbook.IsAutomatic)
-				Workbook.Calculate();
+			RefreshFormulas();
 			ActiveCell = null;
 			Selection = null;
 			OnLayoutChanged();
@@ -696,13 +713,13 @@ namespace AlroRia.Spreadsheet
 							info.Function.Apply(pair.Value, this[target.TopLeft + new CellRelativeAddress(down * rows + offset.Row, across * columns + offset.Column)], info.WasCut);
 						}
 				// A cut empties the source cells the paste did not write over, and drops its tables;
-				// unless transposed, the references to its cells in the workbook follow them.
+				// unless transposed, the formulas and names reading the cells it moved follow them.
 				if (info.WasCut)
 				{
 					foreach (Cell cell in source.GetNonEmptyCells().Where(c => !Selection.Contains(c)).ToList())
 						info.Function.ClearCell(cell);
 					info.Function.TableFunction.ClearFunction(source);
-					if (!info.Transpose)
+					if (!info.Transpose && info.Function.MovesContents)
 						Reparse(Workbook.GetFormulaCells(), source, new GenericParser { Moved = source, MovedBy = shift, MovedTo = this });
 				}
 			}

@@ -32,6 +32,8 @@ namespace AlroRia.Tests
 			Worksheet sheet = NewSheet();
 			FillA1ToA3(sheet);
 			sheet[0, 4].Formula = "=A1+100";
+			sheet.Workbook.DefineName("Second", sheet.Name + "!$A$2");
+			sheet[0, 5].Formula = "=Second*10";
 			Worksheet other = sheet.Workbook.AddWorksheet();
 			other[0, 0].Formula = "=" + sheet.Name + "!$A$2+SUM(" + sheet.Name + "!A1:A3)+" + sheet.Name + "!A1:A4";
 			PasteCut(sheet, "C1:C3");
@@ -41,13 +43,30 @@ namespace AlroRia.Tests
 			Assert.Equal(101d, sheet[0, 4].Value);
 			// Locks stay; a range reaching outside the cut cells stays where it was.
 			Assert.Equal("=" + sheet.Name + "!$C$2+SUM(" + sheet.Name + "!C1:C3)+" + sheet.Name + "!A1:A4", other[0, 0].Formula);
+			Assert.Equal(20d, sheet[0, 5].Value);
 			Assert.Empty(sheet.GetRange("A1:A3").GetNonEmptyCells());
 			sheet.Workbook.Undo(null);
 			Assert.Equal("=A1*2", sheet[2, 0].Formula);
 			Assert.Equal(2d, sheet[2, 0].Value);
 			Assert.Equal("=A1+100", sheet[0, 4].Formula);
 			Assert.Equal(101d, sheet[0, 4].Value);
+			Assert.Equal(20d, sheet[0, 5].Value);
 			Assert.Null(sheet[0, 2].Value);
+
+			// Cut to another sheet, a moved formula reads the cells it read, or where they went.
+			sheet[6, 1].Value = 10;
+			sheet[2, 0].Formula = "=A1*2+B7";
+			other.Selection = other.GetRange("C1:C3");
+			other.Paste(sheet.GetRange("A1:A3"), new PasteInfo(RangeFunctions.ApplyValueAndFormulaAndStyleRecord, false, true));
+			Assert.Equal("=C1*2+" + sheet.Name + "!B7", other[2, 2].Formula);
+			Assert.Equal(12d, other[2, 2].Value);
+			Assert.Equal("=" + other.Name + "!C1+100", sheet[0, 4].Formula);
+			sheet.Workbook.Undo(null);
+
+			// Formats alone leave the references where they were.
+			sheet.Selection = sheet.GetRange("C1:C3");
+			sheet.Paste(sheet.GetRange("A1:A3"), new PasteInfo(RangeFunctions.ApplyFormats, false, true));
+			Assert.Equal("=A1+100", sheet[0, 4].Formula);
 
 			sheet = NewSheet();
 			FillA1ToA3(sheet);

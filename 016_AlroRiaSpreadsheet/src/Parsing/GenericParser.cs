@@ -54,6 +54,12 @@ namespace AlroRia.Spreadsheet.Parsing
 		internal Worksheet MovedTo { get; set; }
 
 		/// <summary>
+		/// The worksheet whose cells the references' text is written for, when not the one the
+		/// formula is read on: a formula moved to another sheet.
+		/// </summary>
+		internal Worksheet Owner { get; set; }
+
+		/// <summary>
 		/// The last token read; a StartToken before the first.
 		/// </summary>
 		public Token CurrentToken { get; protected set; }
@@ -416,7 +422,7 @@ namespace AlroRia.Spreadsheet.Parsing
 				referred = MovedTo;
 			Match first = PartRegex.Match(parts[0]);
 			if (parts.Length == 1)
-				return new CellReferenceExpression(ToCellReference(referred, first), _worksheet);
+				return new CellReferenceExpression(ToCellReference(referred, first), Owner ?? _worksheet);
 			Match last = PartRegex.Match(parts[1]);
 			RangeReference reference;
 			if (first.Groups[4].Value.Length == 0)
@@ -425,7 +431,7 @@ namespace AlroRia.Spreadsheet.Parsing
 				reference = new FullRowRangeReference(ToRowReference(referred, first), ToRowReference(referred, last));
 			else
 				reference = new MultiCellsRangeReference(ToCellReference(referred, first), ToCellReference(referred, last));
-			return new RangeReferenceExpression(reference, _worksheet);
+			return new RangeReferenceExpression(reference, Owner ?? _worksheet);
 		}
 
 		/// <summary>
