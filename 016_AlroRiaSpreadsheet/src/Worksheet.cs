@@ -428,19 +428,29 @@ namespace AlroRia.Spreadsheet
 				if ("=" + expression.GetText(cell) != cell.Formula)
 					cell.Expression = expression;
 			}
-			var names = Workbook.DefinedNames.Where(n => n.Expression != null
-				&& n.Expression.GetReferencedRanges(new EvaluationContext(this, null)).Any(r => Range.Intersects(r, range))).ToList();
-			if (names.Count == 0)
-				return;
-			Workbook.AddUndo(RefreshFormulas);
-			foreach (DefinedName name in names)
+			var names = new List<KeyValuePair<DefinedName, Expression>>();
+			foreach (DefinedName name in Workbook.DefinedNames.Where(n => n.Expression != null
+				&& n.Expression.GetReferencedRanges(new EvaluationContext(this, null)).Any(r => Range.Intersects(r, range))))
 			{
 				// The text of a name's references is read on the worksheet they were written on.
 				var reference = new[] { name.Expression }.Concat(name.Expression.GetSubExpressions()).OfType<ReferenceExpression>().FirstOrDefault();
-				Expression old = name.Expression;
-				name.Expression = parser.Parse(name.Expression.GetText((Cell)null), reference != null && reference.Worksheet != null ? reference.Worksheet : this);
-				Workbook.AddUndo(() => name.Expression = old);
+				names.Add(new KeyValuePair<DefinedName, Expression>(name,
+					parser.Parse(name.Expression.GetText((Cell)null), reference != null && reference.Worksheet != null ? reference.Worksheet : this)));
 			}
+			if (names.Count > 0)
+				SetNames(names);
+		}
+
+		/// <summary>
+		/// Gives the names their expressions and computes the formulas again; undoing gives them
+		/// back the expressions they had.
+		/// </summary>
+		private void SetNames(List<KeyValuePair<DefinedName, Expression>> names)
+		{
+			var old = names.Select(n => new KeyValuePair<DefinedName, Expression>(n.Key, n.Key.Expression)).ToList();
+			Workbook.AddUndo(() => SetNames(old));
+			foreach (var name in names)
+				name.Key.Expression = name.Value;
 			RefreshFormulas();
 		}
 

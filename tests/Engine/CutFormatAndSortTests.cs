@@ -52,6 +52,10 @@ namespace AlroRia.Tests
 			Assert.Equal(101d, sheet[0, 4].Value);
 			Assert.Equal(20d, sheet[0, 5].Value);
 			Assert.Null(sheet[0, 2].Value);
+			sheet.Workbook.Redo(null);
+			Assert.Equal("=C1+100", sheet[0, 4].Formula);
+			Assert.Equal(20d, sheet[0, 5].Value);
+			sheet.Workbook.Undo(null);
 
 			// Cut to another sheet, a moved formula reads the cells it read, or where they went.
 			sheet[6, 1].Value = 10;
