@@ -352,7 +352,6 @@ namespace AlroRia.Spreadsheet
 			var cells = GetCells().Where(c => a.Contains(c.Address)).ToList();
 			var tables = _tables.ToList();
 			var tableRanges = tables.Select(t => t.Range).ToList();
-			var names = Workbook.DefinedNames.Select(n => new KeyValuePair<DefinedName, Expression>(n, n.Expression)).ToList();
 			Action insert;
 			using (CreateUndoScope("Delete"))
 			{
@@ -384,8 +383,6 @@ namespace AlroRia.Spreadsheet
 					insert();
 					foreach (Cell cell in cells)
 						_cells.Restore(cell);
-					foreach (var name in names)
-						name.Key.Expression = name.Value;
 					_tables.Clear();
 					_tables.AddRange(tables);
 					for (int i = 0; i < tables.Count; i++)
