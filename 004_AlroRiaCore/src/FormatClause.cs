@@ -43,8 +43,12 @@ namespace AlroRia.Core
         internal static FormatClause Create(Format owner, List<FormatToken> tokens)
         {
             var c = new FormatClause(owner);
+            // In a clause with AM/PM the hour is on the 12-hour clock.
+            bool amPm = tokens.Any(t => t is AmPmToken);
             foreach (var token in tokens)
             {
+                if (token is DateTimeToken)
+                    ((DateTimeToken)token)._twelveHour = amPm;
                 if (token is ClauseFormatToken)
                     ((ClauseFormatToken)token).Apply(c);
             }

@@ -75,7 +75,7 @@ namespace AlroRia.Core
                 clause.Adjust();
         }
 
-        static bool IsTimePart(List<FormatToken> list, int index, int step, char letter)
+        internal static bool IsTimePart(List<FormatToken> list, int index, int step, char letter)
         {
             for (int i = index + step; i >= 0 && i < list.Count; i += step)
             {

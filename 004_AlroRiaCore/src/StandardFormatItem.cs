@@ -20,7 +20,7 @@ namespace AlroRia.Core
         {
             if (format.Contains("{0}"))
                 return string.Format(format, obj);
-            if (obj is double && format.IndexOfAny(new[] { 'd', 'M', 'y', 'H', 'm', 's' }) >= 0 && format.IndexOfAny(new[] { '0', '#' }) < 0)
+            if (obj is double && format.IndexOfAny(new[] { 'd', 'M', 'y', 'H', 'h', 'm', 's' }) >= 0 && format.IndexOfAny(new[] { '0', '#' }) < 0)
                 obj = DateTime.FromOADate((double)obj);
             return obj.ToString(format, CultureInfo.CurrentCulture);
         }

@@ -457,7 +457,7 @@ namespace AlroRia.Spreadsheet.UI
 				{
 					try
 					{
-						ws.ActiveCell.LocalizedFormula = tb.Text;
+						ws.ActiveCell.Formula = tb.Text;
 					}
 					catch (CircularReferenceException)
 					{

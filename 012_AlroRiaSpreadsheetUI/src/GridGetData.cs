@@ -42,7 +42,8 @@ namespace AlroRia.Spreadsheet.UI
 
         /// <summary>
         /// Writes the rows of the connection into the worksheet from its active cell on, each
-        /// value read as typed text is.
+        /// value read as typed text is; a value that can't be set is skipped, as a paste of text
+        /// skips it.
         /// </summary>
         internal static void WriteRows(Worksheet worksheet, Spreadsheet.Data.TextConnection connection)
         {
@@ -52,7 +53,13 @@ namespace AlroRia.Spreadsheet.UI
                 foreach (string[] values in connection.GetRows())
                 {
                     for (int i = 0; i < values.Length; i++)
-                        worksheet[row, column + i].LocalizedFormula = values[i];
+                        try
+                        {
+                            worksheet[row, column + i].LocalizedFormula = values[i];
+                        }
+                        catch
+                        {
+                        }
                     row++;
                 }
         }

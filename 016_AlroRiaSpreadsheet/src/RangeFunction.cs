@@ -59,7 +59,7 @@ namespace AlroRia.Spreadsheet
 				target.Formula = !moved ? CellContent.Moved(source.Formula, target.Address - source.Address, target)
 					: source.Worksheet == target.Worksheet ? source.Formula
 					: "=" + new GenericParser { Owner = target.Worksheet }.Parse(source.Formula.Substring(1), source.Worksheet).GetText(target);
-			else if (Has(Parts.Value) || Has(Parts.Formula))
+			else if (MovesContents)
 				target.Value = source.Value;
 			if (Has(Parts.Format))
 			{
@@ -86,7 +86,7 @@ namespace AlroRia.Spreadsheet
 		/// </summary>
 		public void ClearCell(Cell cell)
 		{
-			if (Has(Parts.Value) || Has(Parts.Formula))
+			if (MovesContents)
 				cell.Value = null;
 			if (Has(Parts.Format))
 				cell.SetFormattingRecordSafe(null);

@@ -720,14 +720,14 @@ namespace AlroRia.Spreadsheet
 							info.Function.Apply(pair.Value, this[target.TopLeft + new CellRelativeAddress(down * rows + offset.Row, across * columns + offset.Column)], info.WasCut);
 						}
 				// A cut empties the source cells the paste did not write over, and drops its tables;
-				// unless transposed, the formulas and names reading the cells it moved follow them.
+				// the formulas and names reading the cells it moved follow them.
 				if (info.WasCut)
 				{
 					foreach (Cell cell in source.GetNonEmptyCells().Where(c => !Selection.Contains(c)).ToList())
 						info.Function.ClearCell(cell);
 					info.Function.TableFunction.ClearFunction(source);
-					if (!info.Transpose && info.Function.MovesContents)
-						Reparse(Workbook.GetFormulaCells(), source, new GenericParser { Moved = source, MovedBy = shift, MovedTo = this });
+					if (info.Function.MovesContents)
+						Reparse(Workbook.GetFormulaCells(), source, new GenericParser { Moved = source, MovedBy = shift, MovedTo = this, MovedTransposed = info.Transpose });
 				}
 			}
 		}

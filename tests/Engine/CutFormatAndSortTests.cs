@@ -80,6 +80,46 @@ namespace AlroRia.Tests
 		}
 
 		[Fact]
+		public void WholeColumnsRowsAndTransposedCutsTakeTheReferencesToThemAlong()
+		{
+			Worksheet sheet = NewSheet();
+			FillA1ToA3(sheet);
+			sheet[0, 4].Formula = "=A1+SUM(A:A)";
+			sheet.Workbook.DefineName("Whole", sheet.Name + "!$A:$A");
+			sheet[1, 4].Formula = "=SUM(Whole)";
+			sheet[4, 6].Formula = "=SUM(1:1)";
+			var cut = new PasteInfo(RangeFunctions.ApplyValueAndFormulaAndStyleRecord, false, true);
+			sheet.Selection = sheet.GetRange("C:C");
+			sheet.Paste(sheet.GetRange("A:A"), cut);
+			Assert.Equal("=C1+SUM(C:C)", sheet[0, 4].Formula);
+			Assert.Equal(6d, sheet[0, 4].Value);
+			Assert.Equal(5d, sheet[1, 4].Value);
+			// Whole rows follow a cut of whole rows only.
+			Assert.Equal("=SUM(1:1)", sheet[4, 6].Formula);
+			sheet.Workbook.Undo(null);
+			sheet.Selection = sheet.GetRange("4:4");
+			sheet.Paste(sheet.GetRange("1:1"), cut);
+			Assert.Equal("=SUM(4:4)", sheet[4, 6].Formula);
+			Assert.Equal("=A4+SUM(A:A)", sheet[3, 4].Formula);
+
+			// Transposed, the cells keep their references in their new places.
+			sheet = NewSheet();
+			sheet[0, 6].Value = 1;
+			sheet[1, 6].Value = 2;
+			sheet[2, 6].Formula = "=G1*2";
+			sheet[0, 10].Formula = "=G1+10";
+			sheet.Selection = sheet.GetRange("H5:J5");
+			sheet.Paste(sheet.GetRange("G1:G3"), new PasteInfo(RangeFunctions.ApplyValueAndFormulaAndStyleRecord, true, true));
+			Assert.Equal(new object[] { 1d, 2d, 2d }, new[] { sheet[4, 7].Value, sheet[4, 8].Value, sheet[4, 9].Value });
+			Assert.Equal("=H5*2", sheet[4, 9].Formula);
+			Assert.Equal(11d, sheet[0, 10].Value);
+			sheet.Workbook.Undo(null);
+			Assert.Equal("=G1+10", sheet[0, 10].Formula);
+			Assert.Equal(2d, sheet[2, 6].Value);
+			Assert.Null(sheet[4, 9].Value);
+		}
+
+		[Fact]
 		public void OneUndoAfterFormattingOrClearingARangeUndoesAllItsCells()
 		{
 			Worksheet sheet = NewSheet();
@@ -103,8 +143,8 @@ namespace AlroRia.Tests
 		public void WrapTextAndFormattingWholeRowsAreOneUndoStep()
 		{
 			Worksheet sheet = NewSheet();
-			// As Wrap Text does: the cells' format changed (the toggle reads types Mono lacks, so
-			// the indent stands for it), then the rows of no set height fitted again.
+			// As Wrap Text does: the cells' format changed (here an indent), then the rows of no
+			// set height fitted again.
 			Range range = sheet.GetRange("A1:A3");
 			range.IncreaseIndentation();
 			foreach (Row row in range.GetRows().Where(r => !r.CustomHeight))

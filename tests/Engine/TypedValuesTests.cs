@@ -30,7 +30,7 @@ namespace AlroRia.Tests
 			{
 				Worksheet sheet = NewSheet();
 				Cell cell = sheet[2, 3];
-				// Formula reads typed values as LocalizedFormula does, without the formats that Mono lacks.
+				// The value each text typed into D3 gives.
 				Func<string, object> typed = text => { cell.Formula = text; return cell.Value; };
 				Assert.Equal(1000d, typed("1,000"));
 				Assert.Equal(0.05, typed("5%"));
@@ -41,10 +41,12 @@ namespace AlroRia.Tests
 				sheet[2, 4].Formula = "=D3+1";
 				Assert.Equal(45307d, sheet[2, 4].Value);
 				// Thousands come in groups of three; a year of two digits is read as the calendar
-				// reads it, and a date before 1900 stays text.
+				// reads it; a date before 1900 stays text, but for a time on the day of serial 0,
+				// as a date format shows it for editing.
 				Assert.Equal("1,2", typed("1,2"));
 				Assert.Equal(new DateTime(2024, 1, 2), typed("1/2/24"));
 				Assert.Equal("1/2/0050", typed("1/2/0050"));
+				Assert.Equal(DateTime.FromOADate(0.5), typed("12/30/1899 12:00:00 PM"));
 			});
 		}
 

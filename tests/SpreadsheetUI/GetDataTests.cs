@@ -16,8 +16,8 @@ namespace AlroRia.Tests
 			string tabs = Path.GetTempFileName(), commas = Path.GetTempFileName();
 			try
 			{
-				// The tab file keeps its commas inside values.
-				File.WriteAllLines(tabs, new[] { "Name\tPrice", "a,b\t15", "c\tTRUE" });
+				// The tab file keeps its commas inside values; a value that can't be read is skipped.
+				File.WriteAllLines(tabs, new[] { "Name\tPrice", "a,b\t15", "c\tTRUE", "=====\t7" });
 				File.WriteAllLines(commas, new[] { "x,2", "y,=B1*2" });
 				sheet.ActiveCell = sheet[1, 1];
 				GridGetData.WriteRows(sheet, new TextConnection(tabs));
@@ -26,6 +26,8 @@ namespace AlroRia.Tests
 				Assert.Equal("a,b", sheet[2, 1].Value);
 				Assert.Equal(15d, sheet[2, 2].Value);
 				Assert.Equal(true, sheet[3, 2].Value);
+				Assert.Null(sheet[4, 1].Value);
+				Assert.Equal(7d, sheet[4, 2].Value);
 
 				sheet.ActiveCell = sheet[0, 0];
 				GridGetData.WriteRows(sheet, new TextConnection(commas));

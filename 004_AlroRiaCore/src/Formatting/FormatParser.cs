@@ -411,7 +411,23 @@ namespace AlroRia.Core.Formatting
         }
 
         /// <summary>
-        /// Tokens are scanned in order: General, Date or Percent return on the first match, so "0%"
+        /// Whether the date and time parts are hours, minutes and seconds only: "m" is a minute
+        /// after an hour or before a second, as NumberFormat reads it, else a month.
+        /// </summary>
+        private bool IsTime()
+        {
+            for (int i = 0; i < Tokens.Count; i++)
+            {
+                var token = Tokens[i] as DateTimeToken;
+                if (token != null && (token.DatePart == true
+                    || token.DatePart == null && !NumberFormat.IsTimePart(Tokens, i, -1, 'h') && !NumberFormat.IsTimePart(Tokens, i, 1, 's')))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Tokens are scanned in order: General, Date or Time, or Percent return on the first match, so "0%"
         /// is Percent and "m/d" is Date. Otherwise currency wins, then numeric with a slash is
         /// Fraction, with an E Scientific.
         /// </summary>
@@ -428,7 +444,7 @@ namespace AlroRia.Core.Formatting
                 if (token is GeneralToken)
                     return FormatCategory.General;
                 if (token is DateTimeToken)
-                    return FormatCategory.Date;
+                    return IsTime() ? FormatCategory.Time : FormatCategory.Date;
                 if (token is CurrencyToken)
                     hasCurrency = true;
                 if (token is LiteralToken)

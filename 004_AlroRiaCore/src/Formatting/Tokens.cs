@@ -110,6 +110,8 @@ namespace AlroRia.Core.Formatting
     sealed class DateTimeToken : ClauseFormatToken
     {
         internal bool? _forceMinute;
+        // An hour written 'h' (12-hour clock) rather than 'H', in a clause with AM/PM.
+        internal bool _twelveHour;
         public readonly string Value;
         public DateTimeToken(string v)
         {
@@ -148,8 +150,8 @@ namespace AlroRia.Core.Formatting
             get
             {
                 // When _forceMinute is set, lower case marks minutes and upper case marks months.
-                // When it is null the text is kept exactly as it was written.
-                if (_forceMinute == null) return Value;
+                // When it is null the text is kept as it was written, an hour 12-hour with AM/PM.
+                if (_forceMinute == null) return _twelveHour ? Value.Replace('H', 'h') : Value;
                 return _forceMinute.Value ? Value.ToLower() : Value.ToUpper();
             }
         }

@@ -42,7 +42,7 @@ namespace AlroRia.Spreadsheet.Formats
                 for (int col = 0; col < a.ColumnSpan; col++)
                 {
                     Cell cell = range.Worksheet[a.TopLeft.Row + row, a.TopLeft.Column + col];
-                    bool isDate = cell.Value is double && cell.Format != null && cell.Format.Category == FormatCategory.Date;
+                    bool isDate = cell.Value is double && cell.Format != null && (cell.Format.Category == FormatCategory.Date || cell.Format.Category == FormatCategory.Time);
                     values[row, col] = isDate ? DateTime.FromOADate((double)cell.Value) : cell.Value;
                 }
             return values;

@@ -26,8 +26,8 @@ namespace AlroRia.Spreadsheet.Internals
 		/// Typed text as a value, in the current culture: empty is null, then a number (thousands
 		/// in groups of three; a trailing % divides it by 100), a DateTime for a short date (its
 		/// year in four digits or two), yyyy-mm-dd, a time (on the day of serial 0, as Insert
-		/// Current Time gives) or a short date and long time, from 1900 on, TRUE/FALSE, an error
-		/// code, else the text.
+		/// Current Time gives) or a short date and long time, from 1900 on or on the day of serial
+		/// 0 (a time as a date format shows it), TRUE/FALSE, an error code, else the text.
 		/// </summary>
 		public static object FromText(string text)
 		{
@@ -41,7 +41,7 @@ namespace AlroRia.Spreadsheet.Internals
 			DateTimeFormatInfo f = DateTimeFormatInfo.CurrentInfo;
 			DateTime date;
 			if (DateTime.TryParseExact(text, new[] { f.ShortDatePattern, f.ShortDatePattern.Replace("yyyy", "yy"), "yyyy-MM-dd", f.ShortTimePattern, f.LongTimePattern, "H:mm", "H:mm:ss",
-				f.ShortDatePattern + " " + f.LongTimePattern }, f, DateTimeStyles.NoCurrentDateDefault, out date) && (date.Year >= 1900 || date.Date == DateTime.MinValue))
+				f.ShortDatePattern + " " + f.LongTimePattern }, f, DateTimeStyles.NoCurrentDateDefault, out date) && (date.Year >= 1900 || date.Date == DateTime.MinValue || date.Date == DateTime.FromOADate(0)))
 				return DateTime.FromOADate(date.ToOADate());
 			bool b;
 			if (bool.TryParse(text, out b))

@@ -46,12 +46,13 @@ namespace AlroRia.Spreadsheet.Parsing
 		internal FullRange Deleted { get; set; }
 
 		/// <summary>
-		/// Cut cells pasted MovedBy away on MovedTo: a reference lying inside them refers to where
-		/// they went.
+		/// Cut cells pasted MovedBy away on MovedTo, their rows turned into columns when
+		/// MovedTransposed: a reference lying inside them refers to where they went.
 		/// </summary>
 		internal Range Moved { get; set; }
 		internal CellRelativeAddress MovedBy { get; set; }
 		internal Worksheet MovedTo { get; set; }
+		internal bool MovedTransposed { get; set; }
 
 		/// <summary>
 		/// The worksheet whose cells the references' text is written for, when not the one the
@@ -464,21 +465,29 @@ namespace AlroRia.Spreadsheet.Parsing
 		}
 
 		/// <summary>
-		/// Puts in the cell parts of a reference ("A1", "$B$3") lying inside the moved cells the
-		/// cells they went to, with the same locks; false when the reference is not inside them.
+		/// Puts in the parts of a reference ("A1", "$B$3", "C", "4") lying inside the moved cells
+		/// the cells they went to, with the same locks; whole columns (rows) only when whole
+		/// columns (rows) were moved. False when the reference is not inside them.
 		/// </summary>
 		private bool FollowMoved(string[] parts)
 		{
 			var matches = parts.Select(p => PartRegex.Match(p)).ToList();
-			if (matches.Any(m => m.Groups[2].Length == 0 || m.Groups[4].Length == 0))
+			if (matches.All(m => m.Groups[4].Length == 0) ? !(Moved is FullColumnRange)
+				: matches.All(m => m.Groups[2].Length == 0) ? !(Moved is FullRowRange)
+				: matches.Any(m => m.Groups[2].Length == 0 || m.Groups[4].Length == 0))
 				return false;
-			var addresses = matches.Select(m => new CellAddress(int.Parse(m.Groups[4].Value) - 1, CellAddress.ParseColumnLabel(m.Groups[2].Value))).ToList();
+			CellAddress topLeft = Moved.Address.TopLeft;
+			var addresses = matches.Select(m => new CellAddress(m.Groups[4].Length == 0 ? topLeft.Row : int.Parse(m.Groups[4].Value) - 1,
+				m.Groups[2].Length == 0 ? topLeft.Column : CellAddress.ParseColumnLabel(m.Groups[2].Value))).ToList();
 			if (!addresses.All(a => Moved.Address.Contains(a)))
 				return false;
 			for (int i = 0; i < parts.Length; i++)
 			{
-				CellAddress moved = addresses[i] + MovedBy;
-				parts[i] = matches[i].Groups[1].Value + CellAddress.GetColumnLabel(moved.Column) + matches[i].Groups[3].Value + (moved.Row + 1);
+				Match m = matches[i];
+				CellRelativeAddress offset = addresses[i] - topLeft;
+				CellAddress moved = topLeft + MovedBy + (MovedTransposed ? new CellRelativeAddress(offset.Column, offset.Row) : offset);
+				parts[i] = m.Groups[1].Value + (m.Groups[2].Length == 0 ? "" : CellAddress.GetColumnLabel(moved.Column))
+					+ m.Groups[3].Value + (m.Groups[4].Length == 0 ? "" : (moved.Row + 1).ToString());
 			}
 			return true;
 		}
