@@ -250,7 +250,8 @@ namespace AlroRia.Spreadsheet
 		/// <summary>
 		/// The formula as the user types it, in the current culture, read as Formula reads it. A
 		/// date, time or percentage typed as a value is shown as one, in the same undo step: a date
-		/// ShortDate, a time Time (as Insert Current Date and Time give), a percentage Percent.
+		/// ShortDate, a time Time (as Insert Current Date and Time give), a percentage Percent; a
+		/// date with a time keeps a time format, as the formula bar shows it there.
 		/// </summary>
 		public string LocalizedFormula
 		{
@@ -264,8 +265,10 @@ namespace AlroRia.Spreadsheet
 						return;
 					if (Value is DateTime)
 					{
-						bool time = ((DateTime)Value).Date == Workbook.DoubleToDateTime(0);
-						if (Format == null || Format.Category != (time ? FormatCategory.Time : FormatCategory.Date))
+						DateTime typed = (DateTime)Value;
+						bool time = typed.Date == Workbook.DoubleToDateTime(0);
+						if (Format == null || Format.Category != (time ? FormatCategory.Time : FormatCategory.Date)
+							&& (time || typed.TimeOfDay == TimeSpan.Zero || Format.Category != FormatCategory.Time))
 							Format = time ? AlroRia.Core.Formats.Time : AlroRia.Core.Formats.ShortDate;
 					}
 					else if (Value is double && value.EndsWith("%") && (Format == null || Format.Category != FormatCategory.Percent))
@@ -276,7 +279,8 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// The value as it is edited: dates and times in the current culture when the cell has a
-		/// date or time format, else as Text.
+		/// date or time format (a time format shows a value on the day of serial 0 as a time only),
+		/// else as Text.
 		/// </summary>
 		public string FormulaFormattedValue
 		{
@@ -287,7 +291,7 @@ namespace AlroRia.Spreadsheet
 				if ((value is double || value is DateTime) && format != null && (format.Category == FormatCategory.Date || format.Category == FormatCategory.Time))
 				{
 					DateTime dt = value is DateTime ? (DateTime)value : Workbook.DoubleToDateTime((double)value);
-					return format.Category == FormatCategory.Time ? dt.ToLongTimeString() : dt.TimeOfDay == TimeSpan.Zero ? dt.ToShortDateString() : dt.ToString(CultureInfo.CurrentCulture);
+					return format.Category == FormatCategory.Time && dt.Date == Workbook.DoubleToDateTime(0) ? dt.ToLongTimeString() : dt.TimeOfDay == TimeSpan.Zero ? dt.ToShortDateString() : dt.ToString(CultureInfo.CurrentCulture);
 				}
 				return Text;
 			}
