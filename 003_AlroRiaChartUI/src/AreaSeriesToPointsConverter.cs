@@ -24,7 +24,7 @@ namespace AlroRia.Chart.UI
             var layout = (ChartLayout)values[1];
             var info = (AxisInfo)values[2];
             double width = System.Convert.ToDouble(values[3], culture), height = System.Convert.ToDouble(values[4], culture);
-            var scaler = new ValueAxisProjector(info.Minimum, info.Maximum, 0, height, AxisOrientation.MinimumToMaximum);
+            var scaler = new ValueAxisProjector(info, 0, height);
             var ordered = series.GetValues().OrderBy(v => v.Index).ToList();
             Func<NumericValue, double> x = v => layout.Count > 1 ? v.Index * width / (layout.Count - 1) : width / 2;
             var tops = ordered.Select(v => new Point(x(v), height - scaler.GetValue(layout.GetBounds(v, series, 0).High)));

@@ -25,7 +25,7 @@ namespace AlroRia.Chart.UI
             var info = (AxisInfo)values[2];
             double width = System.Convert.ToDouble(values[3], culture), height = System.Convert.ToDouble(values[4], culture);
             bool bar = StrictConverter.Convert(values[5], BarDirection.Column) == BarDirection.Bar;
-            var scaler = new ValueAxisProjector(info.Minimum, info.Maximum, bar ? 0 : height, bar ? width : 0, AxisOrientation.MinimumToMaximum);
+            var scaler = new ValueAxisProjector(info, bar ? 0 : height, bar ? width : 0);
             double length = bar ? height : width;
             double floor = Math.Max(info.Minimum, Math.Min(0, info.Maximum));
             var group = new GeometryGroup();

@@ -23,7 +23,7 @@ namespace AlroRia.Chart.UI
             var layout = (ChartLayout)values[1];
             var info = (AxisInfo)values[2];
             double width = System.Convert.ToDouble(values[3], culture), height = System.Convert.ToDouble(values[4], culture);
-            var scaler = new ValueAxisProjector(info.Minimum, info.Maximum, 0, height, AxisOrientation.MinimumToMaximum);
+            var scaler = new ValueAxisProjector(info, 0, height);
             var points = new PointCollection(series.GetValues().OrderBy(v => v.Index).Select(v =>
                 new Point((v.Index + 0.5) * width / layout.Count, height - scaler.GetValue(layout.GetValue(v, series, 0)))));
             return CurveFactory.CreateCurve(points, series.IsSmooth ?? false);

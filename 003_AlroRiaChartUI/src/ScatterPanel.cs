@@ -55,8 +55,8 @@ namespace AlroRia.Chart.UI
             AxisInfo xAxis = GetXAxis(this), yAxis = GetYAxis(this);
             if (xAxis == null || yAxis == null)
                 return finalSize;
-            var x = new ValueAxisProjector(xAxis.Minimum, xAxis.Maximum, 0, finalSize.Width, AxisOrientation.MinimumToMaximum);
-            var y = new ValueAxisProjector(yAxis.Minimum, yAxis.Maximum, finalSize.Height, 0, AxisOrientation.MinimumToMaximum);
+            var x = new ValueAxisProjector(xAxis, 0, finalSize.Width);
+            var y = new ValueAxisProjector(yAxis, finalSize.Height, 0);
             foreach (UIElement child in InternalChildren)
             {
                 Size size = child.DesiredSize;

@@ -23,8 +23,8 @@ namespace AlroRia.Chart.UI
             var xInfo = (AxisInfo)values[1];
             var yInfo = (AxisInfo)values[2];
             double width = System.Convert.ToDouble(values[3], culture), height = System.Convert.ToDouble(values[4], culture);
-            var x = new ValueAxisProjector(xInfo.Minimum, xInfo.Maximum, 0, width, AxisOrientation.MinimumToMaximum);
-            var y = new ValueAxisProjector(yInfo.Minimum, yInfo.Maximum, 0, height, AxisOrientation.MinimumToMaximum);
+            var x = new ValueAxisProjector(xInfo, 0, width);
+            var y = new ValueAxisProjector(yInfo, 0, height);
             var points = new PointCollection(ScatterSeriesObserver.GetScatterValues(series)
                 .Select(v => new Point(x.GetValue(v.X), height - y.GetValue(v.Y))));
             return CurveFactory.CreateCurve(points, series.IsSmooth ?? false);

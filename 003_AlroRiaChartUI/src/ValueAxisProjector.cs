@@ -20,6 +20,14 @@ namespace AlroRia.Chart.UI
         }
 
         /// <summary>
+        /// Maps the range an axis shows onto start to end, its minimum at start.
+        /// </summary>
+        public ValueAxisProjector(AxisInfo axis, double start, double end)
+            : this(axis.Minimum, axis.Maximum, start, end, AxisOrientation.MinimumToMaximum)
+        {
+        }
+
+        /// <summary>
         /// An empty range puts every value at the start.
         /// </summary>
         public double GetValue(double value)
