@@ -268,7 +268,7 @@ namespace AlroRia.Spreadsheet
 						DateTime typed = (DateTime)Value;
 						bool time = typed.Date == Workbook.DoubleToDateTime(0);
 						if (Format == null || Format.Category != (time ? FormatCategory.Time : FormatCategory.Date)
-							&& (time || typed.TimeOfDay == TimeSpan.Zero || Format.Category != FormatCategory.Time))
+							&& (Format.Category != FormatCategory.Time || typed.TimeOfDay == TimeSpan.Zero))
 							Format = time ? AlroRia.Core.Formats.Time : AlroRia.Core.Formats.ShortDate;
 					}
 					else if (Value is double && value.EndsWith("%") && (Format == null || Format.Category != FormatCategory.Percent))
