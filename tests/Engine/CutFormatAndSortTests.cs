@@ -20,10 +20,10 @@ namespace AlroRia.Tests
 		/// As GridClipboard pastes a cut: the projected target selected, then the cut range pasted
 		/// on it with the cut flag.
 		/// </summary>
-		private static void PasteCut(Worksheet sheet, string target)
+		private static void PasteCut(Worksheet sheet, string cut, string target, bool transpose = false)
 		{
 			sheet.Selection = sheet.GetRange(target);
-			sheet.Paste(sheet.GetRange("A1:A3"), new PasteInfo(RangeFunctions.ApplyValueAndFormulaAndStyleRecord, false, true));
+			sheet.Paste(sheet.GetRange(cut), new PasteInfo(RangeFunctions.ApplyValueAndFormulaAndStyleRecord, transpose, true));
 		}
 
 		[Fact]
@@ -36,7 +36,7 @@ namespace AlroRia.Tests
 			sheet[0, 5].Formula = "=Second*10";
 			Worksheet other = sheet.Workbook.AddWorksheet();
 			other[0, 0].Formula = "=" + sheet.Name + "!$A$2+SUM(" + sheet.Name + "!A1:A3)+" + sheet.Name + "!A1:A4";
-			PasteCut(sheet, "C1:C3");
+			PasteCut(sheet, "A1:A3", "C1:C3");
 			Assert.Equal(new object[] { 1d, 2d, 2d }, new[] { sheet[0, 2].Value, sheet[1, 2].Value, sheet[2, 2].Value });
 			Assert.Equal("=C1*2", sheet[2, 2].Formula);
 			Assert.Equal("=C1+100", sheet[0, 4].Formula);
@@ -74,7 +74,7 @@ namespace AlroRia.Tests
 
 			sheet = NewSheet();
 			FillA1ToA3(sheet);
-			PasteCut(sheet, "A2:A4");
+			PasteCut(sheet, "A1:A3", "A2:A4");
 			Assert.Equal(new object[] { null, 1d, 2d, 2d }, new[] { sheet[0, 0].Value, sheet[1, 0].Value, sheet[2, 0].Value, sheet[3, 0].Value });
 			Assert.Equal("=A2*2", sheet[3, 0].Formula);
 		}
@@ -88,17 +88,14 @@ namespace AlroRia.Tests
 			sheet.Workbook.DefineName("Whole", sheet.Name + "!$A:$A");
 			sheet[1, 4].Formula = "=SUM(Whole)";
 			sheet[4, 6].Formula = "=SUM(1:1)";
-			var cut = new PasteInfo(RangeFunctions.ApplyValueAndFormulaAndStyleRecord, false, true);
-			sheet.Selection = sheet.GetRange("C:C");
-			sheet.Paste(sheet.GetRange("A:A"), cut);
+			PasteCut(sheet, "A:A", "C:C");
 			Assert.Equal("=C1+SUM(C:C)", sheet[0, 4].Formula);
 			Assert.Equal(6d, sheet[0, 4].Value);
 			Assert.Equal(5d, sheet[1, 4].Value);
 			// Whole rows follow a cut of whole rows only.
 			Assert.Equal("=SUM(1:1)", sheet[4, 6].Formula);
 			sheet.Workbook.Undo(null);
-			sheet.Selection = sheet.GetRange("4:4");
-			sheet.Paste(sheet.GetRange("1:1"), cut);
+			PasteCut(sheet, "1:1", "4:4");
 			Assert.Equal("=SUM(4:4)", sheet[4, 6].Formula);
 			Assert.Equal("=A4+SUM(A:A)", sheet[3, 4].Formula);
 
@@ -108,8 +105,7 @@ namespace AlroRia.Tests
 			sheet[1, 6].Value = 2;
 			sheet[2, 6].Formula = "=G1*2";
 			sheet[0, 10].Formula = "=G1+10";
-			sheet.Selection = sheet.GetRange("H5:J5");
-			sheet.Paste(sheet.GetRange("G1:G3"), new PasteInfo(RangeFunctions.ApplyValueAndFormulaAndStyleRecord, true, true));
+			PasteCut(sheet, "G1:G3", "H5:J5", true);
 			Assert.Equal(new object[] { 1d, 2d, 2d }, new[] { sheet[4, 7].Value, sheet[4, 8].Value, sheet[4, 9].Value });
 			Assert.Equal("=H5*2", sheet[4, 9].Formula);
 			Assert.Equal(11d, sheet[0, 10].Value);

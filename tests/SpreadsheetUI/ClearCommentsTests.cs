@@ -16,7 +16,7 @@ namespace AlroRia.Tests
 			sheet[0, 0].Comment = new Comment();
 			sheet[1, 1].Comment = new Comment();
 			sheet[2, 2].Comment = new Comment();
-			sheet.Selection = CellsRange.Create(sheet, new RangeAddress(new CellAddress(0, 0), new CellAddress(1, 1)));
+			sheet.Selection = sheet.GetRange("A1:B2");
 			// The handler that the Clear Comments command runs on the grid's worksheet.
 			typeof(GridFormatting).GetMethod("onClearComments", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { sheet, null });
 			Assert.Equal("keep", sheet[0, 0].Value);

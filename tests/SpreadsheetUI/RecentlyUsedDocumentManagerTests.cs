@@ -15,8 +15,8 @@ namespace AlroRia.Tests
 		[Fact]
 		public void RecentDocumentsListAPathOnceNewestFirstAndAtMostTwenty()
 		{
-			// The manager's file lies in the application data folder: under Mono XDG_CONFIG_HOME, here a folder
-			// of the test's own; elsewhere the user's file is kept and put back.
+			// The manager's file lies in the application data folder, one of the test's own where
+			// XDG_CONFIG_HOME places it; elsewhere whatever the user had there is put back afterwards.
 			string keptFolder = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(folder);
@@ -38,10 +38,10 @@ namespace AlroRia.Tests
 			}
 			finally
 			{
-				if (kept != null)
-					File.WriteAllBytes(file, kept);
-				else
+				if (kept == null)
 					File.Delete(file);
+				else
+					File.WriteAllBytes(file, kept);
 				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", keptFolder);
 				Directory.Delete(folder, true);
 			}
