@@ -14,6 +14,8 @@ namespace AlroRia.Core
     class FormatClause
     {
         private Predicate<double> predicate;
+        // A condition code such as "[<=9999999]" selects the clause in place of its position.
+        internal Predicate<double> condition;
         internal Nullable<Color> color = null;
         internal bool suppressMinus = false;
         private bool elapsedTime = false;
@@ -28,7 +30,7 @@ namespace AlroRia.Core
 
         public bool Matches(double d)
         {
-            return predicate(d);
+            return (condition ?? predicate)(d);
         }
 
         public Predicate<double> Predicate
@@ -149,11 +151,11 @@ namespace AlroRia.Core
 
         /// <summary>
         /// Second clauses turn on suppressMinus in Adjust, so negatives display without a sign, -5
-        /// showing as 5.
+        /// showing as 5; a positive value that a condition sends there keeps its own.
         /// </summary>
         internal object Format(double d)
         {
-            if (this.suppressMinus)
+            if (this.suppressMinus && d < 0)
                 d = -d;
             if (this.formats.Count == 1)
                 return this.formats[0].Format(d);
@@ -232,6 +234,11 @@ namespace AlroRia.Core
                 StandardFormatItem lastItem = (StandardFormatItem)formats[formats.Count - 1];
                 lastItem.format += Code;
             }
+        }
+
+        internal void AddTotalHoursFormatItem()
+        {
+            formats.Add(new TotalHoursFormatItem());
         }
 
         internal void AddInvisibleFormatItem(string p)

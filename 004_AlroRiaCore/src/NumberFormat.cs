@@ -79,6 +79,8 @@ namespace AlroRia.Core
         {
             for (int i = index + step; i >= 0 && i < list.Count; i += step)
             {
+                if (list[i] is TotalHoursToken)
+                    return letter == 'h';
                 var dateToken = list[i] as DateTimeToken;
                 if (dateToken != null)
                     return char.ToLower(dateToken.Value[0]) == letter;

@@ -279,8 +279,8 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// The value as it is edited: dates and times in the current culture when the cell has a
-		/// date or time format (a time format shows a value on the day of serial 0 as a time only),
-		/// else as Text.
+		/// date or time format (a time format shows a value on the day of serial 0 as a time only)
+		/// that can show it, else as Text.
 		/// </summary>
 		public string FormulaFormattedValue
 		{
@@ -288,12 +288,26 @@ namespace AlroRia.Spreadsheet
 			{
 				object value = Value;
 				Format format = Format;
-				if ((value is double || value is DateTime) && format != null && (format.Category == FormatCategory.Date || format.Category == FormatCategory.Time))
+				if ((value is double || value is DateTime) && format != null && (format.Category == FormatCategory.Date || format.Category == FormatCategory.Time) && !IsBeyondDates)
 				{
 					DateTime dt = value is DateTime ? (DateTime)value : Workbook.DoubleToDateTime((double)value);
 					return format.Category == FormatCategory.Time && dt.Date == Workbook.DoubleToDateTime(0) ? dt.ToLongTimeString() : dt.TimeOfDay == TimeSpan.Zero ? dt.ToShortDateString() : dt.ToString(CultureInfo.CurrentCulture);
 				}
 				return Text;
+			}
+		}
+
+		/// <summary>
+		/// Whether the value is a number that the cell's date or time format can't show, as no
+		/// date reaches it (before 1/1/100 or after 12/31/9999): it is drawn and edited as Text.
+		/// </summary>
+		public bool IsBeyondDates
+		{
+			get
+			{
+				object value = Value;
+				return value is double && Format != null && (Format.Category == FormatCategory.Date || Format.Category == FormatCategory.Time)
+					&& ((double)value >= 2958466 || (double)value <= -657435);
 			}
 		}
 

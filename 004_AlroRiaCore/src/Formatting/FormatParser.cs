@@ -215,14 +215,14 @@ namespace AlroRia.Core.Formatting
                                             // its end here and throws.
                                             if (codeValue[1] == '=')
                                                 conditionLength++;
-                                            this.Tokens.Add(new ConditionToken(codeValue));
+                                            this.Tokens.Add(new ConditionToken(codeValue, conditionLength));
                                         }
                                         else if (codeValue[0] == '>')
                                         {
                                             var conditionLength = 1;
                                             if (codeValue[1] == '=')
                                                 conditionLength++;
-                                            this.Tokens.Add(new ConditionToken(codeValue));
+                                            this.Tokens.Add(new ConditionToken(codeValue, conditionLength));
                                         }
                                         else
                                             Debug.WriteLine("Unhandled " + codeValue);
@@ -443,7 +443,7 @@ namespace AlroRia.Core.Formatting
             {
                 if (token is GeneralToken)
                     return FormatCategory.General;
-                if (token is DateTimeToken)
+                if (token is DateTimeToken || token is TotalHoursToken)
                     return IsTime() ? FormatCategory.Time : FormatCategory.Date;
                 if (token is CurrencyToken)
                     hasCurrency = true;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Media;
 
 namespace AlroRia.Core.Formatting
@@ -84,12 +85,44 @@ namespace AlroRia.Core.Formatting
     }
     class ConditionToken : ClauseFormatToken
     {
-        public ConditionToken(string rawString)
+        public ConditionToken(string rawString, int conditionLength)
         {
             this.rawString = rawString;
+            this.conditionLength = conditionLength;
         }
 
         readonly string rawString;
+        // The length of the comparison ("<", "<=", ">" or ">=") at the start of the code.
+        readonly int conditionLength;
+
+        /// <summary>
+        /// The clause matches the values its condition holds for and draws nothing for it; a
+        /// condition whose number can't be read is drawn as text.
+        /// </summary>
+        internal override void Apply(FormatClause result)
+        {
+            double limit;
+            if (!double.TryParse(rawString.Substring(conditionLength), NumberStyles.Float, CultureInfo.InvariantCulture, out limit))
+            {
+                base.Apply(result);
+                return;
+            }
+            switch (rawString.Substring(0, conditionLength))
+            {
+                case "<":
+                    result.condition = d => d < limit;
+                    break;
+                case "<=":
+                    result.condition = d => d <= limit;
+                    break;
+                case ">":
+                    result.condition = d => d > limit;
+                    break;
+                default:
+                    result.condition = d => d >= limit;
+                    break;
+            }
+        }
         internal override string Code
         {
             get { return rawString; }
@@ -277,9 +310,14 @@ namespace AlroRia.Core.Formatting
         {
         }
 
+        internal override void Apply(FormatClause result)
+        {
+            result.AddTotalHoursFormatItem();
+        }
+
         internal override string Code
         {
-            // The code text is empty, so Length is zero and Apply adds an empty standard item.
+            // The code text is empty, so Length is zero; Apply adds the item that writes the hours.
             get { return "" ; }
         }
     }

@@ -118,7 +118,8 @@ namespace AlroRia.Spreadsheet.UI.Internals
 
         /// <summary>
         /// The cell's value as its format shows it, in its font and colour; a general-format
-        /// number gets as many digits as the column is wide in characters.
+        /// number gets as many digits as the column is wide in characters, and a number no date
+        /// reaches, in a date or time format, its Text.
         /// </summary>
         private static CellTextRenderingInformation GetTextInformation(Cell cell)
         {
@@ -127,7 +128,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
             object text;
             if (value is double && (cell.Format == null || cell.Format is GeneralFormat))
                 text = AlroRia.Core.Formats.General.GetFormattedValue(value, Math.Max(1, (int)width));
-            else if (cell.Format != null && !(value is Error))
+            else if (cell.Format != null && !(value is Error) && !cell.IsBeyondDates)
                 text = cell.Format.GetFormattedValue(value);
             else
                 text = cell.Text;
