@@ -299,7 +299,8 @@ namespace AlroRia.Spreadsheet
 
 		/// <summary>
 		/// Whether the value is a number that the cell's date or time format can't show, as no
-		/// date reaches it (before 1/1/100 or after 12/31/9999): it is drawn and edited as Text.
+		/// date reaches it (before 1/1/100 or past the last millisecond of 12/31/9999): it is
+		/// drawn and edited as Text.
 		/// </summary>
 		public bool IsBeyondDates
 		{
@@ -307,7 +308,7 @@ namespace AlroRia.Spreadsheet
 			{
 				object value = Value;
 				return value is double && Format != null && (Format.Category == FormatCategory.Date || Format.Category == FormatCategory.Time)
-					&& ((double)value >= 2958466 || (double)value <= -657435);
+					&& ((double)value > DateTime.MaxValue.ToOADate() || (double)value <= -657435);
 			}
 		}
 
