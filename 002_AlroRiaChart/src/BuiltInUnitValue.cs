@@ -21,13 +21,13 @@ namespace AlroRia.Chart
 		Millions,
 
 		/// <summary>
-		/// These two strings are all lower case, unlike "tenThousands"; they must stay as written
+		/// These two strings use the same camel case as "tenThousands"; they must stay as written
 		/// to match the schema.
 		/// </summary>
-		[XmlEnum("tenmillions")]
+		[XmlEnum("tenMillions")]
 		TenMillions,
 
-		[XmlEnum("hundredmillions")]
+		[XmlEnum("hundredMillions")]
 		HundredMillions,
 
 		[XmlEnum("billions")]
