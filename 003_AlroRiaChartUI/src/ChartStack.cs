@@ -28,7 +28,7 @@ namespace AlroRia.Chart.UI
 	/// Wraps an inner list and raises its collection and property changes again, with this wrapper
 	/// as sender. The mutating IList members throw unless a subclass overrides them.
 	/// </summary>
-	abstract class ComplexCollection<T> : ViewModelBase, IList<T>, INotifyCollectionChanged
+	abstract class ComplexCollection<T> : ViewModelBase, IList<T>, INotifyCollectionChanged, INotifyPropertyChanged
 	{
 		protected readonly IList<T> _inner;
 		readonly WeakListener<INotifyCollectionChanged, NotifyCollectionChangedEventArgs> collectionWeakListener;
