@@ -30,7 +30,7 @@ namespace AlroRia.Chart.UI
 					switch ((Grouping)values[1])
 					{
 						case Grouping.Standard:
-							group = BarGrouping.Clustered;
+							group = BarGrouping.Standard;
 							break;
 						case Grouping.Stacked:
 							group = BarGrouping.Stacked;
