@@ -46,6 +46,8 @@ namespace AlroRia.Chart.UI.Internals
             {
                 _grouping = value;
                 ++Generation;
+                Maximum = null;
+                Minimum = null;
             }
         }
 
@@ -153,10 +155,9 @@ namespace AlroRia.Chart.UI.Internals
                             negatives[item.Index] += -item.Value;
                     }
                 }
-                // Counts only grow, so this stops with the range unset only when the first series
-                // has no values.
-                if (negatives.Count == 0) return;
             }
+            // With no values in any series, the range stays unset.
+            if (negatives.Count == 0) return;
             Maximum = 1;
             Minimum = 0;
 
@@ -165,7 +166,10 @@ namespace AlroRia.Chart.UI.Internals
             {
                 foreach (var key in positives.Keys)
                 {
-                    Minimum = Math.Min(Minimum.Value, (-negatives[key]) / positives[key] * 1);
+                    if (positives[key] > 0)
+                        Minimum = Math.Min(Minimum.Value, (-negatives[key]) / positives[key] * 1);
+                    else if (negatives[key] > 0)
+                        Minimum = Math.Min(Minimum.Value, -1);
                 }
             }
         }
@@ -210,8 +214,8 @@ namespace AlroRia.Chart.UI.Internals
                         negatives[item.Index] += Math.Min(item.Value, 0);
                     }
                 }
-                // With no values in the first series, the range stays unset.
-                if (positives.Count == 0) return;
+                // Until some series has values, the range stays unset.
+                if (positives.Count == 0) continue;
                 var max = double.MinValue;
                 foreach (var value in positives.Values)
                 {
@@ -243,6 +247,7 @@ namespace AlroRia.Chart.UI.Internals
             if (e.OldItems != null)
                 foreach (SeriesType s in e.OldItems)
                     s.ValueChanged -= onValueChanged;
+            onValueChanged(this, EventArgs.Empty);
         }
 
         /// <summary>
