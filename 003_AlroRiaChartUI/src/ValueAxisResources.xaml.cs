@@ -124,7 +124,7 @@ namespace AlroRia.Chart.UI
         private static void onCanExecute(CanExecuteRoutedEventArgs e, Func<Axis, bool> fn)
         {
             Axis axis = (Axis)e.Parameter;
-            e.CanExecute = fn(axis);
+            e.CanExecute = axis != null && fn(axis);
             e.Handled = true;
         }
 
@@ -146,7 +146,6 @@ namespace AlroRia.Chart.UI
 
         private void onCanAddTitle(object sender, CanExecuteRoutedEventArgs e)
         {
-            // Only this predicate tolerates a null parameter.
             onCanExecute(e, axis => axis != null && axis.Title == null);
         }
 
