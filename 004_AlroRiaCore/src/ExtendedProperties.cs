@@ -70,10 +70,9 @@ namespace AlroRia.Core
                             _MMClips = int.Parse(subcontext.ReadElementString("MMClips"));
                             continue;
                         case "ScaleCrop":
-                            // bool.Parse accepts only "True" or "False" in any letter case, so the
-                            // XML form "1" or "0" throws FormatException here. The other boolean
-                            // cases behave the same way.
-                            _ScaleCrop = bool.Parse(subcontext.ReadElementString("ScaleCrop"));
+                            // ParseXmlBoolean accepts the XML forms "1" or "0" as well as "True" or
+                            // "False" in any letter case. The other boolean cases behave the same way.
+                            _ScaleCrop = ParseXmlBoolean(subcontext.ReadElementString("ScaleCrop"));
                             continue;
                         case "HeadingPairs":
                             // This case ends with break rather than continue. Both reach the next
@@ -91,13 +90,13 @@ namespace AlroRia.Core
                                 continue;
                             }
                         case "LinksUpToDate":
-                            _LinksUpToDate = bool.Parse(subcontext.ReadElementString("LinksUpToDate"));
+                            _LinksUpToDate = ParseXmlBoolean(subcontext.ReadElementString("LinksUpToDate"));
                             continue;
                         case "CharactersWithSpaces":
                             _CharactersWithSpaces = int.Parse((subcontext.ReadElementString("CharactersWithSpaces")));
                             continue;
                         case "SharedDoc":
-                            _SharedDoc = bool.Parse(subcontext.ReadElementString("SharedDoc"));
+                            _SharedDoc = ParseXmlBoolean(subcontext.ReadElementString("SharedDoc"));
                             continue;
                         case "HyperlinkBase":
                             _HyperlinkBase = subcontext.ReadElementString("HyperlinkBase");
@@ -109,7 +108,7 @@ namespace AlroRia.Core
                                 continue;
                             }
                         case "HyperlinksChanged":
-                            _HyperlinksChanged = bool.Parse(subcontext.ReadElementString("HyperlinksChanged"));
+                            _HyperlinksChanged = ParseXmlBoolean(subcontext.ReadElementString("HyperlinksChanged"));
                             continue;
                         case "DigSig":
                             _digSig = subcontext.ReadElementString("DigSig");
@@ -143,9 +142,8 @@ namespace AlroRia.Core
                 // gives an empty string rather than null.
                 sub.WriteOptionalElementString("Application", _Application);
                 if (_DocSecurity != null) sub.WriteOptionalElementString("DocSecurity", _DocSecurity.ToString());
-                // Booleans go through Variant.GetXmlBooleanString instead of ToString, so the
-                // written form may differ from the "True" or "False" text that bool.Parse expects
-                // when reading back.
+                // Booleans go through Variant.GetXmlBooleanString instead of ToString, so they are
+                // written "true" or "false", which ParseXmlBoolean reads back.
                 if (_ScaleCrop != null) sub.WriteOptionalElementString("ScaleCrop", Variant.GetXmlBooleanString((bool)_ScaleCrop));
                 if (_HeadingPairs != null)
                     using (WriteContext c = sub.Write("HeadingPairs"))
@@ -187,6 +185,14 @@ namespace AlroRia.Core
                     }
                 sub.WriteOptionalElementString("DigSig", _digSig);
             }
+        }
+
+        private static bool ParseXmlBoolean(string s)
+        {
+            string t = s.Trim();
+            if (t == "1") return true;
+            if (t == "0") return false;
+            return bool.Parse(t);
         }
 
         #region Lazy members
