@@ -139,8 +139,7 @@ namespace AlroRia.Core.Formatting
                                 }
                                 break;
                             // Matches "am/pm" loosely; each part is optional, and the position
-                            // moves to one past the last index checked, so "a" alone also skips
-                            // the next character.
+                            // moves to the first character after the matched marker.
                             case 'A':
                             case 'a':
                                 {
@@ -154,7 +153,7 @@ namespace AlroRia.Core.Formatting
                                     if (this[i].ToString().ToLower()[0] == 'm')
                                         i++;
                                     this.Tokens.Add(new AmPmToken());
-                                    _currentPosition = i + 1;
+                                    _currentPosition = i;
                                     break;
                                 }
                             // Runs match without regard to case, so "Mm" joins into one token;
