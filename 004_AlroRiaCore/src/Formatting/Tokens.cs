@@ -294,7 +294,7 @@ namespace AlroRia.Core.Formatting
         }
         internal override string Code
         {
-            get { return Value.ToString(); }
+            get { return "*" + Value; }
         }
     }
     class SlashToken : ClauseFormatToken
