@@ -68,7 +68,7 @@ namespace AlroRia.Core
           return false;
         string denomStr = parts[1];
         int denom;
-        if (!int.TryParse(denomStr, out denom))
+        if (!int.TryParse(denomStr, out denom) || denom == 0)
           return false;
 
         string integerStr = null;
