@@ -94,7 +94,7 @@ namespace AlroRia.Drawing
                 ctx.WriteElement(this.GroupShapeNonVisual);
                 ctx.WriteElement(this.GroupShapeProperties);
                 foreach (IOfficeXmlSerializable o in this.Items)
-                    ctx.WriteElement(o);
+                    this.WriteItem(ctx, o);
             }
 
         }
@@ -134,9 +134,44 @@ namespace AlroRia.Drawing
                 ctx.WriteElement(this.GroupShapeNonVisual);
                 ctx.WriteElement(this.GroupShapeProperties);
                 foreach (IOfficeXmlSerializable o in this.Items)
-                    ctx.WriteElement(o);
+                    this.WriteItem(ctx, o);
             }
         }
         #endregion
+
+        /// <summary>
+        /// Writes a child, mapping a ShapeBase back into the group's child coordinate space for
+        /// the duration of the write.
+        /// </summary>
+        private void WriteItem(WriteContext ctx, IOfficeXmlSerializable o)
+        {
+            ShapeBase shape = o as ShapeBase;
+            if (shape == null || this.GroupShapeProperties == null || this.GroupShapeProperties.Transform == null)
+            {
+                ctx.WriteElement(o);
+                return;
+            }
+            var t = this.GroupShapeProperties.Transform;
+            var xfrm = shape.ShapeProperties.SafeXfrm;
+            var w = xfrm.Size.Width;
+            var h = xfrm.Size.Height;
+            var x = xfrm.Offset.X;
+            var y = xfrm.Offset.Y;
+            xfrm.Size.Width *= t.ChildSize.Width / t.Size.Width;
+            xfrm.Size.Height *= t.ChildSize.Height / t.Size.Height;
+            xfrm.Offset.X = x * t.ChildSize.Width / t.Size.Width + t.ChildOffset.X;
+            xfrm.Offset.Y = y * t.ChildSize.Height / t.Size.Height + t.ChildOffset.Y;
+            try
+            {
+                ctx.WriteElement(o);
+            }
+            finally
+            {
+                xfrm.Size.Width = w;
+                xfrm.Size.Height = h;
+                xfrm.Offset.X = x;
+                xfrm.Offset.Y = y;
+            }
+        }
     }
 }
