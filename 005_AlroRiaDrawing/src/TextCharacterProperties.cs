@@ -255,10 +255,10 @@ namespace AlroRia.Drawing
                     this.FontSize = null;
 
 
-                // Bold has no default, so an absent attribute stays null and inherits. Italic
-                // defaults to false, so an absent attribute becomes an explicit non-italic.
+                // Bold and italic have no default, so an absent attribute stays null and
+                // inherits.
                 this.b = reader.GetOptionalBoolean("b");
-                this.i = reader.GetOptionalBoolean("i", false);
+                this.i = reader.GetOptionalBoolean("i");
                 this.u = reader.GetOptionalEnum("u", TextUnderlineType.None);
                 this.strike = reader.GetOptionalEnum("strike", TextStrikeType.NoStrike);
                 this.kern = reader.GetOptionalInteger("kern");
