@@ -61,7 +61,7 @@ namespace AlroRia.Drawing
                         p.SetValue(setter.Property, setter.Value);
                 }
                 foreach (var inline in Runs)
-                    p.Inlines.Add(inline.Inline);
+                    p.Inlines.Add(inline is TextLineBreak ? (Inline)new LineBreak() : inline.Inline);
                 return p;
             }
         }
