@@ -39,20 +39,24 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak {
 			case "D":
 				return diff.TotalDays;
 			case "MD":
-				// Puts end_date's month and day into start_date's year; this throws when that is
-				// Feb 29 and the start year is not leap, because DateInYear is not used here.
-				DateTime nearDateBefore = new DateTime(start_date.Year, end_date.Month, end_date.Day);
-				if (start_date < nearDateBefore)
-					return DateDif(start_date, nearDateBefore, "M");
-				else
-					return DateDif(nearDateBefore, start_date, "M");
+				// Counts the days left after the whole months from start_date, so months and years
+				// drop out.
+				months = (end_date.Year - start_date.Year) * 12 + end_date.Month - start_date.Month;
+				date = start_date.AddMonths(months);
+				if (date > end_date) date = start_date.AddMonths(months - 1);
+				return DateDif(date, end_date, "D");
 			case "YM":
-				// end_date is moved into start_date's year before counting months, so the year
-				// part drops out.
-				return DateDif(start_date, DateInYear(end_date, start_date.Year), "M");
+				// Whole months left after the whole years: a month counts once end_date's day
+				// reaches start_date's, so the year part drops out.
+				months = end_date.Month - start_date.Month;
+				if (end_date.Day < start_date.Day) months--;
+				if (months < 0) months += 12;
+				return months;
 
 			case "YD":
-				return DateDif(start_date, DateInYear(end_date, start_date.Year), "D");
+				date = DateInYear(end_date, start_date.Year);
+				if (date < start_date) date = DateInYear(end_date, start_date.Year + 1);
+				return DateDif(start_date, date, "D");
 			default:
 				return Errors.NumError;
 			}
