@@ -150,6 +150,8 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak {
 			// Ten hex digits are 40-bit two's complement: 8000000000 and above are negative.
 			if (decimalValue >= 0x8000000000)
 				decimalValue = decimalValue - 0xffffffffff - 1;
+			if (decimalValue < -512 || decimalValue > 511)
+				return Errors.NumError;
 			// Negatives are turned into 10-bit two's complement for binary output.
 			if (decimalValue < 0)
 				decimalValue = 1024 + decimalValue;
@@ -165,6 +167,8 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak {
 			long decimalValue = Base.Base16.Parse(number);
 			if (decimalValue >= 0x8000000000)
 				decimalValue = decimalValue - 0xffffffffff - 1;
+			if (decimalValue < -0x20000000 || decimalValue > 0x1FFFFFFF)
+				return Errors.NumError;
 			if (decimalValue < 0)
 				decimalValue = 0x3FFFFFFF + 1 + decimalValue;
 			if (decimalValue < 0)
