@@ -129,7 +129,7 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak {
 						throw new ErrorException(Errors.ValueError);
 					var shift = Math.Pow(10, tp);
 					// Rounds the euro amount to tp decimals, e.g. 1.234567 at tp 3 gives 1.235.
-					interim = Truncate(interim * shift + 0.5) / shift;
+					interim = Math.Sign(interim) * Truncate(Math.Abs(interim) * shift + 0.5) / shift;
 				}
 				interim *= vtarget;
 				// Without full precision the result is rounded to the target's local places, e.g.
@@ -137,7 +137,7 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak {
 				if (!Full_Precision) {
 					int Rounding = euroTarget.LocalRounding;
 					var shift = Math.Pow(10, Rounding);
-					interim = Truncate(interim * shift + 0.5) / shift;
+					interim = Math.Sign(interim) * Truncate(Math.Abs(interim) * shift + 0.5) / shift;
 				}
 				return interim;
 			} else {
