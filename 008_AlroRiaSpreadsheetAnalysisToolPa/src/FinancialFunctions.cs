@@ -278,8 +278,8 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak
 			// apart.
 			DateTime ncd = CoupNCDImp(pcd,maturity, frequency, basis);
 
-			// Counted in actual days, whatever the basis.
-			double diff = (ncd - settlement).TotalDays;
+			// Counted in days of the chosen basis.
+			double diff = db.DayDifference(ncd, settlement);
 
 			// Debug.WriteLine is compiled in only in debug builds.
 			System.Diagnostics.Debug.WriteLine(pcd + " " + ncd + " " + diff);
@@ -322,7 +322,7 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak
 			DateTime m1 = maturity;
 			int months = (maturity.Year - settlement.Year) * 12 + maturity.Month - settlement.Month;
 
-			m1 = m1.AddMonths(months);
+			m1 = m1.AddMonths(-months);
 			// An end-of-month maturity pins m1 to the last day of its month, so short months do
 			// not shift the comparison below.
 			if (maturity.Day == DateTime.DaysInMonth(maturity.Year, maturity.Month))
@@ -402,7 +402,7 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak
 			for (int i = start_period; i <= end_period; i++)
 			{
 				if(type>0)
-					ret += CalculateZw(rate, i-2, Payment, pv,1)-pv;
+					ret += CalculateZw(rate, i-2, Payment, pv,1)-Payment;
 				else
 					ret += CalculateZw(rate, i-1, Payment, pv,0);
 			}
