@@ -48,10 +48,10 @@ namespace AlroRia.Spreadsheet.Formats.Biff
         public static extern int StgOpenStorage([MarshalAs(UnmanagedType.LPWStr)] string wcsName, IntPtr stgPriority, STGM grfMode, IntPtr snbExclude, uint reserved, out IStorage storage);
 
         /// <summary>
-        /// This overload keeps the default PreserveSig, so the return value is the unchecked native
-        /// result marshalled as IStorage.
+        /// With PreserveSig false, a failing HRESULT is raised as an exception and the storage is
+        /// returned directly.
         /// </summary>
-        [DllImport("ole32.dll")]
+        [DllImport("ole32.dll", PreserveSig = false)]
         public static extern IStorage StgOpenStorage([MarshalAs(UnmanagedType.LPWStr)] string wcsName, IntPtr stgPriority, STGM grfMode, IntPtr snbExclude, uint reserved);
     }
 }
