@@ -15,10 +15,13 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
             Two = 0x06E5,
         }
         /// <summary>
-        /// The data argument is not used; the format stays at its default until Format is set.
+        /// The data argument is passed to the base class; the format is set to the one-id layout.
         /// </summary>
         public OfficeArtBlipTIFF(byte[] data)
-        { }
+            : base(data)
+        {
+            NativeFormat = TiffFormat.One;
+        }
 
         public OfficeArtBlipTIFF()
         { }
