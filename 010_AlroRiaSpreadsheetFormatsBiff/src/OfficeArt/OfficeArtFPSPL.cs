@@ -30,12 +30,12 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
         }
 
         /// <summary>
-        /// The body holds only the 4-byte spidab, yet 32 is reported here; the header length is
+        /// The body holds only the 4-byte spidab, and 4 is reported here; the header length is
         /// computed from this value.
         /// </summary>
         protected override int ByteLength
         {
-            get { return 32; }
+            get { return 4; }
         }
 
         protected override void WriteNoHeader( OfficeArtWriteContext context )
