@@ -98,9 +98,8 @@ namespace AlroRia.Spreadsheet.Formats.Biff
             {
                 bool fX100 = (this.rkValue & 0x0001) != 0;
                 bool fInt = (this.rkValue & 0x0002) != 0;
-                // This shift is unsigned, so a negative integer payload comes back as a large
-                // positive value.
-                Int64 iValue = rkValue >> 2;
+                // This shift is signed, so a negative integer payload keeps its sign.
+                Int64 iValue = unchecked((int)rkValue) >> 2;
 
                 if (fInt)
                 {
