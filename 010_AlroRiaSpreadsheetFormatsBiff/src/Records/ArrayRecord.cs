@@ -56,6 +56,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			// The token byte length is cast to ushort, so a formula over 65535 bytes would wrap.
 			var formulaLength = (ushort)_formula.TotalTokenByteLength(FormulaReadContextType.Default);
 			context.Write(formulaLength);
+			context.Write((ushort)0);
 			_formula.Write(context.Writer);
 		}
 
@@ -64,7 +65,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		{
 			_address.Read(context.Reader);
 			grbit = context.ReadUInt16();
-			// Four bytes are read here while WriteContent writes a two-byte length in their place.
+			// Four bytes are read here, matching the two-byte length and two-byte padding written by WriteContent.
 			int chn = context.ReadInt32();
 			_formula = new CellParsedFormula();
 			this.Formula.Read(new FormulaReadContext(context.Reader, FormulaReadContextType.Default));
