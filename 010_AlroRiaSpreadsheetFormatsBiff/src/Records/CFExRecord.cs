@@ -144,8 +144,11 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
             frtRefHeaderU.Read(reader);
             fIsCF12 = reader.ReadUInt32() != 0;
             nID = reader.ReadUInt16();
-            rgbContent = new CFExNonCF12();
-            rgbContent.Read(reader);
+            if (!fIsCF12)
+            {
+                rgbContent = new CFExNonCF12();
+                rgbContent.Read(reader);
+            }
         }
 
         public CFExTemplateParams TemplateParameters
@@ -159,13 +162,13 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         }
 
         /// <summary>
-        /// Attaches this record to the conditional-format record with the same id; if there is none
-        /// the record is dropped.
+        /// Attaches this record to the conditional-format record with the same id; if there is none,
+        /// or the record extends a CF12 rule (no content), the record is dropped.
         /// </summary>
         internal override void Apply(BiffReaderWorksheetContext context)
         {
             var cfRecord = context.GetCondFmtRecord(nID);
-            if (cfRecord == null)
+            if (cfRecord == null || fIsCF12)
                 return;
             cfRecord.CfExRecords.Add(this);
         }
@@ -188,7 +191,8 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 writer.Write((uint) 0);
             }
             writer.Write(nID);
-            rgbContent.Write(writer);
+            if (!fIsCF12)
+                rgbContent.Write(writer);
         }
     }
 }
