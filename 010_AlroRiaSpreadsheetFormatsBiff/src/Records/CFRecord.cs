@@ -41,12 +41,12 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 switch (cifr.Operator)
                 {
                     case ConditionalFormattingOperator.LessThan:
-                        ct = ConditionType.Rgce1Only;
+                        ct = ConditionType.Both;
                         rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, cifp.Expression, topLeftCell);
                         break;
                     case ConditionalFormattingOperator.EqualTo:
-                        // EqualTo is written with condition type Both (0x01), while LessThan below
-                        // is written with Rgce1Only (0x02).
+                        // EqualTo is written with condition type Both (0x01), as is LessThan
+                        // above.
                         ct = ConditionType.Both;
                         rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, cifp.Expression, topLeftCell);
                         break;
