@@ -361,7 +361,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		/// </summary>
 		public void SetFromDifferencialStyleRecord(DifferentialStyleRecord record, BiffWriterWorkbookContext context)
 		{
-			_unused1 = true;
+			icvBNinch = true;
 			icvFNinch = true;
 			alcvNinch = true;
 			alchNinch = true;
@@ -391,13 +391,14 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			if (record.Background != null)
 			{
 				icvBNinch = false;
-				ibitAtrPat = false;
+				ibitAtrPat = true;
 				icvFNinch = false;
 				// This cast throws if Background is any fill other than PatternFill.
 				PatternFill patternFill = (PatternFill)record.Background;
 				DxPat.icvBackground = context.GetColor(patternFill.BackgroundColor, IcvXF.DefaultBackground);
 				DxPat.icvForeground = context.GetColor(patternFill.ForegroundColor, IcvXF.DefaultForeground);
 				DxPat.fls = XFRecord.ConvertToBiff(patternFill.Type);
+				flsNinch = false;
 			}
 		}
 
@@ -541,7 +542,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			BiffReaderWorkbookContext context, IPropertyProvider cfExRecord)
 		{
 			SpreadsheetColor borderColor;
-		FullColorExt extColor = cfExRecord.GetPropertyValue<FullColorExt>(extendedProperty);
+		FullColorExt extColor = cfExRecord != null ? cfExRecord.GetPropertyValue<FullColorExt>(extendedProperty) : null;
 		if(extColor!=null)
 			borderColor = extColor.ToColor();
 		else
