@@ -21,8 +21,8 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		public void Read(BinaryReader reader)
 		{
 			reader.ReadByte();
-			// The pattern is held shifted left by two in the enum; Write shifts it back.
-			fls = (BackgroundPattern)(byte)(reader.ReadByte() << 2);
+			// The pattern is held in the top six bits of the byte; Write shifts it back.
+			fls = (BackgroundPattern)(byte)(reader.ReadByte() >> 2);
 			ushort colors = reader.ReadUInt16();
 			icvForeground = (IcvXF)(byte)(colors & 0x7F);
 			icvBackground = (IcvXF)(byte)((colors >> 7) & 0x7F);
@@ -33,7 +33,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		{
 			writer.Write((byte)0);
 			byte pattern = (byte)fls;
-			pattern >>= 2;
+			pattern <<= 2;
 			writer.Write(pattern);
 			writer.Write(icvs);
 		}
