@@ -94,7 +94,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                             Byte chDecimal2 = reader.ReadByte();
                             rgb = sxs;
                             break;
-                        case 3: //l
+                        case 0x800: //l
                             rgb = reader.ReadInt32();
                             break;
                         default:
