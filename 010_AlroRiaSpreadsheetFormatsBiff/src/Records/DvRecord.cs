@@ -161,7 +161,11 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                     Range = sqref.ToRange(context.Worksheet),
                     Operator = typOperator,
                     ShowErrorMessage = fShowErrorMsg,
-                    ShowInputMessage = fShowInputMsg
+                    ShowInputMessage = fShowInputMsg,
+                    Prompt = Prompt.CleanString(),
+                    PromptTitle = PromptTitle.CleanString(),
+                    ErrorStyle = errStyle,
+                    ImeMode = mdImeMode
             };
             // A second formula is set only when one was present in the file.
             var formula2Exp = formula2.GetExpression(context.WorkbookContext);
