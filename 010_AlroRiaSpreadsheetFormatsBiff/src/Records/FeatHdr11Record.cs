@@ -26,8 +26,6 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         {
             isf = SharedFeatureType.ISFLIST;
             this.idListNext = (uint)next;
-
-            idListNext = 4;
         }
 
         public FeatHdr11Record()
