@@ -138,6 +138,7 @@ using AlroRia.Spreadsheet.Internals;
 			this.HeightInPoints = font.Size;
 			this.IsUnderlined = font.Underline != UnderlineType.None;
 			this.UnderlineType = font.Underline;
+			this.IsStruckOut = font.Strike == true;
 
 			IndexedColor idxColor = font.Foreground as IndexedColor;
 			if (idxColor != null)
