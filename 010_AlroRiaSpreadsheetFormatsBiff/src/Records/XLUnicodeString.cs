@@ -23,14 +23,15 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         private string _value;
 
         /// <summary>
-        /// The flag byte is left at zero, so a string built this way is written with one byte per
-        /// character.
+        /// The flag byte is zero, one byte per character, when every character fits it, else one
+        /// (two bytes per character).
         /// </summary>
         public static implicit operator XLUnicodeString(string s)
         {
             return new XLUnicodeString
             {
-                _value = s
+                _value = s,
+                fHighByte = s == null || XlEncodings.FitsOneByte(s) ? (byte)0x00 : (byte)0x01
             };
         }
 
@@ -69,7 +70,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 case 0x00:
                     {
                         byte[] bytes = reader.ReadBytes(cch);
-                        _value = Encoding.ASCII.GetString(bytes);
+                        _value = Encoding.GetEncoding(28591).GetString(bytes);
                     }
                     break;
                 // Any nonzero flag is treated as two bytes per character, so cch * 2 bytes follow.
@@ -100,7 +101,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 case 0x00:
                     {
                         byte[] bytes = reader.ReadBytes(cch);
-                        _value = Encoding.ASCII.GetString(bytes);
+                        _value = Encoding.GetEncoding(28591).GetString(bytes);
                     }
                     break;
                 default:
@@ -114,11 +115,13 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 
         public void Write(BiffWriterWorkbookContext writer)
         {
-            writer.Write((UInt16)_value.Length);
+            writer.Write(this.Cch);
             writer.Write(fHighByte);
+            if (_value == null)
+                return;
             if (fHighByte == 0x00)
             {
-                writer.Write(Encoding.ASCII.GetBytes(_value));
+                writer.Write(Encoding.GetEncoding(28591).GetBytes(_value));
             }
             else
             {
@@ -144,7 +147,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 
             if (fHighByte == 0x00)
             {
-                writer.Write(Encoding.ASCII.GetBytes(_value));
+                writer.Write(Encoding.GetEncoding(28591).GetBytes(_value));
             }
             else
             {
@@ -173,7 +176,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
             writer.Write(fHighByte);
             if (fHighByte == 0x00)
             {
-                writer.Write(Encoding.ASCII.GetBytes(_value));
+                writer.Write(Encoding.GetEncoding(28591).GetBytes(_value));
             }
             else
             {
