@@ -21,14 +21,14 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Tokens
 
         public override ushort GetLength(FormulaReadContextType formulaReadContextType)
         {
-            // The payload is 4 bytes in the default context and 6 in an external-name formula; any
+            // The payload is 4 bytes in the default context and in an external-name formula; any
             // other context throws.
             switch (formulaReadContextType)
             {
                 case FormulaReadContextType.Default:
                     return 4;
                 case FormulaReadContextType.ExternName:
-                    return 6;
+                    return 4;
                 default:
                     throw new NotSupportedException();
             }
