@@ -91,10 +91,10 @@ namespace AlroRia.Spreadsheet.Formats.Biff
 
                     if (!segment.IsEmpty)
                     {
-                        // The first segment, and any segment right after an object record, starts
-                        // a new drawing record. Other segments carry on the previous drawing as
-                        // continue records.
-                        if (segment.IsFirst || lastWrittenRecord is ObjRecord)
+                        // The first segment, and any segment right after an object or text object
+                        // record, starts a new drawing record. Other segments carry on the previous
+                        // drawing as continue records.
+                        if (segment.IsFirst || lastWrittenRecord is ObjRecord || lastWrittenRecord is TxORecord)
                             yield return new MsoDrawingRecord(segment.GetBytes(stream));
                         else
                             yield return new ContinueRecord { Buffer = segment.GetBytes(stream) };
