@@ -31,6 +31,11 @@ namespace AlroRia.Spreadsheet.StandardAddIn
         // http://www.excelfunctions.net/Excel-Ipmt-Function.html
         public static double InterestPart(double rate, double periodCount, double presentValue, double payment, PaymentType type)
         {
+            if ((int) type == 1)
+            {
+                if (periodCount == 0) return 0;
+                return -(presentValue * MathHelper.XPlus1PowerY(rate, periodCount - 1) * rate + payment * MathHelper.XPlus1PowerYMinus1(rate, periodCount));
+            }
             return -(presentValue * MathHelper.XPlus1PowerY(rate, periodCount) * rate + payment * MathHelper.XPlus1PowerYMinus1(rate, periodCount));
         }
 
