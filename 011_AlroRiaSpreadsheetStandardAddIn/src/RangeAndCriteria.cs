@@ -72,7 +72,10 @@ namespace AlroRia.Spreadsheet.StandardAddIn
                     avIsDouble = (double)conversionData.Result;
                 }
 
-                yield return avIsDouble.Value;
+                if (avIsDouble.HasValue)
+                {
+                    yield return avIsDouble.Value;
+                }
             }
         }
     }
