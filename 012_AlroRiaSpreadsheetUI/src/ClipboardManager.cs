@@ -93,8 +93,11 @@ namespace AlroRia.Spreadsheet.UI
 
         internal static void Clear()
         {
-            // Clears the system clipboard directly, whichever backing store is in use.
-            Clipboard.Clear();
+            // Clears the in-memory store when that is in use, otherwise the system clipboard.
+            if (CurrentClipboard is InternalClipboard)
+                _currentClipboard = new InternalClipboard();
+            else
+                Clipboard.Clear();
         }
 
         internal static Range CopiedRange()
