@@ -158,6 +158,7 @@ namespace AlroRia.Spreadsheet.UI
             RemoveAdorners(lb, AdornerLayer.GetAdornerLayer((Visual)lb.Parent));
 
             // Release the mouse capture
+            DragDropElement.SetObject(lb, null);
             lb.ReleaseMouseCapture();
         }
 
