@@ -152,11 +152,13 @@ namespace AlroRia.Spreadsheet.UI
 				var range = ClipboardManager.CopiedRange();
 				if (range != null)
 				{
-					// The offset comes from the two selections' top-left cells, not from the
-					// copied range itself.
-					var delta = worksheet.Selection.TopLeftCell.Address - range.Worksheet.Selection.TopLeftCell.Address;
+					// The offset comes from the selection's top-left cell and the copied range's
+					// top-left cell.
+					var delta = worksheet.Selection.TopLeftCell.Address - range.TopLeftCell.Address;
 					foreach (var tbl in range.Worksheet.Tables)
 					{
+						if (!range.Contains(tbl.Range))
+							continue;
 						var r = tbl.SimpleRange.ProjectedSimple(worksheet, delta);
                         var intersection = new List<Table>(worksheet.Tables).FindAll(t => Range.Intersects(t.Range, r));
 						// A table is recreated only where its projected range overlaps no existing
@@ -316,7 +318,7 @@ namespace AlroRia.Spreadsheet.UI
 		{
 			if (selection.Surface == 1 || affectedRange.Surface == 1)
 				return false;
-			if (selection.RowSpan == affectedRange.RowSpan && selection.ColumnSpan == affectedRange.RowSpan)
+			if (selection.RowSpan == affectedRange.RowSpan && selection.ColumnSpan == affectedRange.ColumnSpan)
 				return false;
 
 			IEnumerable<Cell> selCells = selection.GetNonEmptyCells();
