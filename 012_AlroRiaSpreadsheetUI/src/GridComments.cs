@@ -228,6 +228,7 @@ namespace AlroRia.Spreadsheet.UI
             Worksheet worksheet = GetWorksheet(sender);
             if (worksheet.ActiveCell == null)
                 return;
+            if (worksheet.ActiveCell.Comment == null)
             worksheet.ActiveCell.Comment = new Comment
                 {
                     Text = new RichTextParagraph(),
