@@ -513,7 +513,8 @@ namespace AlroRia.Spreadsheet.UI
                     {                        
                         // The typed text is parsed with the current culture, so a decimal
                         // separator must match the user's locale.
-                        var height = Double.Parse(x.TextBox.Text);                        
+                        double height;
+                        if (!Double.TryParse(x.TextBox.Text, out height)) return;
                         foreach (var row in fullRowRange.GetDimensions())
                             row.Height = height;
                     },
@@ -539,7 +540,8 @@ namespace AlroRia.Spreadsheet.UI
                 x, SpreadsheetCommands.SetColumnWidth.Text, sender as UIElement, 
                 param0 =>
                     {                        
-                        var width = Double.Parse(x.TextBox.Text);
+                        double width;
+                        if (!Double.TryParse(x.TextBox.Text, out width)) return;
                         foreach (var col in fullColumnRange.GetDimensions())
                             col.Width = width;
                     },
