@@ -47,17 +47,17 @@ namespace AlroRia.Spreadsheet.UI
 
         private static void OnHasWorkbookProtection(Object sender, CanExecuteRoutedEventArgs e)
         {
-            // The sender is cast to DependencyObject, and the workbook is dereferenced without a
-            // null check.
+            // The sender is cast to DependencyObject, and a null workbook disables the
+            // command.
             Workbook workbook = SpreadsheetElement.GetWorkbook((DependencyObject)sender);
-            e.CanExecute = workbook.Protection != null;
+            e.CanExecute = workbook != null && workbook.Protection != null;
             e.Handled = true;
         }
 
         private static void OnHasNoWorkbookProtection(Object sender, CanExecuteRoutedEventArgs e)
         {
             Workbook workbook = SpreadsheetElement.GetWorkbook((DependencyObject)sender);
-            e.CanExecute = workbook.Protection == null;
+            e.CanExecute = workbook != null && workbook.Protection == null;
             e.Handled = true;
         }
 
@@ -95,7 +95,7 @@ namespace AlroRia.Spreadsheet.UI
         }
 
         /// <summary>
-        /// Unlike the workbook checks, these handle a null worksheet by disabling the command
+        /// Like the workbook checks, these handle a null worksheet by disabling the command
         /// instead of throwing.
         /// </summary>
         private static void OnHasNoProtection(Object sender, CanExecuteRoutedEventArgs e)
