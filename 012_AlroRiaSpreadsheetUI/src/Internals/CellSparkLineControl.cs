@@ -203,7 +203,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 				var itemWidth = rect.Width/count;
 
 				Func<DataItem, Rect> rectCandidate = p => new Rect(rect.Left + p.X * itemWidth + itemWidth * 0.1,
-				                                                rect.Bottom - (p.Y - min) / delta * rect.Height, itemWidth * 0.8, (p.Y - min) / delta * rect.Height);
+				                                                rect.Bottom - Math.Max(0, (p.Y - min) / delta * rect.Height), itemWidth * 0.8, Math.Max(0, (p.Y - min) / delta * rect.Height));
 
 				var dataRects = pairs.Select(rectCandidate);
 
