@@ -12,7 +12,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
     /// </summary>
     class ChartTemplateToImageSourceConverter : IValueConverter
     {
-        private const string Prefix = "pack://application:,,/AlroRia.Media;component/";
+        private const string Prefix = "pack://application:,,,/AlroRia.Media;component/";
 
         public object Convert(object value, Type targetType, object parameter,
             System.Globalization.CultureInfo culture)
