@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
@@ -202,13 +203,15 @@ namespace AlroRia.Spreadsheet.UI.Internals {
             // With no redirect target set, focus stays where it landed.
             if (newFocus == null) return;
             // Resolves the final target. It jumps to the element's FocusRoot until the element is
-            // its own root or has none. It descends through a single visual child when the element
+            // its own root, has none, or its root was already passed through. It descends through a single visual child when the element
             // is a ContentPresenter or has FocusDown set. Each visual child stepped into must be a
             // FrameworkElement.
+            var visited = new HashSet<FrameworkElement>();
             while ((GetFocusRoot(newFocus) != null && GetFocusRoot(newFocus) != newFocus) ||
                   (VisualTreeHelper.GetChildrenCount(newFocus) == 1 &&
                   (newFocus is ContentPresenter || GetFocusDown(newFocus))))
             {
+                visited.Add(newFocus);
                 if (newFocus is ContentPresenter) {
                     var condition = VisualTreeHelper.GetChildrenCount(newFocus) == 1;
                     // A ContentPresenter reached through FocusRoot without exactly one child ends
@@ -219,8 +222,11 @@ namespace AlroRia.Spreadsheet.UI.Internals {
                     var condition = VisualTreeHelper.GetChildrenCount(newFocus) == 1;
                     if (!condition) return;
                     newFocus = (FrameworkElement) VisualTreeHelper.GetChild(newFocus, 0);
-                } else
-                    newFocus = (FrameworkElement)GetFocusRoot(newFocus);
+                } else {
+                    var root = (FrameworkElement)GetFocusRoot(newFocus);
+                    if (visited.Contains(root)) break;
+                    newFocus = root;
+                }
             }
 
             newFocus.Focus();
