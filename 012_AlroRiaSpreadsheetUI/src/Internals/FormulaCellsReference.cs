@@ -195,6 +195,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 						this.RangeReference = new SingleCellRangeReference(this.CellReference);
 					}
 					this.RangeReference = new MultiCellsRangeReference(this.RangeReference.TopLeft, this.RangeReference.BottomRight.Offset(GetOffset(dir)));
+					this.CellReference = null;
 					// A range that shrinks back to one cell (surface 1) turns back into an
 					// unlocked cell reference, so the two forms never both describe one cell.
 					if (this.RangeReference.Range.Surface == 1)
