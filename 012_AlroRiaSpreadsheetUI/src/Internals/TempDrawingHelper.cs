@@ -205,12 +205,13 @@ namespace AlroRia.Spreadsheet.UI.Internals
 				RectangleGeometry clip = null, textClip = null;
 				if (tw != TextWrapping.NoWrap)
 				{
-					// Wrapped text is limited to the cell width and is never cut short in height,
-					// because the height limit is at least the text height.
+					// Wrapped text is limited to the cell width and is laid out in full height,
+					// because the height limit is at least the text height; text taller than the
+					// cell is clipped to it.
 					cellTextInformation.FormattedText.MaxTextWidth = cellArrangeInfo.CellWidth;
 					var ft = System.Math.Max(cellArrangeInfo.CellHeight, cellTextInformation.FormattedText.Height);
 					cellTextInformation.FormattedText.MaxTextHeight = ft;
-					if (ft < cellArrangeInfo.CellHeight)
+					if (ft > cellArrangeInfo.CellHeight)
 					{
 						textClip = new RectangleGeometry(new Rect(cellArrangeInfo.CellOrigin, new Size(cellArrangeInfo.CellWidth, cellArrangeInfo.CellHeight)));
 					}
