@@ -89,15 +89,15 @@ namespace AlroRia.Spreadsheet.UI
 			else if (range is FullRowRange)
 			{
 				offset = new CellRelativeAddress(hit.Row - ((FullRowRange)range).FirstRow.Index, 0);
-				if (!(offset.Row < 0))
-					offset = new CellRelativeAddress(offset.Row - 1, 0);
+				if (offset.Row < 0)
+					offset = new CellRelativeAddress(0, 0);
 				DragDropManager.SetDragOffset(grid, offset);
 			}
 			else if (range is FullColumnRange)
 			{
 				offset = new CellRelativeAddress(0, hit.Column - ((FullColumnRange)range).FirstColumn.Index);
-				if (!(offset.Column < 0))
-					offset = new CellRelativeAddress(0, offset.Column - 1);
+				if (offset.Column < 0)
+					offset = new CellRelativeAddress(0, 0);
 				DragDropManager.SetDragOffset(grid, offset);
 			}
 			else
