@@ -55,7 +55,7 @@ namespace AlroRia.Spreadsheet.UI
 		/// before the box does.
 		/// </summary>
 		public static readonly RoutedEvent CommittingTextEvent = EventManager.RegisterRoutedEvent("CommittingText", RoutingStrategy.Tunnel, typeof(RoutedEventHandler), typeof(FrameworkElement));
-		public event RangeChangedEventHandler CommittingText
+		public event RoutedEventHandler CommittingText
 		{
 			add { this.AddHandler(SpreadsheetElement.CommittingTextEvent, value); }
 			remove { this.RemoveHandler(SpreadsheetElement.CommittingTextEvent, value); }
