@@ -241,6 +241,9 @@ namespace AlroRia.Spreadsheet.UI
 					
 					ContentPresenter contentPresenter = (ContentPresenter)sender;
 					Anchor anchor = (Anchor)contentPresenter.Content;
+					if (!WorksheetHelper.IsAllowed(p => p.Objects).Invoke(anchor.Worksheet)
+						&& (anchor.ClientData == null || anchor.ClientData.LocksWithSheet))
+						break;
 					// A deleted chart is no longer the selected one.
 					SpreadsheetElement.SetSelectedAnchor(AlroRia.UI.WindowServices.GetAncestor<ItemsControl>(sender), null);
 					// Removing the anchor from the worksheet collection deletes the object from
