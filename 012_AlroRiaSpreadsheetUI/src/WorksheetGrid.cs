@@ -898,7 +898,7 @@ namespace AlroRia.Spreadsheet.UI {
 					}
 				}
 				if(!found) {
-					j = _columns.GetIndexForOffset(point.X) - _topLeft.Column;
+					j = _columns.GetIndexForOffset(point.X + _columns.GetOffset(_topLeft.Column)) - _topLeft.Column;
 				}
 
 				var i = 0;
@@ -911,7 +911,7 @@ namespace AlroRia.Spreadsheet.UI {
 					}
 				}
 				if(!found) {
-					i = _rows.GetIndexForOffset(point.Y) - _topLeft.Row;
+					i = _rows.GetIndexForOffset(point.Y + _rows.GetOffset(_topLeft.Row)) - _topLeft.Row;
 				}
 				// Results are clamped to rows 0 to 1048575 and columns 0 to 16383.
 				var r = i + _topLeft.Row;
