@@ -285,12 +285,12 @@ namespace AlroRia.Spreadsheet.UI
 				maxColumn = Math.Max(maxColumn, _worksheet.Anchors.Select(GetLastColumn).Max(0));
 			}
 
-			var horizontalBreaks = GetBreaks(minColumn, this._worksheet.Columns.Select(column => column.ActualWidth),
+			var horizontalBreaks = GetBreaks(minColumn, Enumerable.Range(0, maxColumn + 1).Select(i => this._worksheet.Columns[i].ActualWidth),
 				this._pageSize.Width, maxColumn);
 
 			Debug.WriteLine("Last Row BottomOffset" + this._worksheet.Rows[maxRow].BottomOffset);
 
-			var verticalBreaks = GetBreaks(minRow, this._worksheet.Rows.Select(row => row.ActualHeight), this._pageSize.Height, maxRow);
+			var verticalBreaks = GetBreaks(minRow, Enumerable.Range(0, maxRow + 1).Select(i => this._worksheet.Rows[i].ActualHeight), this._pageSize.Height, maxRow);
 
 			// The lists force the lazy break sequences once so the checks below see the final
 			// values.
@@ -302,7 +302,7 @@ namespace AlroRia.Spreadsheet.UI
 
 			if (verticalBreaks.Count() <= 1)
 			{
-				verticalBreaks = GetBreaks(minRow, this._worksheet.Rows.Select(row => row.ActualHeight), this._pageSize.Height, maxRow);
+				verticalBreaks = GetBreaks(minRow, Enumerable.Range(0, maxRow + 1).Select(i => this._worksheet.Rows[i].ActualHeight), this._pageSize.Height, maxRow);
 			}
 
 			Contract.Assert((verticalBreaks.Count() > 1));
@@ -317,14 +317,14 @@ namespace AlroRia.Spreadsheet.UI
 					var top = idxTopLeft.Second.First;
 					var right = idxTopLeft.First.Second - 1;
 					var bottom = idxTopLeft.Second.Second - 1;
-					if (printArea != null)
+					if ((printArea != null) && (printArea.Worksheet == this._worksheet))
 					{
-						// Page bounds are widened to at least the print area edges.
+						// Page bounds are clamped to the print area edges.
 						left = Math.Max(printArea.Column, left);
 						top = Math.Max(printArea.Row, top);
-						right = Math.Max(printArea.Column + printArea.ColumnSpan - 1, right);
+						right = Math.Min(printArea.Column + printArea.ColumnSpan - 1, right);
 
-						bottom = Math.Max(printArea.Row + printArea.RowSpan - 1, bottom);
+						bottom = Math.Min(printArea.Row + printArea.RowSpan - 1, bottom);
 					}
 					var rangeAddress = new MultiCellsRange(this._worksheet[top, left], this._worksheet[bottom, right]);
 					Debug.WriteLine("yielding page " + rangeAddress.Label);
@@ -383,13 +383,13 @@ namespace AlroRia.Spreadsheet.UI
 			// has at least two entries and consecutive pairs give half-open page ranges.
 			yield return index;
 
-			// sizes is enumerated from index 0 while index counts from minIndex, so the sizes
-			// summed are those of the first items of the sequence, not those starting at minIndex.
-			foreach (var size in sizes)
+			// sizes is enumerated from index 0 while index counts from minIndex, so the first
+			// minIndex items are skipped to line the sizes up with index.
+			foreach (var size in sizes.Skip(minIndex))
 			{
 				// A single row or column larger than the page still gets its own page, since
 				// accumulatedSize restarts with that size instead of splitting it.
-				if (accumulatedSize + size > maxPageSize)
+				if ((index > minIndex) && (accumulatedSize + size > maxPageSize))
 				{
 					yield return index;
 					accumulatedSize = size;
