@@ -70,12 +70,14 @@ namespace AlroRia.UI.Interop
                 case WindowsMessages.NcLButtonDblClk:
                 case WindowsMessages.LButtonDblClk:
                     {
-                        // Handled even when the point is off the caption, so a double click never
-                        // reaches other handlers.
+                        // Handled only when the point is on the caption, so other double clicks
+                        // still reach other handlers.
                         if (getHitTest(hwnd, lParam) == HitTest.Caption)
+                        {
                             _owner.ToggleMaximized();
+                            handled = true;
+                        }
 
-                        handled = true;
                         return IntPtr.Zero;
                     }
                 case WindowsMessages.LButtonDown:
@@ -298,7 +300,7 @@ namespace AlroRia.UI.Interop
                 {
                     try
                     {
-                        var ptApp = _owner.ApplicationMenu.PointFromScreen(pt);
+                        var ptApp = _owner.ApplicationMenu.PointFromScreen(lParamPt.ToPoint());
 
 
                         // Points across the application menu's width stay NoWhere, so the menu
