@@ -110,11 +110,15 @@ namespace AlroRia.UI {
         /// <param name="e"></param>
         private void textBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            // Parses first so Value updates, then rebinds so the text shows the formatted result,
-            // or the old value if parsing failed.
+            // Rebinds first; only text that differs from the formatted value is parsed, then the
+            // text is rebound to show the formatted result, or the old value if parsing failed.
             string text = _textBox.Text;
-            onTextChanged(text);
             connect();
+            if (text != _textBox.Text)
+            {
+                onTextChanged(text);
+                connect();
+            }
         }
 
         /// <summary>
