@@ -26,7 +26,11 @@ namespace AlroRia.UI.ViewModels
         public bool ShowsWaitingMessage
         {
             get { return showsWaitingMessage; }
-            set { showsWaitingMessage = value; }
+            set
+            {
+                showsWaitingMessage = value;
+                Notify("ShowsWaitingMessage", "BackScreenIndex");
+            }
         }
 
         public int BackScreenIndex
