@@ -247,7 +247,10 @@ namespace AlroRia.UI
         {
             if (BrowserInteropHelper.IsBrowserHosted)
             {
-                var popup = GetAncestor<Popup>(owned);
+                Popup popup = null;
+                for (DependencyObject current = owned; current != null && popup == null; current = VisualTreeHelper.GetParent(current))
+                    if (current is FrameworkElement)
+                        popup = ((FrameworkElement)current).Parent as Popup;
                 popup.IsOpen = false;
             }
             else
