@@ -113,7 +113,7 @@ namespace AlroRia.Vml.Drawing
 		{
 			// Read and write use the same element name and the same attribute order, so a round
 			// trip keeps the order.
-			using (var c = context.Read(VmlConstants.WordNamespace + "callout"))
+			using (var c = context.Read(VmlConstants.OfficeNamespace + "callout"))
 			{
 				// Only this attribute is in the VML namespace; the others are read without one.
 				this.Ext = c.GetOptionalEnum<Ext>(VmlConstants.VmlNamespace + "ext");
@@ -137,7 +137,7 @@ namespace AlroRia.Vml.Drawing
 
 		internal override void WriteXmlCore(WriteContext context)
 		{
-			using (var c = context.Write(VmlConstants.WordNamespace + "callout"))
+			using (var c = context.Write(VmlConstants.OfficeNamespace + "callout"))
 			{
 				// Keep this list in step with ReadXmlCore so that every attribute read is written
 				// back.
