@@ -15,7 +15,7 @@ namespace AlroRia.Vml.Drawing
 		{
 			// The name here must match the one in WriteXml, or a written element cannot be read
 			// back.
-			using (var c = context.Read("contextmru"))
+			using (var c = context.Read("colormru"))
 			{
 				this._Ext = c.GetOptionalEnum<Ext>(VmlConstants.VmlNamespace + "ext");
 				this._colors = c.GetOptionalString("colors");
@@ -25,7 +25,7 @@ namespace AlroRia.Vml.Drawing
 
 		public void WriteXml(WriteContext context)
 		{
-			using (var c = context.Write("contextmru"))
+			using (var c = context.Write("colormru"))
 			{
 				c.SetOptionalEnum<Ext>(VmlConstants.VmlNamespace + "ext", this._Ext);
 				c.SetOptionalString("colors", this._colors);
