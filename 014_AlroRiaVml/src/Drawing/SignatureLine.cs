@@ -15,7 +15,7 @@ namespace AlroRia.Vml.Drawing
         {
             // Read and write use the same element name string. Change both together, or a saved
             // element will not load again.
-            using (var _r = context.Read(VmlConstants.WordNamespace + "signatrueline"))
+            using (var _r = context.Read(VmlConstants.OfficeNamespace + "signatureline"))
             {
                 _ext = _r.GetOptionalEnum<Ext>(VmlConstants.VmlNamespace + "ext");
                 _issignatureline = _r.GetOptionalBoolean("issignatureline"); 
@@ -24,7 +24,7 @@ namespace AlroRia.Vml.Drawing
 
         internal override void WriteXmlCore(WriteContext context)
         {
-            using (var _w = context.Write(VmlConstants.WordNamespace + "signatrueline"))
+            using (var _w = context.Write(VmlConstants.OfficeNamespace + "signatureline"))
             {
                 _w.SetOptionalEnum<Ext>(VmlConstants.VmlNamespace + "ext", _ext);
                 _w.SetOptionalBoolean("issignatureline", _issignatureline); 
