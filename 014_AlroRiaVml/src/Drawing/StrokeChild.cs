@@ -46,7 +46,7 @@ namespace AlroRia.Vml.Drawing
         {
             using (var r = context.Read(name))
             {
-                // ext and the arrow attributes are looked up in the VML namespace; the rest are
+                // ext is looked up in the VML namespace; the rest are
                 // looked up unqualified. The write side must use the same names.
                 _ext = r.GetOptionalEnum<Ext>(VmlConstants.VmlNamespace + "ext");
                 _on = r.GetOptionalBoolean("on");
@@ -70,17 +70,17 @@ namespace AlroRia.Vml.Drawing
                 // The six arrow attributes are read as enums, so a value outside the enum sets
                 // cannot be carried through as text.
                 _startarrow = r.GetOptionalEnum<StrokeArrowType>(
-                VmlConstants.VmlNamespace + "startarrow");
+                "startarrow");
                 _startarrowwidth = r.GetOptionalEnum<StrokeArrowWidth>(
-                    VmlConstants.VmlNamespace + "startarrowwidth");
+                    "startarrowwidth");
                 _startarrowlength = r.GetOptionalEnum<StrokeArrowLength>(
-                    VmlConstants.VmlNamespace + "startarrowlength");
+                    "startarrowlength");
                 _endarrow = r.GetOptionalEnum<StrokeArrowType>(
-                    VmlConstants.VmlNamespace + "endarrow");
+                    "endarrow");
                 _endarrowwidth = r.GetOptionalEnum<StrokeArrowWidth>(
-                    VmlConstants.VmlNamespace + "endarrowwidth");
+                    "endarrowwidth");
                 _endarrowlength = r.GetOptionalEnum<StrokeArrowLength>(
-                    VmlConstants.VmlNamespace + "endarrowlength"); 
+                    "endarrowlength"); 
                 _href = r.GetOptionalString("href");
                 _althref = r.GetOptionalString("althref");
                 _title = r.GetOptionalString("title"); 
@@ -113,12 +113,12 @@ namespace AlroRia.Vml.Drawing
                 w.SetOptionalEnum<ImageAspect>("imageaspect", _imageaspect);
                 w.SetOptionalString("imagesize", _imagesize);
                 w.SetOptionalBoolean("imagealignshape", _imagealignshape);
-                w.SetOptionalEnum<StrokeArrowType>(VmlConstants.VmlNamespace + "startarrow", _startarrow);
-                w.SetOptionalEnum<StrokeArrowWidth>(VmlConstants.VmlNamespace + "startarrowwidth", _startarrowwidth);
-                w.SetOptionalEnum<StrokeArrowLength>(VmlConstants.VmlNamespace + "startarrowlength", _startarrowlength);
-                w.SetOptionalEnum<StrokeArrowType>(VmlConstants.VmlNamespace + "endarrow", _endarrow);
-                w.SetOptionalEnum<StrokeArrowWidth>(VmlConstants.VmlNamespace + "endarrowwidth", _endarrowwidth);
-                w.SetOptionalEnum<StrokeArrowLength>(VmlConstants.VmlNamespace + "endarrowlength", _endarrowlength);
+                w.SetOptionalEnum<StrokeArrowType>("startarrow", _startarrow);
+                w.SetOptionalEnum<StrokeArrowWidth>("startarrowwidth", _startarrowwidth);
+                w.SetOptionalEnum<StrokeArrowLength>("startarrowlength", _startarrowlength);
+                w.SetOptionalEnum<StrokeArrowType>("endarrow", _endarrow);
+                w.SetOptionalEnum<StrokeArrowWidth>("endarrowwidth", _endarrowwidth);
+                w.SetOptionalEnum<StrokeArrowLength>("endarrowlength", _endarrowlength);
                 w.SetOptionalString("href", _href);
                 w.SetOptionalString("althref", _althref);
                 w.SetOptionalString("title", _title);
