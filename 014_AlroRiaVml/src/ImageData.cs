@@ -169,6 +169,7 @@ namespace AlroRia.Vml
                 c.SetOptionalString(VmlConstants.OfficeNamespace + "oleid", OleId);
                 c.SetOptionalString(VmlConstants.OfficeNamespace + "detectmouseclick", DetectMouseClick);
                 c.SetOptionalString(VmlConstants.OfficeNamespace + "movie", movie);
+                c.SetOptionalString(OfficeConstants.RelationshipNamespace + "href", HRef);
                 if (Data != null)
                 {
                     // The relid written is the one WriteInlinePart returns, which need not match
