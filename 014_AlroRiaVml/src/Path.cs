@@ -28,16 +28,17 @@ namespace AlroRia.Vml
 
                 TextBoxRect = pr.GetOptionalString("textboxrect");
 
-                // A missing flag attribute reads as false; the write side uses the same default,
-                // so a false value round-trips as absent.
+                // A missing flag attribute reads as its specified default; the write side uses the same
+                // defaults, so a value equal to its default round-trips as absent.
                 bool defaultFalse = false;
-                FillOk = pr.GetOptionalBoolean("fillok", defaultFalse);
-                StrokeOk = pr.GetOptionalBoolean("strokeok", defaultFalse);
-                ShadowOk = pr.GetOptionalBoolean("shadowok", defaultFalse);
+                bool defaultTrue = true;
+                FillOk = pr.GetOptionalBoolean("fillok", defaultTrue);
+                StrokeOk = pr.GetOptionalBoolean("strokeok", defaultTrue);
+                ShadowOk = pr.GetOptionalBoolean("shadowok", defaultTrue);
                 ArrowOk = pr.GetOptionalBoolean("arrowok", defaultFalse);
                 GradientShapeOk = pr.GetOptionalBoolean("gradientshapeok", defaultFalse);
                 TextPathOk = pr.GetOptionalBoolean("textpathok", defaultFalse);
-                InsetPenOk = pr.GetOptionalBoolean("insetpenok", defaultFalse);
+                InsetPenOk = pr.GetOptionalBoolean("insetpenok", defaultTrue);
 
                 // Unlike the flags, connecttype is nullable, so an absent attribute stays null
                 // instead of taking a default enum member.
@@ -70,16 +71,17 @@ namespace AlroRia.Vml
 
                 pr.SetOptionalString("textboxrect", TextBoxRect);
 
-                // This default must match the read side; with false as the default, false flags
-                // are left out of the output while true ones are written.
+                // These defaults must match the read side; a flag equal to its default is left out
+                // of the output while other values are written.
                 bool defaultFalse = false;
-                pr.SetOptionalBoolean("fillok", FillOk, defaultFalse);
-                pr.SetOptionalBoolean("strokeok", StrokeOk, defaultFalse);
-                pr.SetOptionalBoolean("shadowok", ShadowOk, defaultFalse);
+                bool defaultTrue = true;
+                pr.SetOptionalBoolean("fillok", FillOk, defaultTrue);
+                pr.SetOptionalBoolean("strokeok", StrokeOk, defaultTrue);
+                pr.SetOptionalBoolean("shadowok", ShadowOk, defaultTrue);
                 pr.SetOptionalBoolean("arrowok", ArrowOk, defaultFalse);
                 pr.SetOptionalBoolean("gradientshapeok", GradientShapeOk, defaultFalse);
                 pr.SetOptionalBoolean("textpathok", TextPathOk, defaultFalse);
-                pr.SetOptionalBoolean("insetpenok", InsetPenOk, defaultFalse);
+                pr.SetOptionalBoolean("insetpenok", InsetPenOk, defaultTrue);
 
                 // When ConnectType is null, no connecttype attribute is expected on output.
                 pr.SetOptionalEnum<ConnectType>(VmlConstants.OfficeNamespace + "connecttype", this.ConnectType);
