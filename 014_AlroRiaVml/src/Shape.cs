@@ -279,6 +279,7 @@ namespace AlroRia.Vml
                 childContext.SetOptionalString(VmlConstants.OfficeNamespace + "althref", AltHRef);
                 childContext.SetOptionalString(VmlConstants.OfficeNamespace + "title", Title);
                 childContext.SetOptionalString(VmlConstants.OfficeNamespace + "forcedash", ForceDash);
+                childContext.SetOptionalString(OfficeConstants.RelationshipNamespace + "id", Rid);
                 childContext.SetOptionalString("insetpen", InsetPen);
 
                 childContext.WriteOptionalElementAs(Left, "left");
