@@ -89,10 +89,10 @@ namespace AlroRia.Vml
 				case "diagram": return context.ReadElement<Drawing.Diagram>();
 				default:
 					// Any other name is handed to ReadShapeElement. When that returns a value,
-					// null is returned; otherwise a NotImplementedException naming the element is
+					// that value is returned; otherwise a NotImplementedException naming the element is
 					// thrown.
 					ShapeElement shape = ShapeElement.ReadShapeElement(context);
-					if (shape != null) return null;
+					if (shape != null) return shape;
 					break;
 			}
 			throw new System.NotImplementedException(context.ReaderLocalName);
