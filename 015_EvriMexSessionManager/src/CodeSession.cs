@@ -31,6 +31,7 @@ namespace EvriMex.SessionManager
         /// table names already have a row class declared there.
         /// </summary>
         static List<String> _GeneratedTypesFromTableName;
+        static Dictionary<String, String> _GeneratedClassSources;
         static CodeSession _Instance;
         Roslyn.Scripting.CSharp.ScriptEngine _engine;
         Roslyn.Scripting.Session _session;
@@ -46,6 +47,7 @@ namespace EvriMex.SessionManager
         CodeSession()
         {
             _GeneratedTypesFromTableName = new List<String>();
+            _GeneratedClassSources = new Dictionary<String, String>();
             bigDataControler = new BigDataTableDAL();
 
             _engine = new ScriptEngine();
@@ -262,7 +264,10 @@ namespace EvriMex.SessionManager
                     case "date":
                         // The date text is read with the invariant culture, so it must be in a
                         // format that culture accepts.
-                        strNewRowItemInstanciation += strNewRowItemName + ".Col" + i + "= DateTime.Parse(" + ToScriptStringLiteral(rowData[i]) + ",System.Globalization.CultureInfo.InvariantCulture);";
+                        if (rowData[i] != null)
+                            strNewRowItemInstanciation += strNewRowItemName + ".Col" + i + "= DateTime.Parse(" + ToScriptStringLiteral(rowData[i]) + ",System.Globalization.CultureInfo.InvariantCulture);";
+                        else
+                            strNewRowItemInstanciation += strNewRowItemName + ".Col" + i + "= default(DateTime);";
                         break;
                     case "string":
                         strNewRowItemInstanciation += strNewRowItemName + ".Col" + i + "=" + ToScriptStringLiteral(rowData[i]) + ";";
@@ -357,14 +362,18 @@ namespace EvriMex.SessionManager
 
                 JsonTableDocument cachedTableDocument = this.bigDataControler.GetOrCreate(TableDocument);
 
-                // The row class is declared only once per table name in the session; a table whose
-                // fields change keeps the first class built for that name.
-                if (!CodeSession._GeneratedTypesFromTableName.Contains(TableDocument.CurrentTable.Name))
+                // The row class is declared again in the session whenever the fields of a table
+                // name differ from those of the class last declared for that name.
+                string classSource = this.ClassGenerator();
+                string declaredSource;
+                if (!CodeSession._GeneratedClassSources.TryGetValue(TableDocument.CurrentTable.Name, out declaredSource) || declaredSource != classSource)
                 {
                     //--Génération de la classe permettant de contenir les données par lignes
-                    this._session.Execute(this.ClassGenerator());
+                    this._session.Execute(classSource);
+                    CodeSession._GeneratedClassSources[TableDocument.CurrentTable.Name] = classSource;
                     //--la classe a été ajoutée donc on créer l'entrée
-                    CodeSession._GeneratedTypesFromTableName.Add(TableDocument.CurrentTable.Name);
+                    if (!CodeSession._GeneratedTypesFromTableName.Contains(TableDocument.CurrentTable.Name))
+                        CodeSession._GeneratedTypesFromTableName.Add(TableDocument.CurrentTable.Name);
                 }
 
                 //--Création d'une nouvelle instance de type Ligne dans la session
@@ -386,12 +395,16 @@ namespace EvriMex.SessionManager
 
             JsonTableDocument cachedTableDocument = this.bigDataControler.GetOrCreate(TableDocument);
 
-            if (!CodeSession._GeneratedTypesFromTableName.Contains(TableDocument.CurrentTable.Name))
+            string classSource = this.ClassGenerator();
+            string declaredSource;
+            if (!CodeSession._GeneratedClassSources.TryGetValue(TableDocument.CurrentTable.Name, out declaredSource) || declaredSource != classSource)
             {
                 //--Génération de la classe permettant de contenir les données par lignes
-                this._session.Execute(this.ClassGenerator());
+                this._session.Execute(classSource);
+                CodeSession._GeneratedClassSources[TableDocument.CurrentTable.Name] = classSource;
                 //--la classe a été ajoutée donc on créer l'entrée
-                CodeSession._GeneratedTypesFromTableName.Add(TableDocument.CurrentTable.Name);
+                if (!CodeSession._GeneratedTypesFromTableName.Contains(TableDocument.CurrentTable.Name))
+                    CodeSession._GeneratedTypesFromTableName.Add(TableDocument.CurrentTable.Name);
             }
 
             this._session.Execute(this.GetGridRowContentMethodGenerator(JsonTableDefinition));
