@@ -39,7 +39,7 @@ namespace AlroRia.Chart.UI
 			Axis axis = (Axis)e.Parameter;
 			// Adding a title is allowed only when the axis has no title, no title text or empty
 			// text content.
-			e.CanExecute = (axis.Title == null || axis.Title.Text == null || axis.Title.Text.Content == null);
+			e.CanExecute = axis != null && (axis.Title == null || axis.Title.Text == null || axis.Title.Text.Content == null);
 			e.Handled = true;
 		}
 
