@@ -48,7 +48,7 @@ namespace AlroRia.Core
                 case "filetime":
                     throw new NotImplementedException();
                 case "bool":
-                    return bool.Parse(context.ReadElementString(context.ReaderLocalName));
+                    return Serialization.Internal.XmlValues.ParseBoolean(context.ReadElementString(context.ReaderLocalName));
                 case "i1":
                     return sbyte.Parse(context.ReadElementString(context.ReaderLocalName));
                 case "i2":
@@ -95,8 +95,8 @@ namespace AlroRia.Core
         {
             if (o == null)
                 throw new NotImplementedException();
-            // Booleans are written as lowercase "true"/"false"; bool.Parse on the read side
-            // accepts those.
+            // Booleans are written as lowercase "true"/"false"; XmlValues.ParseBoolean on the
+            // read side accepts those.
             if (o is bool)
             {
                 using (var w = context.Write("bool"))
