@@ -104,9 +104,9 @@ using System.Text;
 
 		public static implicit operator ShortXLUnicodeString(string value)
 		{
-			// The flag defaults to false, so a cast string is written one-byte unless a caller
-			// passes isDoubleByte.
-			return new ShortXLUnicodeString { _value = value };
+			// The flag is set when a character does not fit one byte; a caller may still pass
+			// isDoubleByte.
+			return new ShortXLUnicodeString { _value = value, _doubleByte = value != null && !XlEncodings.FitsOneByte(value) };
 		}
 
 		#endregion
