@@ -14,18 +14,18 @@ namespace AlroRia.Vml.Drawing
 
 		internal override void ReadXmlCore(ReadContext context)
 		{
-			using (var c = context.Read(VmlConstants.WordNamespace + "clippath"))
+			using (var c = context.Read(VmlConstants.OfficeNamespace + "clippath"))
 			{
 				// GetString is used rather than an optional getter, so v is treated as required.
-				this._v = c.GetString("v");
+				this._v = c.GetString(VmlConstants.OfficeNamespace + "v");
 			}
 		}
 
 		internal override void WriteXmlCore(WriteContext context)
 		{
-			using (var c = context.Write(VmlConstants.WordNamespace + "clippath"))
+			using (var c = context.Write(VmlConstants.OfficeNamespace + "clippath"))
 			{
-				c.SetString("v", _v);
+				c.SetString(VmlConstants.OfficeNamespace + "v", _v);
 			}
 		}
 	}

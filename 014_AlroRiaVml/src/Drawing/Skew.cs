@@ -17,9 +17,9 @@ namespace AlroRia.Vml.Drawing
 
         internal override void ReadXmlCore(ReadContext context)
         {
-            // Read and write both use the Word namespace for skew, so a round trip keeps the same
+            // Read and write both use the Office namespace for skew, so a round trip keeps the same
             // qualified name.
-            using (var _r = context.Read(VmlConstants.WordNamespace + "skew"))
+            using (var _r = context.Read(VmlConstants.OfficeNamespace + "skew"))
             {
                 _ext = _r.GetOptionalEnum<Ext>(VmlConstants.VmlNamespace + "ext");
                 _id = _r.GetOptionalString("id");
@@ -33,7 +33,7 @@ namespace AlroRia.Vml.Drawing
 
         internal override void WriteXmlCore(WriteContext context)
         {
-            using (var _w = context.Write(VmlConstants.WordNamespace + "skew"))
+            using (var _w = context.Write(VmlConstants.OfficeNamespace + "skew"))
             {
                 _w.SetOptionalEnum<Ext>(VmlConstants.VmlNamespace + "ext", _ext);
                 _w.SetOptionalString("id", _id);
