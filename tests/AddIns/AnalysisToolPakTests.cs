@@ -32,6 +32,7 @@ namespace AlroRia.Tests
             Assert.Equal(2, FinancialFunctions.COUPNUM(D(2011, 1, 25), D(2011, 11, 15), Frequency.SemiAnnual, DateBasisType.ActualActual));
             Assert.Equal(94.63436, FinancialFunctions.Price(D(2008, 2, 15), D(2017, 11, 15), 0.0575, 0.065, 100, Frequency.SemiAnnual, DateBasisType.Nasd30360), 5);
             Assert.Equal(0.065, (double)FinancialFunctions.Yield(D(2008, 2, 15), D(2016, 11, 15), 0.0575, 95.04287, 100, Frequency.SemiAnnual, DateBasisType.Nasd30360), 6);
+            Assert.Equal(-11052.34, (double)FinancialFunctions.CumIPmt(0.09 / 12, 360, 125000, 13, 24, PaymentType.Beginning), 2);
 
             var values = new RowArrayValue(new[] { -10000.0, 2750, 4250, 3250, 2750 });
             var dates = new RowArrayValue(new object[] { D(2008, 1, 1), D(2008, 3, 1), D(2008, 10, 30), D(2009, 2, 15), D(2009, 4, 1) });
@@ -52,6 +53,8 @@ namespace AlroRia.Tests
             Assert.Same(Errors.NumError, ErrorOf(() => EngineeringFunctions.Dec2Bin(9, 2)));
             Assert.Same(Errors.NumError, ErrorOf(() => EngineeringFunctions.Bin2Dec("12")));
             Assert.Same(Errors.NumError, EngineeringFunctions.Bin2Hex("11111111111", 0));
+            Assert.Same(Errors.NumError, EngineeringFunctions.Hex2Bin("200", 0));
+            Assert.Same(Errors.NumError, EngineeringFunctions.Hex2Oct("3FFFFFFF", 0));
 
             Assert.Equal(0.3299257277, (double)EngineeringFunctions.BesselJ(1.9, 2), 9);
             Assert.Equal(0.981666428, (double)EngineeringFunctions.BesselI(1.5, 1), 8);
@@ -112,6 +115,9 @@ namespace AlroRia.Tests
             Assert.Equal(2, DateFunctions.DateDif(D(2001, 1, 1), D(2003, 1, 1), "Y"));
             Assert.Equal(440.0, DateFunctions.DateDif(D(2001, 6, 1), D(2002, 8, 15), "d"));
             Assert.Equal(2, DateFunctions.DateDif(D(2001, 6, 1), D(2002, 8, 15), "YM"));
+            // End month and day before the start's: months and days ignoring years, not #NUM!.
+            Assert.Equal(8, DateFunctions.DateDif(D(2001, 6, 15), D(2002, 3, 10), "YM"));
+            Assert.Equal(273.0, DateFunctions.DateDif(D(2001, 6, 1), D(2002, 3, 1), "YD"));
             Assert.Same(Errors.NumError, DateFunctions.DateDif(D(2003, 1, 1), D(2001, 1, 1), "Y"));
             Assert.Same(Errors.NumError, DateFunctions.DateDif(D(2001, 1, 1), D(2003, 1, 1), "W"));
             Assert.Equal(105, DateFunctions.NetWorkDays(D(2008, 10, 1), D(2009, 3, 1), D(2008, 11, 26), D(2008, 12, 4), D(2009, 1, 21)));

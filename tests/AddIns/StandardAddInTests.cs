@@ -70,6 +70,7 @@ namespace AlroRia.Tests
             Assert.Equal(-1030.16, LoanFunctions.Payment(0.08 / 12, 10, 10000, 0, PaymentType.Beginning), 2);
             Assert.Equal(-100, LoanFunctions.Payment(0, 10, 1000, 0, PaymentType.EndOrNotSpecified), 10);
             Assert.Equal(-66.67, LoanFunctions.InterestPayment(0.1 / 12, 1, 36, 8000, 0, PaymentType.EndOrNotSpecified), 2);
+            Assert.Equal(-64.53, LoanFunctions.InterestPayment(0.1 / 12, 2, 36, 8000, 0, PaymentType.Beginning), 2);
             Assert.Equal(-75.62, (double)LoanFunctions.PrincipalPayment(0.1 / 12, 1, 24, 2000, 0, PaymentType.EndOrNotSpecified), 2);
             Assert.Equal(0.0077014724, LoanFunctions.Rate(48, -200, 8000, 0, PaymentType.EndOrNotSpecified, 0), 8);
             Assert.Throws<DivideByZeroException>(() => LoanFunctions.PresentValue(-1, 5, 10, 0, PaymentType.EndOrNotSpecified));

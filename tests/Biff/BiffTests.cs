@@ -269,6 +269,104 @@ namespace AlroRia.Tests
 			Assert.Throws<NotSupportedException>(() => CellRecord.Create(sheet[0, 0], context));
 		}
 
+		/// <summary>
+		/// An RK number with the integer flag holds a signed 30-bit integer, as Excel writes -5.
+		/// </summary>
+		[Fact]
+		public void NegativeRkIntegerIsRead()
+		{
+			var stream = new MemoryStream();
+			var writer = new BinaryWriter(stream);
+			writer.Write((ushort)0x027E);
+			writer.Write((ushort)10);
+			writer.Write((ushort)0);
+			writer.Write((ushort)0);
+			writer.Write((ushort)0x0F);
+			writer.Write(unchecked((uint)(-5 << 2) | 2u));
+			writer.Flush();
+
+			var readSheet = (Worksheet)NewWorkbook().Sheets[0];
+			Apply(Read(stream.ToArray(), new BiffRecord[] { new RkRecord() }), readSheet);
+			Assert.Equal(-5.0, readSheet[0, 0].Value);
+		}
+
+		[Fact]
+		public void DataValidationRoundTrip()
+		{
+			Workbook workbook = NewWorkbook();
+			var sheet = (Worksheet)workbook.Sheets[0];
+			var validation = new DataValidation
+			{
+				Range = sheet[0, 0].ToRange(),
+				Type = DataValidationType.Whole,
+				Operator = DataValidationOperator.GreaterThan,
+				ErrorStyle = DataValidationErrorStyle.Warning,
+				ImeMode = DataValidationImeMode.Off,
+				ShowInputMessage = true,
+				ShowErrorMessage = true,
+				Prompt = "Größe in €",
+				PromptTitle = "Maß",
+				Error = "Ω > 0",
+				ErrorTitle = "Fehler",
+			};
+			validation.Formula1Text = "0";
+
+			var written = new List<BiffRecord>();
+			byte[] bytes = Write(workbook, (context, records) => records.Add(new DvRecord(validation, context)), written);
+			var readSheet = (Worksheet)NewWorkbook().Sheets[0];
+			Apply(Read(bytes, written), readSheet);
+
+			DataValidation read = readSheet.DataValidations.Single();
+			Assert.Equal("Größe in €", read.Prompt);
+			Assert.Equal("Maß", read.PromptTitle);
+			Assert.Equal("Ω > 0", read.Error);
+			Assert.Equal("Fehler", read.ErrorTitle);
+			Assert.Equal(DataValidationErrorStyle.Warning, read.ErrorStyle);
+			Assert.Equal(DataValidationImeMode.Off, read.ImeMode);
+		}
+
+		/// <summary>
+		/// A CFEx record that extends a CF12 rule has no body after its id, and is not paired with
+		/// the CF rules of its CondFmt.
+		/// </summary>
+		[Fact]
+		public void CFExOfCF12RuleIsSkipped()
+		{
+			Workbook workbook = NewWorkbook();
+			var sheet = (Worksheet)workbook.Sheets[0];
+			var formatting = new ConditionalFormatting { Range = sheet[0, 0].ToRange() };
+			var rule = new ExpressionFormattingRule
+			{
+				DifferentialStyleRecord = new DifferentialStyleRecord(),
+				FormulaObject1 = new CellExpressionFormula(new AlroRia.Spreadsheet.Parsing.GenericParser().Parse("A1>0", sheet), sheet[0, 0]),
+			};
+			formatting.Rules.Add(rule);
+
+			var written = new List<BiffRecord>();
+			byte[] bytes = Write(workbook, (context, records) =>
+			{
+				records.Add(new CondFmtRecord(formatting, 1));
+				records.Add(new CFRecord(rule, context, sheet[0, 0]));
+			}, written);
+			var stream = new MemoryStream();
+			var writer = new BinaryWriter(stream);
+			writer.Write(bytes);
+			writer.Write((ushort)0x087B);
+			writer.Write((ushort)18);
+			writer.Write((ushort)0x087B);
+			writer.Write((ushort)1);
+			writer.Write(new byte[8]);
+			writer.Write(1u);
+			writer.Write((ushort)1);
+			writer.Flush();
+			written.Add(new CFExRecord());
+
+			var readSheet = (Worksheet)NewWorkbook().Sheets[0];
+			Apply(Read(stream.ToArray(), written), readSheet);
+
+			Assert.IsType<ExpressionFormattingRule>(readSheet.ConditionalFormatting.Single().Rules.Single());
+		}
+
 		[Fact]
 		public void Md4DigestOfBlips()
 		{

@@ -95,6 +95,21 @@ namespace AlroRia.Tests
         }
 
         [Fact]
+        public void DisplayUnitsOfTenAndHundredMillionsUseTheSchemaNames()
+        {
+            var text = new StringWriter();
+            using (var writer = XmlWriter.Create(text, new XmlWriterSettings { OmitXmlDeclaration = true }))
+            using (var context = new WriteContext(writer, ChartConstants.ChartNamespace, null))
+                context.WriteElement(new DisplayUnits { BuiltInUnit = BuiltInUnitValue.TenMillions });
+            Assert.Contains("<c:builtInUnit val=\"tenMillions\"", text.ToString());
+            using (var reader = XmlReader.Create(new StringReader(text.ToString().Replace("tenMillions", "hundredMillions"))))
+            {
+                var read = new ReadContext(reader, null, C).ReadElement<DisplayUnits>();
+                Assert.Equal(BuiltInUnitValue.HundredMillions, read.BuiltInUnit);
+            }
+        }
+
+        [Fact]
         public void GraphicDataKeepsItsChartInAPartOfItsOwn()
         {
             using (var stream = new MemoryStream())

@@ -105,5 +105,23 @@ namespace AlroRia.Tests
             Assert.Equal(1, observer.Maximum);
             Assert.Equal(-1 / 4.0, observer.Minimum);
         }
+
+        [Fact]
+        public void SeriesObserverRangesCoverEmptyFirstSeriesNegativeOnlyIndexesAndAddedSeries()
+        {
+            // An empty first series leaves the range to the later ones.
+            var series = new ObservableCollection<BarSeries> { Series<BarSeries>(0), Series<BarSeries>(1, 2, -3) };
+            Assert.Equal(2, new SeriesObserver<BarSeries>(series, BarGrouping.Stacked).Maximum);
+            // Index 1 holds only a negative value: its bar reaches -100%.
+            var percent = new SeriesObserver<BarSeries>(series, BarGrouping.PercentStacked);
+            Assert.Equal(-1, percent.Minimum);
+            Assert.Equal(1, percent.Maximum);
+
+            // A series added after the range was read widens it.
+            var observer = new SeriesObserver<BarSeries>(series, BarGrouping.Clustered);
+            Assert.Equal(2, observer.Maximum);
+            series.Add(Series<BarSeries>(2, 7));
+            Assert.Equal(7, observer.Maximum);
+        }
     }
 }

@@ -62,6 +62,41 @@ namespace AlroRia.Tests
 		}
 
 		[Fact]
+		public void PagesOfThePrintAreaFollowOneAnotherEachWithinAPage()
+		{
+			Worksheet sheet = NewSheet();
+			// Tall rows above the print area, and rows in it that were never shown.
+			for (int row = 0; row < 10; row++)
+				sheet.Rows[row].Height = 300;
+			sheet[299, 1].Value = 1d;
+			sheet.Workbook.DefineName("_xlnm .Print_Area", CellsRange.Create(sheet, new RangeAddress(new CellAddress(20, 0), new CellAddress(299, 1))).FullLabel);
+			double pageHeight = WorksheetPaginator.GetSize(sheet).Height;
+			var pages = WorksheetPaginator.GetPaginator(sheet).GetPages().Select(p => p.RangeAddress).ToList();
+			Assert.True(pages.Count > 1);
+			Assert.Equal(20, pages[0].TopLeft.Row);
+			Assert.Equal(299, pages[pages.Count - 1].BottomRight.Row);
+			for (int i = 0; i < pages.Count; i++)
+			{
+				Assert.Equal(0, pages[i].TopLeft.Column);
+				Assert.Equal(1, pages[i].BottomRight.Column);
+				Assert.True(sheet.Rows.GetOffset(pages[i].BottomRight.Row + 1) - sheet.Rows.GetOffset(pages[i].TopLeft.Row) <= pageHeight);
+				if (i > 0)
+					Assert.Equal(pages[i - 1].BottomRight.Row + 1, pages[i].TopLeft.Row);
+			}
+
+			// The print area of another sheet leaves this one printing its own cells.
+			Worksheet other = sheet.Workbook.AddWorksheet();
+			other[2, 0].Value = 1d;
+			Assert.Equal(new[] { "A1:A3" }, WorksheetPaginator.GetPaginator(other).GetPages().Select(p => p.RangeAddress.Label).ToArray());
+
+			// A first row taller than the page is a page of its own, with no empty page before it.
+			Worksheet tall = NewSheet();
+			tall.Rows[0].Height = 2000;
+			tall[3, 0].Value = 1d;
+			Assert.Equal(new[] { "A1", "A2:A4" }, WorksheetPaginator.GetPaginator(tall).GetPages().Select(p => p.RangeAddress.Label).ToArray());
+		}
+
+		[Fact]
 		public void PaneWindowFollowsScrollingAndHoldsTheCellsShown()
 		{
 			Worksheet sheet = NewSheet();

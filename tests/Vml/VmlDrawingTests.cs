@@ -91,6 +91,24 @@ namespace AlroRia.Tests
         }
 
         [Fact]
+        public void OfficeChildrenOfAShapeAreWrittenBackAsRead()
+        {
+            var shape = "<v:shape id=\"_x0000_s1025\"><o:skew v:ext=\"edit\" on=\"t\"/><o:callout v:ext=\"edit\" on=\"t\"/>"
+                + "<o:clippath o:v=\"m,l,21600r21600,l21600,xe\"/><o:signatureline v:ext=\"edit\" issignatureline=\"t\"/></v:shape>";
+
+            Assert.Equal("<xml" + Namespaces + ">" + shape + "</xml>", Write(Read(shape)));
+        }
+
+        [Fact]
+        public void PathFlagsAndGroupChildrenAreWrittenBackAsRead()
+        {
+            var group = "<v:group id=\"_x0000_s1024\"><v:fill color2=\"#ffffe1\"/>"
+                + "<v:shape id=\"_x0000_s1025\"><v:path strokeok=\"f\" o:connecttype=\"none\"/></v:shape></v:group>";
+
+            Assert.Equal("<xml" + Namespaces + ">" + group + "</xml>", Write(Read(group)));
+        }
+
+        [Fact]
         public void BadInputThrows()
         {
             Assert.Throws<XmlException>(() => Read("<v:shape><x:ClientData/></v:shape>"));
