@@ -51,7 +51,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff
 			}
 		}
 
-		internal List<BiffRecord> getAllRecords2()
+		internal List<BiffRecord> getAllRecordsWithContinue()
 		{
 			// Every record is read and chained before any ReadWithContinue runs, because the chain
 			// must be complete first.
@@ -68,7 +68,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff
 		{
 			// The whole stream is parsed once, on the first call.
 			if (this._allRecords == null)
-				this._allRecords = this.getAllRecords2();
+				this._allRecords = this.getAllRecordsWithContinue();
 			++this._index;
 			if (this._index < this._allRecords.Count)
 				return this._allRecords[this._index];

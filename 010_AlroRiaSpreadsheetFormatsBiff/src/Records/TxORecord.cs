@@ -201,7 +201,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 //all data has been read
                 return;
             }
-            var source = new MultiBinaryReader(GetFollowingContinueBytesImp2() );
+            var source = new MultiBinaryReader(GetFollowingContinueBuffers() );
             _stringNoCch.Read(source.Reader, _cchText);
             if (_cbRuns > 0)
             {
@@ -243,7 +243,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
             return items.SelectMany(r => r.Buffer);
         }
 
-        private IEnumerable<byte[]> GetFollowingContinueBytesImp2()
+        private IEnumerable<byte[]> GetFollowingContinueBuffers()
         {
             var items = GetFollowingContinueRecords();
             return items.Select(r => r.Buffer);
