@@ -199,19 +199,19 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
         /// </summary>
         public static OfficeArtRecord ReadRecord(OfficeArtReadContext context)
         {
-            OfficeArtRecordHeader x;
-            x = new OfficeArtRecordHeader();
-            x.Read(context.Reader);
+            OfficeArtRecordHeader header;
+            header = new OfficeArtRecordHeader();
+            header.Read(context.Reader);
             Int64 start = context.BaseStream.Position;
 
-            OfficeArtRecord x2 = CreateRecord(x.recType);
-            x2.rh = x;
+            OfficeArtRecord record = CreateRecord(header.recType);
+            record.rh = header;
             // The header is attached before the body is read, so subclasses can use rhrecLen,
             // rhrecInstance and rhrecVer while reading.
-            Contract.Assert(x2.rh.recType == x2.RecordType);
+            Contract.Assert(record.rh.recType == record.RecordType);
 
-            x2.ReadNoHeaderW(context);
-            return x2;
+            record.ReadNoHeaderW(context);
+            return record;
         }
 
         public void Write(OfficeArtWriteContext context)

@@ -13,11 +13,11 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		{
 			// An array record belongs to the formula record read just before it; any other
 			// predecessor leaves FormulaRecord null.
-			var array = context.PreviousRecord as FormulaRecord;
-			FormulaRecord = array;
-			if (array != null)
+			var formulaRecord = context.PreviousRecord as FormulaRecord;
+			FormulaRecord = formulaRecord;
+			if (formulaRecord != null)
 			{
-				array.ArrayInfo = this;
+				formulaRecord.ArrayInfo = this;
 			}
 			else
 			{

@@ -74,10 +74,10 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			// Set only after ReadContent, so during it PreviousRecord still refers to the record
 			// before this one.
 			context.PreviousRecord = this;
-			long position2 = context.BaseStream.Position;
+			long endPosition = context.BaseStream.Position;
 			// ReadContent must consume exactly the declared length, or the stream is out of step
 			// for the next record.
-			Contract.Assert(position2 - position == (long)this._length);
+			Contract.Assert(endPosition - position == (long)this._length);
 		}
 		protected abstract void ReadContent(BiffReaderContext context, int length);
 		private byte[] GetReadBytes(BinaryReader reader)
@@ -99,8 +99,8 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			BinaryReader binaryReader = new BinaryReader(memoryStream);
 			BiffRecordType biffRecordType = (BiffRecordType)binaryReader.ReadUInt16();
 			Contract.Assert(biffRecordType == this.RecordType);
-			int num = (int)binaryReader.ReadUInt16();
-			byte[] array = new byte[num];
+			int length = (int)binaryReader.ReadUInt16();
+			byte[] array = new byte[length];
 			binaryReader.Read(array, 0, array.Length);
 			return array;
 		}
@@ -113,15 +113,15 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			// is known.
 			writer.Write((ushort)65535);
 			this.WriteContent(context);
-			long position2 = writer.BaseStream.Position;
+			long endPosition = writer.BaseStream.Position;
 			// The length field counts only content bytes, so the two bytes of the length field
 			// itself are taken off. For example, a length field at 100 with content ending at 112
 			// gives 112 - 100 - 2 = 10.
-			ushort value = (ushort)(position2 - position - 2L);
+			ushort value = (ushort)(endPosition - position - 2L);
 			writer.BaseStream.Position = position;
 			writer.Write(value);
 			// Move back to the end so the next record is written after this one.
-			writer.BaseStream.Position = position2;
+			writer.BaseStream.Position = endPosition;
 		}
 		internal abstract void WriteContent(BiffWriterWorkbookContext context);
 	}

@@ -10,8 +10,8 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         protected override void ReadContent(BiffReaderContext context, int length)
         {
             dbRtrw = context.ReadUInt32();
-            int length2 = (length - 4) / 2;
-            for (int i = 0; i < length2; i++)
+            int offsetCount = (length - 4) / 2;
+            for (int i = 0; i < offsetCount; i++)
                 rgdb.Add(context.ReadUInt16());
         }
 

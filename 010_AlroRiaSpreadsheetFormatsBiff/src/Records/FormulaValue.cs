@@ -129,15 +129,15 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 switch ((int)(_code & 0xFF))
                 {
                     case 1:
-                        ulong code8_2;
-                        code8_2 = _code & 0x00FF0000;
-                        if (code8_2 == 0) return false;
+                        ulong booleanByte;
+                        booleanByte = _code & 0x00FF0000;
+                        if (booleanByte == 0) return false;
                         return true;
                     case 2:
-                        ulong code8_4;
-                        code8_4 = _code & 0x00FF0000;
-                        code8_4 >>= 16;
-                        return Errors.GetError((ErrorType)code8_4);
+                        ulong errorCode;
+                        errorCode = _code & 0x00FF0000;
+                        errorCode >>= 16;
+                        return Errors.GetError((ErrorType)errorCode);
                     case 3:
                         return "";
 

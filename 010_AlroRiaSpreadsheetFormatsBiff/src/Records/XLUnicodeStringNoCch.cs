@@ -124,14 +124,14 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         public void ReadMulti(MultiBinaryReader readers, UInt16 count)
         {
             byte highByte = readers.ReadByte();
-            int count2 = count;
+            int remaining = count;
             fHighByte = (highByte & (1 << 0)) != 0;
 
             bool curFHighByte = fHighByte;
             StringBuilder result = new StringBuilder();
             bool first = true;
 
-            while (count2 > 0)
+            while (remaining > 0)
             {
                 if (!first)
                 {
@@ -144,20 +144,20 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 }
                 if (curFHighByte)
                 {
-                    // Reads as many bytes as the current record still holds. count2 drops by the
+                    // Reads as many bytes as the current record still holds. remaining drops by the
                     // number of characters actually read, and the loop continues in the next
                     // record.
-                    var bytes = readers.AttemptReadBytes(count2 * 2);
+                    var bytes = readers.AttemptReadBytes(remaining * 2);
                     var str = XlEncodings.TwoByteEncoding.GetString(bytes);
                     result.Append(str);
-                    count2 -= (bytes.Length / 2);
+                    remaining -= (bytes.Length / 2);
                 }
                 else
                 {
-                    var bytes = readers.AttemptReadBytes(count2);
+                    var bytes = readers.AttemptReadBytes(remaining);
                     var str = XlEncodings.OneByteEncoding.GetString(bytes);
                     result.Append(str);
-                    count2 -= bytes.Length;
+                    remaining -= bytes.Length;
                 }
                 first = false;
             }
