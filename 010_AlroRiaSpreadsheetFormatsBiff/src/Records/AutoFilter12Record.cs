@@ -61,8 +61,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 
 			foreach (var item in record.rgCriteria)
 			{
-				var c1 = item;
-				yield return new ContinueFrt12Record(c1.Write, column.Range.Address);
+				yield return new ContinueFrt12Record(item.Write, column.Range.Address);
 			}
 		}
 

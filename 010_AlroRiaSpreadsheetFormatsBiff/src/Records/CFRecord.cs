@@ -289,35 +289,30 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                             switch (p.TextRuleType)
                             {
                                 case TextTemplateParamsType.TextBeginsWith:
-                                    var textRule2 = new BeginsWithFormattingRule()
+                                    return new BeginsWithFormattingRule()
                                     {
                                         FormulaObject1 = tt,
                                         Text = text
                                     };
-                                    return textRule2;
                                 case TextTemplateParamsType.TextContains:
-                                    var textRule3 = new ContainsTextFormattingRule()
+                                    return new ContainsTextFormattingRule()
                                     {
                                         FormulaObject1 = tt,
                                         Text = text
                                     };
-                                    return textRule3;
                                
                                 case TextTemplateParamsType.TextDoesNotContain:
-                                    var textRule4 = new NotContainsTextFormattingRule()
+                                    return new NotContainsTextFormattingRule()
                                     {
                                         FormulaObject1 = tt,
                                         Text = text
                                     };
-
-                                    return textRule4;
                                 case TextTemplateParamsType.TextEndsWith:
-                                    var textRule5 = new EndsWithFormattingRule()
+                                    return new EndsWithFormattingRule()
                                     {
                                         FormulaObject1 = tt,
                                         Text = text
                                     };
-                                    return textRule5;
                                 default:
                                     throw new NotSupportedException();
                             }
@@ -334,65 +329,57 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                     };
                     return efr;
                 case CFComparisonFunction.LessThanV1:
-                    CellIsFormattingRule cifr0 = new CellIsFormattingRule()
+                    return new CellIsFormattingRule()
                     {
                         Operator = ConditionalFormattingOperator.LessThan,
                         FormulaObject1 = new CellExpressionFormula(cfRecord.rgce1.GetExpression(context, target), target)
                     };
-                    return cifr0;
                 case CFComparisonFunction.EqualV1:
-                    CellIsFormattingRule cifr = new CellIsFormattingRule()
+                    return new CellIsFormattingRule()
                     {
                         Operator = ConditionalFormattingOperator.EqualTo,
                         FormulaObject1 = new CellExpressionFormula(cfRecord.rgce1.GetExpression(context, target), target)
                     };
-                    return cifr;
                 case CFComparisonFunction.NotEqualToV1:
-                    CellIsFormattingRule cifr2 = new CellIsFormattingRule()
+                    return new CellIsFormattingRule()
                     {
                         Operator = ConditionalFormattingOperator.NotEqualTo,
                         FormulaObject1 = new CellExpressionFormula(cfRecord.rgce1.GetExpression(context, target), target)
                     };
-                    return cifr2;
                 case CFComparisonFunction.GreaterThanOrEqualToV1:
-                    CellIsFormattingRule cifr3 = new CellIsFormattingRule()
+                    return new CellIsFormattingRule()
                     {
                         Operator = ConditionalFormattingOperator.GreaterThanOrEqualTo,
                         FormulaObject1 = new CellExpressionFormula(cfRecord.rgce1.GetExpression(context, target), target)
                     };
-                    return cifr3;
                 case CFComparisonFunction.GreaterThanV1:
-                    CellIsFormattingRule cifr4 = new CellIsFormattingRule()
+                    return new CellIsFormattingRule()
                     {
                         Operator = ConditionalFormattingOperator.GreaterThan,
                         FormulaObject1 = new CellExpressionFormula(cfRecord.rgce1.GetExpression(context, target), target)
                     };
-                    return cifr4;
                 case CFComparisonFunction.LessThanOrEqualToV1:
-                    CellIsFormattingRule cifr5 = new CellIsFormattingRule()
+                    return new CellIsFormattingRule()
                     {
                         Operator = ConditionalFormattingOperator.LessThanOrEqualTo,
                         FormulaObject1 = new CellExpressionFormula(cfRecord.rgce1.GetExpression(context, target), target)
                     };
-                    return cifr5;
                 // Only the two range operators read rgce2. A record with cp Between but a
                 // zero-length second formula gets its FormulaObject2 from an empty parse.
                 case CFComparisonFunction.Between:
-                    CellIsFormattingRule cifr6 = new CellIsFormattingRule()
+                    return new CellIsFormattingRule()
                     {
                         Operator = ConditionalFormattingOperator.Between,
                         FormulaObject1 = new CellExpressionFormula(cfRecord.rgce1.GetExpression(context, target), target),
                         FormulaObject2 = new CellExpressionFormula(cfRecord.rgce2.GetExpression(context, target), target)
                     };
-                    return cifr6;
                 case CFComparisonFunction.NotBetween:
-                    CellIsFormattingRule cifr7 = new CellIsFormattingRule()
+                    return new CellIsFormattingRule()
                     {
                         Operator = ConditionalFormattingOperator.NotBetween,
                         FormulaObject1 = new CellExpressionFormula(cfRecord.rgce1.GetExpression(context, target), target),
                         FormulaObject2 = new CellExpressionFormula(cfRecord.rgce2.GetExpression(context, target), target)
                     };
-                    return cifr7;
                 default:
                     throw new NotSupportedException();
             }
