@@ -30,7 +30,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
 
 		protected override UInt16 Format
 		{
-			get { return (UInt16)(EmfFormat)NativeFormat; }
+			get { return (UInt16)NativeFormat; }
 			set { NativeFormat = (EmfFormat)value; }
 		}
 

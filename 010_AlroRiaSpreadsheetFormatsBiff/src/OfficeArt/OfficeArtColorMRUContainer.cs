@@ -43,7 +43,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
         {
             // PrepareHeader must have set recInstance from the list count before writing,
             // otherwise a reader would consume the wrong number of colours.
-            Contract.Assert((int) this.rgmsocr.Count == this.rhrecInstance);
+            Contract.Assert(this.rgmsocr.Count == this.rhrecInstance);
 
             // If the count is zero, there is no data. The loop does nothing
             foreach (var item in this.rgmsocr)

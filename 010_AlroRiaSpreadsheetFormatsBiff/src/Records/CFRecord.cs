@@ -28,12 +28,12 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 ct = ConditionType.Rgce1Only; 
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(efr.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)efr.FormulaObject1;
+                var efp = efr.FormulaObject1;
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             } else if (rule is CellIsFormattingRule)
             {
                 var cifr = (CellIsFormattingRule)rule;
-                var cifp = (ExpressionFormula)cifr.FormulaObject1;
+                var cifp = cifr.FormulaObject1;
                 rgbdxf.SetFromDifferencialStyleRecord(cifr.DifferentialStyleRecord, context);
                 // Only LessThan and EqualTo get a comparison function. Every other operator throws
                 // in GetComparisonFunction before the switch below is reached.
@@ -75,7 +75,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 Debug.WriteLine(".");
                 Contract.Assert(r != null);
                 Contract.Assert(r.FormulaObject1 != null);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 Contract.Assert(efp != null);
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             } else if (rule is BeginsWithFormattingRule) {
@@ -83,21 +83,21 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 ct = ConditionType.Rgce1Only;
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(r.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             } else if (rule is EndsWithFormattingRule) {
                 var r = (EndsWithFormattingRule)rule;
                 ct = ConditionType.Rgce1Only;
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(r.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             } else if (rule is ContainsTextFormattingRule){
                 var r = (ContainsTextFormattingRule)rule;
                 ct = ConditionType.Rgce1Only;
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(r.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 // Unlike the other branches, a missing formula here does not throw. rgce1 is
                 // simply left unset.
                 if (efp != null) rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
@@ -106,35 +106,35 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 ct = ConditionType.Rgce1Only;
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(r.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             } else if (rule is ContainsBlankFormattingRule) {
                 var r = (ContainsBlankFormattingRule)rule;
                 ct = ConditionType.Rgce1Only;
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(r.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             } else if (rule is ContainsErrorsFormattingRule) {
                 var r = (ContainsErrorsFormattingRule)rule;
                 ct = ConditionType.Rgce1Only;
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(r.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             } else if (rule is DuplicateValuesFormattingRule) {
                 var r = (DuplicateValuesFormattingRule)rule;
                 ct = ConditionType.Rgce1Only;
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(r.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             } else if (rule is UniqueValuesFormattingRule) {
                 var r = (UniqueValuesFormattingRule)rule;
                 ct = ConditionType.Rgce1Only;
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(r.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             }else if (rule is NotContainsBlanksFormattingRule || rule is NotContainsErrorsFormattingRule) {
                 // Both rule types are handled identically through their common base type.
@@ -142,14 +142,14 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 ct = ConditionType.Rgce1Only;
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(r.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             }else if (rule is TimePeriodFormattingRule) {
                 var r = (StandardConditionalFormattingRule)rule;
                 ct = ConditionType.Rgce1Only;
                 cp = CFComparisonFunction.None;
                 rgbdxf.SetFromDifferencialStyleRecord(r.DifferentialStyleRecord, context);
-                var efp = (ExpressionFormula)r.FormulaObject1;
+                var efp = r.FormulaObject1;
                 rgce1 = GetFormulaValue<CFParsedFormulaNoCCE>(context, efp.Expression, topLeftCell);
             } else throw new NotSupportedException(rule.ToString());
         }

@@ -129,7 +129,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			if (value is float)
 				value = (double)(float)value;
 			if (value is decimal)
-				value = (double)(double)(decimal)value;
+				value = (double)(decimal)value;
 
 			// Dates are stored as workbook serial numbers, so they go through the numeric path
 			// below.

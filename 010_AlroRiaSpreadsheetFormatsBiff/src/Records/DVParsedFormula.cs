@@ -28,8 +28,8 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
             // The length is computed from the tokens actually written, so it stays consistent
             // after the formula changes.
             ushort cce = TotalTokenByteLength(FormulaReadContextType.Default);
-            writer.Write((ushort)cce);
-            writer.Write((ushort)unused);
+            writer.Write(cce);
+            writer.Write(unused);
             WriteNamed(new FormulaWriteContext(writer, FormulaReadContextType.Default));
         }
 

@@ -339,7 +339,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			var z = new byte[writer.BaseStream.Position];
 
 			mj.Position = 0;
-			mj.Read(z, (int)z.Length, 0);
+			mj.Read(z, z.Length, 0);
 
 			reader.BaseStream.Position = start;
 			reader.BaseStream.Read(x, x.Length, 0);

@@ -57,7 +57,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			writer.Write(0u);
 			((ShortXLUnicodeString)_addInName).Write(writer);
 			writer.Write((ushort)2);
-			writer.Write((byte)FormulaTokenIdErr);
+			writer.Write(FormulaTokenIdErr);
 			writer.Write((byte)ErrorType.Reference);
 		}
 

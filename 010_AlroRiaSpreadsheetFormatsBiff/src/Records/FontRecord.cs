@@ -142,7 +142,7 @@ using AlroRia.Spreadsheet.Internals;
 
 			IndexedColor idxColor = font.Foreground as IndexedColor;
 			if (idxColor != null)
-				_colorIndex = (IcvFont)(ushort)idxColor.Index;
+				_colorIndex = (IcvFont)idxColor.Index;
 		}
 		#endregion
 		#region Serialization

@@ -61,7 +61,7 @@ using System.IO;
 				// Both pure built-in and custom built-in styles report their id; third-party
 				// styles, with fBuiltIn clear, return null.
 				if (this.fBuiltIn) //return the BuiltInId for both custom and pure built-in styles
-					return (byte)this._builtInData.BuildInId;
+					return this._builtInData.BuildInId;
 
 				return null;
 			}
