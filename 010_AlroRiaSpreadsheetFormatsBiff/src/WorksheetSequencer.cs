@@ -291,14 +291,14 @@ namespace AlroRia.Spreadsheet.Formats.Biff
 			{
 				// Columns past index 255 cannot be stored in this format, so segments that start
 				// beyond it are dropped.
-				if (segment.First.Index > 255)
+				if (segment.First.Index > ColumnInfoRecord.MaxColumnIndex)
 					continue;
 
                 var last = segment.Second;
 
                 // A segment that crosses the limit is clipped to end at column 255.
-                if (last.Index > 255)
-                    last = last.Worksheet.Columns[255];
+                if (last.Index > ColumnInfoRecord.MaxColumnIndex)
+                    last = last.Worksheet.Columns[ColumnInfoRecord.MaxColumnIndex];
 
 				yield return new ColumnInfoRecord(segment.First, last, Context);
 			}
