@@ -13,7 +13,7 @@ namespace AlroRia.Spreadsheet.UI
 
         public static object GetObject(DependencyObject obj)
         {
-            return (object)obj.GetValue(ObjectProperty);
+            return obj.GetValue(ObjectProperty);
         }
 
         public static void SetObject(DependencyObject obj, object value)

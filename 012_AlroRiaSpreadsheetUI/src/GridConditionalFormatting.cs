@@ -29,7 +29,7 @@ namespace AlroRia.Spreadsheet.UI
         private static void OnCreateAndApplyRule(object sender, ExecutedRoutedEventArgs e)
         {
             StandardConditionalFormattingRule rule = (StandardConditionalFormattingRule)e.Parameter;
-            rule = (StandardConditionalFormattingRule)rule.Clone();
+            rule = rule.Clone();
 
             rule.Formula1 = "0";
 

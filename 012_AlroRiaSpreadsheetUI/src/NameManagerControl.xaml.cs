@@ -25,7 +25,7 @@ namespace AlroRia.Spreadsheet.UI
             Visibility = Visibility.Hidden;
             Worksheet worksheet = (Worksheet)DataContext;
             DefinedName newName = new DefinedName(worksheet.Workbook);
-            newName.Expression = new RangeReferenceExpression(((Range)worksheet.Selection).ToReference(), worksheet);
+            newName.Expression = new RangeReferenceExpression(worksheet.Selection.ToReference(), worksheet);
 
             NewDefinedNameControl nc = new NewDefinedNameControl();
             nc.DataContext = newName;

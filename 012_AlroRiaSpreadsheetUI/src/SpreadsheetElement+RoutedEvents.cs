@@ -378,7 +378,7 @@ namespace AlroRia.Spreadsheet.UI
 				return;
 			if (e.OldValue == null)
 				return;
-			DependencyObject editRoot = EditionElement.GetEditorRoot(d as DependencyObject);
+			DependencyObject editRoot = EditionElement.GetEditorRoot(d);
 			if (editRoot == d)
 				EditionElement.SetEditedCell(d, null);
 		}

@@ -151,7 +151,7 @@ namespace AlroRia.Spreadsheet.UI.Internals
 			{
 				// Only a single-cell reference can toggle its lock; on a range this call changes
 				// nothing but still notifies.
-				this._cellReference = this._cellReference.ToggleLock() as CellReference;
+				this._cellReference = this._cellReference.ToggleLock();
 				NotifyChanged();
 			}
 		}
