@@ -219,8 +219,7 @@ namespace AlroRia.Spreadsheet.UI
 			Visual parentElement = (Visual)VisualTreeHelper.GetParent(fe);
 			if (parentElement == null)
 				return null;
-			AdornerLayer layer = AdornerLayer.GetAdornerLayer(parentElement);
-			return layer;
+			return AdornerLayer.GetAdornerLayer(parentElement);
 		}
 
 		/// <summary>

@@ -759,8 +759,7 @@ namespace AlroRia.Spreadsheet.UI {
 		}
 
 		private Rect GetRect(CellAddress address, int colSpan, int rowSpan) {
-			var rect = layoutInfo.GetRect(address, new CellSpan(rowSpan, colSpan));
-			return rect;
+			return layoutInfo.GetRect(address, new CellSpan(rowSpan, colSpan));
 		}
 
 		/// <summary>

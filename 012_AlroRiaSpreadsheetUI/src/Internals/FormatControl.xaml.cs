@@ -44,8 +44,7 @@ namespace AlroRia.Spreadsheet.UI.Internals {
         /// string still yields one entry with an empty pattern.
         /// </summary>
         public static FormatCategory CreateDates(string name, string dateFormats) {
-            var c = new FormatCategory(name, dateFormats.Split('|').Select(ff => NamedFormat.CreateDateFormat(ff)));
-            return c;
+            return new FormatCategory(name, dateFormats.Split('|').Select(ff => NamedFormat.CreateDateFormat(ff)));
         }
 
         /// <summary>
