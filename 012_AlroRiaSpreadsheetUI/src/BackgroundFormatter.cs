@@ -107,29 +107,29 @@ namespace AlroRia.Spreadsheet.UI
                 // 0.8 for the rest.
                 yield return new ThemeColor(ColorSchemeIndex.Text1, 0.5);
                 yield return new ThemeColor(ColorSchemeIndex.Background1, -0.05);
-                foreach (ColorSchemeIndex index2 in Indexes2)
+                foreach (ColorSchemeIndex index in Indexes2)
                 {
-                    yield return new ThemeColor(index2, 0.8);
+                    yield return new ThemeColor(index, 0.8);
                 }
                 yield return new ThemeColor(ColorSchemeIndex.Text1, 0.35);
                 yield return new ThemeColor(ColorSchemeIndex.Background1, -0.15);
-                foreach (ColorSchemeIndex index3 in Indexes2) {
-                    yield return new ThemeColor(index3, 0.6);
+                foreach (ColorSchemeIndex index in Indexes2) {
+                    yield return new ThemeColor(index, 0.6);
                 }
                 yield return new ThemeColor(ColorSchemeIndex.Text1, 0.25);
                 yield return new ThemeColor(ColorSchemeIndex.Background1, -0.25);
-                foreach (ColorSchemeIndex index4 in Indexes2) {
-                    yield return new ThemeColor(index4, 0.4);
+                foreach (ColorSchemeIndex index in Indexes2) {
+                    yield return new ThemeColor(index, 0.4);
                 }
                 yield return new ThemeColor(ColorSchemeIndex.Text1, 0.15);
                 yield return new ThemeColor(ColorSchemeIndex.Background1, -0.35);
-                foreach (ColorSchemeIndex index5 in Indexes2) {
-                    yield return new ThemeColor(index5, -0.25);
+                foreach (ColorSchemeIndex index in Indexes2) {
+                    yield return new ThemeColor(index, -0.25);
                 }
                 yield return new ThemeColor(ColorSchemeIndex.Text1, 0.05);
                 yield return new ThemeColor(ColorSchemeIndex.Background1, -0.5);
-                foreach (ColorSchemeIndex index6 in Indexes2) {
-                    yield return new ThemeColor(index6, -0.5);
+                foreach (ColorSchemeIndex index in Indexes2) {
+                    yield return new ThemeColor(index, -0.5);
                 }
                 yield return new RgbColor(System.Windows.Media.Colors.DarkRed);
                 yield return new RgbColor(System.Windows.Media.Colors.Red);

@@ -384,9 +384,9 @@ namespace AlroRia.Spreadsheet.UI
 		}
 
 
-		static void onPasteValues(object sender2, Worksheet workssheet, object parameter)
+		static void onPasteValues(object sender, Worksheet workssheet, object parameter)
 		{
-			onPasteWithFunction(sender2, new PasteSpecialOperation(RangeFunctions.ApplyValue));
+			onPasteWithFunction(sender, new PasteSpecialOperation(RangeFunctions.ApplyValue));
 		}
 
 		static void onPasteFormulas(object sender, Worksheet workssheet, object parameter)

@@ -127,13 +127,13 @@ namespace AlroRia.Spreadsheet.UI
 			if (content is XamlElement && ((XamlElement)content).FrameType == global::AlroRia.Graphics.AnchorFrameType.None)
 				return;
 
-			ResizeAndRotateAdorner resizeAdorner1 = new ResizeAndRotateAdorner(elementThatGotFocus);
+			ResizeAndRotateAdorner resizeAndRotateAdorner = new ResizeAndRotateAdorner(elementThatGotFocus);
 			// Rotation is offered for non-XamlElement content, and for XamlElements only when
 			// absolutely anchored.
-			resizeAdorner1.AllowRotate = !(content is XamlElement) || ((XamlElement)content).FrameType == global::AlroRia.Graphics.AnchorFrameType.Absolute;
+			resizeAndRotateAdorner.AllowRotate = !(content is XamlElement) || ((XamlElement)content).FrameType == global::AlroRia.Graphics.AnchorFrameType.Absolute;
 			Anchor anch = presenter.Content as Anchor;
 
-			SetupResizeAndRotateEvents(resizeAdorner1, elementThatGotFocus, anch);
+			SetupResizeAndRotateEvents(resizeAndRotateAdorner, elementThatGotFocus, anch);
 
 			if (content is Picture)
 			{
@@ -143,10 +143,10 @@ namespace AlroRia.Spreadsheet.UI
 				Picture img = (Picture)content;
 				// The picture's desired size is the aspect ratio used when resizing, for example
 				// 200 by 100 keeps a 2:1 shape.
-				resizeAdorner1.ProportionSize = new Size(img.DesiredWidth, img.DesiredHeight);
+				resizeAndRotateAdorner.ProportionSize = new Size(img.DesiredWidth, img.DesiredHeight);
 			}
 
-			layer.Add(resizeAdorner1);
+			layer.Add(resizeAndRotateAdorner);
 		}
 
 		private static void SetupResizeEvents(ResizeAdorner e, DependencyObject adornedElement, Anchor anchor)

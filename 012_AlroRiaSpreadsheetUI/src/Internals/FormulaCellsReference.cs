@@ -181,12 +181,12 @@ namespace AlroRia.Spreadsheet.UI.Internals
 		/// With hold the far corner moves and the top-left stays fixed; without hold only a single
 		/// cell steps and a range is left as it is.
 		/// </summary>
-		internal override void Move(NavigationDirection dir, bool hold_)
+		internal override void Move(NavigationDirection dir, bool hold)
 		{
 			try
 			{
 				
-				if (hold_)
+				if (hold)
 				{
 					if (this.RangeReference == null)
 					{
