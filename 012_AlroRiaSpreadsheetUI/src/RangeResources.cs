@@ -63,7 +63,7 @@ namespace AlroRia.Spreadsheet.UI
 			var worksheet = range.Worksheet;
 			DragDropManager.StartDrag(grid);
 			DragDropManager.SetIsDown(outline, false);
-			var dataObject = DataObjectFactory.CreateDataObject("SpreadsheetSelection", worksheet.Selection.Label);
+			var dataObject = DataObjectFactory.CreateDataObject(DragDropFormats.SpreadsheetSelection, worksheet.Selection.Label);
 
 			var position = e.GetPosition(grid);
 			var hit = grid.GetCellAddressAt(position);
