@@ -361,7 +361,7 @@ namespace AlroRia.Spreadsheet.UI
                 w.DataContext = newName;
                 WindowServices.ShowDialogOkCancel(
                     w, UIStringTable.NewName, null,
-                    param0 => 
+                    _ => 
                         {
                             // The selected item is read through dynamic, so its Content is only
                             // bound at run time. A missing selection or a Content member that is
@@ -451,7 +451,7 @@ namespace AlroRia.Spreadsheet.UI
                                 worksheet.Workbook.TableDefinedNames.Add(newName);
                             }                                                        
                         },
-                    param0 => { }
+                    _ => { }
                     );
             }
         }        
@@ -509,7 +509,7 @@ namespace AlroRia.Spreadsheet.UI
             x.TextBox.Text = (fullRowRange.FirstRow.ActualHeight * 72 / 96).ToString();
             WindowServices.ShowDialog(
                 x, SpreadsheetCommands.SetRowHeight.Text, sender as UIElement, 
-                param0 => 
+                _ => 
                     {                        
                         // The typed text is parsed with the current culture, so a decimal
                         // separator must match the user's locale.
@@ -538,7 +538,7 @@ namespace AlroRia.Spreadsheet.UI
             x.TextBox.Text = fullColumnRange.FirstColumn.ActualWidth.ToString();
             WindowServices.ShowDialog(
                 x, SpreadsheetCommands.SetColumnWidth.Text, sender as UIElement, 
-                param0 =>
+                _ =>
                     {                        
                         double width;
                         if (!Double.TryParse(x.TextBox.Text, out width)) return;
@@ -682,7 +682,7 @@ namespace AlroRia.Spreadsheet.UI
                 w.DataContext = newName;
                 WindowServices.ShowDialogOkCancel(
                     w, UIStringTable.NewName, null,
-                    param0 =>
+                    _ =>
                     {
                         dynamic auth = w.TableAuthorizations.SelectedItem;
 
@@ -760,7 +760,7 @@ namespace AlroRia.Spreadsheet.UI
                             worksheet.Workbook.TableDefinedNames.Add(newName);
                         }
                     },
-                    param0 => { }
+                    _ => { }
                     );
             }
         }
@@ -794,7 +794,7 @@ namespace AlroRia.Spreadsheet.UI
                     w.DataContext = newName;
                     WindowServices.ShowDialog(
                         w, UIStringTable.NewName, null,
-                        param0 =>
+                        _ =>
                         {          
                             // Creates a plain table with only name and comment; no server check is
                             // made for standard tables.

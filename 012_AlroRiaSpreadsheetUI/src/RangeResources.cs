@@ -256,7 +256,7 @@ namespace AlroRia.Spreadsheet.UI
 			{
 				Interval = TimeSpan.FromMilliseconds(200)
 			};
-			dispatcherTimer.Tick += (param0, param1) => Mouse.UpdateCursor();
+			dispatcherTimer.Tick += (s, e) => Mouse.UpdateCursor();
 			source.Tag = dispatcherTimer;
 			dispatcherTimer.Start();
 		}
