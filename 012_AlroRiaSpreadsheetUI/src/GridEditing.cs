@@ -96,10 +96,10 @@ namespace AlroRia.Spreadsheet.UI
 			g.CommandBindings.Add(new CommandBinding(SpreadsheetEditingCommands.MergeCellsAcross, onMergeCellsAcross, OnHasMergeableSelection));
 			g.CommandBindings.Add(new CommandBinding(SpreadsheetEditingCommands.MergeCellsAndCenter, onMergeCellsAndCenter, OnHasMergeableSelection));
 
-			AddWorksheetCommand(g, SpreadsheetCommands.HideRows, onHideRows, always2);
-			AddWorksheetCommand(g, SpreadsheetCommands.UnhideRows, onUnhideRows, always2);
-			AddWorksheetCommand(g, SpreadsheetCommands.HideColumns, onHideColumns, always2);
-			AddWorksheetCommand(g, SpreadsheetCommands.UnhideColumns, onUnhideColumns, always2);
+			AddWorksheetCommand(g, SpreadsheetCommands.HideRows, onHideRows, always);
+			AddWorksheetCommand(g, SpreadsheetCommands.UnhideRows, onUnhideRows, always);
+			AddWorksheetCommand(g, SpreadsheetCommands.HideColumns, onHideColumns, always);
+			AddWorksheetCommand(g, SpreadsheetCommands.UnhideColumns, onUnhideColumns, always);
 			AddWorksheetCommand(g, SpreadsheetCommands.DeleteColumns, onDeleteColumns, onHasDeletableColumn);
 			AddWorksheetCommand(g, SpreadsheetCommands.DeleteRows, onDeleteRows, onHasDeletableRow);
 
@@ -154,8 +154,8 @@ namespace AlroRia.Spreadsheet.UI
 			g.InputBindings.Add(new InputBinding(SpreadsheetCommands.InsertCurrentTime,
 				new KeyGesture(Key.Oem1, ModifierKeys.Shift | ModifierKeys.Control)));
 
-			AddWorksheetCommand(g, SpreadsheetCommands.InsertCurrentDate, onInsertCurrentDate, WorksheetHelper.OnHasSelection2);
-			AddWorksheetCommand(g, SpreadsheetCommands.InsertCurrentTime, onInsertCurrentTime, WorksheetHelper.OnHasSelection2);
+			AddWorksheetCommand(g, SpreadsheetCommands.InsertCurrentDate, onInsertCurrentDate, WorksheetHelper.HasSelection);
+			AddWorksheetCommand(g, SpreadsheetCommands.InsertCurrentTime, onInsertCurrentTime, WorksheetHelper.HasSelection);
 		}
 
 		/// <summary>
@@ -852,7 +852,7 @@ namespace AlroRia.Spreadsheet.UI
 			}
 		}
 
-		static bool always2(Worksheet worksheet)
+		static bool always(Worksheet worksheet)
 		{
 			return true;
 		}

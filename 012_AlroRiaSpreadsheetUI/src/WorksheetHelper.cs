@@ -33,7 +33,7 @@ namespace AlroRia.Spreadsheet.UI
 			args.Handled = true;
 		}
 
-		public static bool OnHasSelection2(Worksheet worksheet)
+		public static bool HasSelection(Worksheet worksheet)
 		{
 			return worksheet != null && worksheet.Selection != null;
 		}
