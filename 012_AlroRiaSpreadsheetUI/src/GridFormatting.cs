@@ -456,7 +456,7 @@ namespace AlroRia.Spreadsheet.UI
             }
         }        
 
-        static void onAutoFitColumnWidth(Worksheet worksheet, object oo)
+        static void onAutoFitColumnWidth(Worksheet worksheet, object parameter)
         {
             var range = worksheet.Selection;
             if (range == null) return;
@@ -474,7 +474,7 @@ namespace AlroRia.Spreadsheet.UI
                 col.AutoFit();
         }
 
-        static void onAutoFitRowHeight(Worksheet worksheet, object oo)
+        static void onAutoFitRowHeight(Worksheet worksheet, object parameter)
         {
             var range = worksheet.Selection;
             if (range == null) return;

@@ -174,7 +174,7 @@ namespace AlroRia.Spreadsheet.UI
 			if (cellsRange == null)
 				return;
 
-			var kw = EditionElement.GetEditorRoot(source);
+			var editorRoot = EditionElement.GetEditorRoot(source);
 			var autoFill = SpreadsheetElement.GetAutoFillFor(sender);
 			if (autoFill != null)
 			{
@@ -184,8 +184,8 @@ namespace AlroRia.Spreadsheet.UI
 
 				autoFill.Apply();
 			}
-			SpreadsheetElement.ForgetHightlightForAndClipboardMonitor(kw);
-			SpreadsheetElement.SetAutoFillFor(kw, null);
+			SpreadsheetElement.ForgetHightlightForAndClipboardMonitor(editorRoot);
+			SpreadsheetElement.SetAutoFillFor(editorRoot, null);
 			source.ReleaseMouseCapture();
 
 		}
