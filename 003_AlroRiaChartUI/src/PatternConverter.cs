@@ -37,12 +37,12 @@ namespace AlroRia.Chart.UI
         private static FillPattern getFillPattern(ChartStyle style)
         {
             if (style.Index == 41)
-                return new FillPattern4();
+                return new LightGreyFillPattern();
 
             switch (style.Index % 8)
             {
                 case 0: return new FadePattern(SchemeColorValue.Accent6);
-                case 1: return new FillPattern1();
+                case 1: return new GreyFillPattern();
                 case 2: return new AccentFillPattern();
                 case 3: return new FadePattern(SchemeColorValue.Accent1);
                 case 4: return new FadePattern(SchemeColorValue.Accent2);

@@ -5,7 +5,7 @@ namespace AlroRia.Chart.UI
     /// <summary>
     /// Greys: the text colour lightened further for each series, over six series, then again.
     /// </summary>
-    internal class FillPattern1 : FillPattern
+    internal class GreyFillPattern : FillPattern
     {
         public override ColorBase GetColor(int index)
         {

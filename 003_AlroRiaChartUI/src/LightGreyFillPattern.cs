@@ -6,7 +6,7 @@ namespace AlroRia.Chart.UI
     /// Style 41, on a dark plot area: light greys, the background colour darkened further for
     /// each series, over six series, then again.
     /// </summary>
-    internal class FillPattern4 : FillPattern
+    internal class LightGreyFillPattern : FillPattern
     {
         public override ColorBase GetColor(int index)
         {
