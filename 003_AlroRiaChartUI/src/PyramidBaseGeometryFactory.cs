@@ -15,13 +15,13 @@ namespace AlroRia.Chart.UI
 
         protected PyramidBaseGeometryFactory(BarDirection direction) : base(direction) { }
 
-        public override MeshGeometry3D CreateGeometry(Bounds3D bounds, Bounds totalValueBounds2, double floor)
+        public override MeshGeometry3D CreateGeometry(Bounds3D bounds, Bounds totalValueBounds, double floor)
         {
             var geometry = new MeshGeometry3D();
             // Stored before any corner is created, so TransformPoint overrides can read the
             // current bar's bounds.
             this.bounds = bounds;
-            this.totalValueBounds = totalValueBounds2;
+            this.totalValueBounds = totalValueBounds;
 
             Bounds category = GetCategoryBounds(bounds);
             Bounds value = GetValueBounds(bounds);
