@@ -35,8 +35,7 @@ namespace AlroRia.Chart.UI
 			IEnumerable<PathSegment> segments =
 				new CurveFactory(spoints).GetSegments();
 
-			var geometry = new PathGeometry(new[] { new PathFigure(spoints[0], segments, false) });
-			return geometry;
+			return new PathGeometry(new[] { new PathFigure(spoints[0], segments, false) });
 		}
 
 		private IEnumerable<PathSegment> GetSegments()

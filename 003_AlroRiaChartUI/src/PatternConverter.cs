@@ -25,8 +25,7 @@ namespace AlroRia.Chart.UI
         {
             var pattern = getFillPattern(style);
             var color = pattern.GetColor(index);
-            var brush = AlroRia.Drawing.UI.Internals.ColorBaseToBrushConverter.ColorBaseToBrush(color, colorScheme);
-            return brush;
+            return AlroRia.Drawing.UI.Internals.ColorBaseToBrushConverter.ColorBaseToBrush(color, colorScheme);
         }
 
         /// <summary>

@@ -25,8 +25,7 @@ namespace AlroRia.Chart.UI.Internals
                 recommandation = Math.Max(recommandation, System.Convert.ToInt32(values[2]));
             // This conversion is somewhat arbitrary..
             recommandation = Math.Max(recommandation, 100);
-            var res = new ModuloCollection<T>(data, Math.Max(data.Count / recommandation, 1));
-            return res;
+            return new ModuloCollection<T>(data, Math.Max(data.Count / recommandation, 1));
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
