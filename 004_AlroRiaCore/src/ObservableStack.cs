@@ -14,8 +14,8 @@ namespace AlroRia.Core
         {
             // The item is pushed before the event is raised, so handlers already see it on top.
             base.Push(item);
-            if(t!=null)
-            t(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item));
+            if(collectionChanged!=null)
+            collectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, item));
         }
                 /// <summary>
         /// Removes and returns the object at the top of the <see cref="T:System.Collections.Generic.Stack`1"/>.
@@ -27,23 +27,23 @@ namespace AlroRia.Core
         public new T Pop()
         {
             T item = base.Pop();
-            if(t!=null)
-            t(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, item,Count));
+            if(collectionChanged!=null)
+            collectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, item,Count));
             return item;
         }
-        NotifyCollectionChangedEventHandler t;
+        NotifyCollectionChangedEventHandler collectionChanged;
         public new void Clear()
         {
             base.Clear();
             // Reset carries no items, so listeners have to re-read the whole stack.
-            if(t!=null)
-            t(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+            if(collectionChanged!=null)
+            collectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
 
         }
         public event NotifyCollectionChangedEventHandler CollectionChanged
         {
-            add { t += value; }
-            remove { t -= value; }
+            add { collectionChanged += value; }
+            remove { collectionChanged -= value; }
         }
     }
 }
