@@ -47,7 +47,7 @@ namespace AlroRia.Drawing
 
         private OfficeArtExtensionList  extLst;
 
-        private Hyperlink  av;
+        private Hyperlink  hlinkMouseOver;
 
         #endregion
 
@@ -302,8 +302,8 @@ namespace AlroRia.Drawing
         /// </summary>
         protected Hyperlink HyperlinkMouseOver
         {
-            get { return av; }
-            set { av = value; }
+            get { return hlinkMouseOver; }
+            set { hlinkMouseOver = value; }
         }
 
         void IOfficeXmlSerializableAs.WriteXmlAs(string name, WriteContext context)
