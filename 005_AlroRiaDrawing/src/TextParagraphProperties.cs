@@ -17,7 +17,7 @@ namespace AlroRia.Drawing
         readonly ObservableCollection<TextTabStop> tabLst = new ObservableCollection<TextTabStop>();
         TextFont _bulletFont;
         TextAlignType? algn;
-        TextBulletSize aw;
+        TextBulletSize textBulletSize;
         TextBulletSize bulletSize;
         TextCharacterProperties defRPr;
         int indent;
@@ -166,13 +166,13 @@ namespace AlroRia.Drawing
             }
         }
         /// <summary>
-        /// Backed by the field aw, which is separate from the BulletSize property's field.
+        /// Backed by the field textBulletSize, which is separate from the BulletSize property's field.
         /// Serialization uses only this one.
         /// </summary>
         public TextBulletSize TextBulletSize
         {
-            get => aw;
-            set => aw = value;
+            get => textBulletSize;
+            set => textBulletSize = value;
         }
 
         ColorBase _buClr;
