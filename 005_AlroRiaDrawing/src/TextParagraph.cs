@@ -13,7 +13,7 @@ namespace AlroRia.Drawing
     {
         readonly List<RunBase> _runs = new List<RunBase>();
         TextCharacterProperties _endParaRPr;
-        TextParagraphProperties _rPr;
+        TextParagraphProperties _pPr;
 
         public TextParagraph()
         {
@@ -34,8 +34,8 @@ namespace AlroRia.Drawing
 
         public TextParagraphProperties TextParagraphProperties
         {
-            get { return _rPr; }
-            set { _rPr = value; }
+            get { return _pPr; }
+            set { _pPr = value; }
         }
 
         public List<RunBase> Runs
