@@ -45,9 +45,9 @@ namespace AlroRia.Drawing
                         }
                     case "spcPts":
                         {
-                            var pct = new TextSpacingInPoints();
-                            pct.ReadXmlCore(c);
-                            return pct;
+                            var pts = new TextSpacingInPoints();
+                            pts.ReadXmlCore(c);
+                            return pts;
                         }
 
                     default:
