@@ -39,9 +39,9 @@ namespace AlroRia.Drawing
             switch (c.ReaderLocalName)
             {
                 case "solidFill":
-                    var solidColorFill1 = new SolidColorFillProperties();
-                    solidColorFill1.ReadXmlCore(c);
-                    return solidColorFill1;
+                    var solidColorFill = new SolidColorFillProperties();
+                    solidColorFill.ReadXmlCore(c);
+                    return solidColorFill;
                 case "gradFill":
                     var gradientFill = new GradientFillProperties();
                     gradientFill.ReadXmlCore(c);
