@@ -96,13 +96,13 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak {
 		}
 
 		[AddInFunction(Name = "WORKDAY.INTL")]
-		public static DateTime WORKDAY_INTL(DateTime a2, int days, object type, params DateTime[] holidays) {
+		public static DateTime WORKDAY_INTL(DateTime start_date, int days, object type, params DateTime[] holidays) {
 			// Dictionary.Add throws ArgumentException when the same holiday date is passed twice.
 			var holidaysTable = new Dictionary<DateTime, bool>();
 			foreach (var h in holidays)
 				holidaysTable.Add(h, true);
 
-			var dt = a2;
+			var dt = start_date;
 			var a = days;
 			// The weekend argument may be a cell, a number, an enum value or a seven-character
 			// mask, so it is unwrapped step by step into one of the last two.
@@ -149,8 +149,8 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak {
 		/// as a workbook serial number.
 		/// </summary>
 		public static double WorkDay([WorksheetContext] Extensibility.IWorksheet worksheet,
-			DateTime a2, int days, params DateTime[] holidays) {
-			var dt = a2;
+			DateTime start_date, int days, params DateTime[] holidays) {
+			var dt = start_date;
 			var a = days;
 			Func<DateTime, bool> isWorkDay = d => {
 				switch (d.DayOfWeek) {
