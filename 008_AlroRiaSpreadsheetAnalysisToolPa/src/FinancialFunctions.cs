@@ -1097,11 +1097,11 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak
 			// and every date cell a date.
 			ExtractValuesAndDates(values, dates, out values2, out dates2);
 
-			DoubleFunction func = ar;
+			DoubleFunction func = xnpvAt;
 			
 			return SolverUtils.Solve(func, -1, 1000, 1e-07);
 
-			double ar(double x)
+			double xnpvAt(double x)
 			{
 				return GetXNpv(x, values2, dates2);
 			}
@@ -1176,11 +1176,11 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak
 
 				return z/n*zrdg;
 			}
-			DoubleFunction ar = at;
-			double solve = SolverUtils.Solve(ar, 1e-09, 1000, 1e-07);
+			DoubleFunction func = priceMinusParAt;
+			double solve = SolverUtils.Solve(func, 1e-09, 1000, 1e-07);
 			return solve;
 
-			double at(double x)
+			double priceMinusParAt(double x)
 			{
 				// Here par is compared with a computed price, so it acts as the quoted price.
 				return Price(settlement, maturity, rate, x, redemption, frequency, basis) - par;
