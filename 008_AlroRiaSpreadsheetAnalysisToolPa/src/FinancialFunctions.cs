@@ -1140,8 +1140,8 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak
 			for(int i=0; i<values.RowCount; i++)
 			for (int j = 0; j < values.ColumnCount; j++)
 			{
-				values2.Add((double)(object)values[i,j]);
-				dates2.Add((DateTime)(object)dates[i,j]);
+				values2.Add((double)values[i,j]);
+				dates2.Add((DateTime)dates[i,j]);
 			}
 		}
 
