@@ -214,8 +214,7 @@ namespace AlroRia.UI.Interop
             lParamPoint = new NativeMethods.POINT(ptScreen);
             var lParamScreen = lParamPoint.ToInt32();
 
-            // converting to IntPtr first appears to fix a bug.
-            var result = (HitTest)(int)(IntPtr)NativeMethods.SendMessage(hwnd,
+            var result = (HitTest)(int)NativeMethods.SendMessage(hwnd,
                  (int)WindowsMessages.NcHitTest, IntPtr.Zero,
                 (IntPtr)lParamScreen);
             return result;
@@ -277,9 +276,8 @@ namespace AlroRia.UI.Interop
 
             var lParamPt = new NativeMethods.POINT((int)lParam);
 
-            // converting to IntPtr first appears to fix a bug.
             var glassHt =
-                (HitTest)(int)(IntPtr)NativeMethods.CallDwmBase(hwnd, msg, wParam, lParam);
+                (HitTest)(int)NativeMethods.CallDwmBase(hwnd, msg, wParam, lParam);
 
             if (glassHt == HitTest.NoWhere)
             {
