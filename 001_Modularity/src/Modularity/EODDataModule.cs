@@ -197,10 +197,10 @@ namespace Modularity
         /// example, a market column at position 2 is read from Col2. Any name other than the four
         /// keys returns null.
         /// </summary>
-        private Object getRowColumn(Object itemRow, String strMarket)
+        private Object getRowColumn(Object itemRow, String columnName)
         {
             Object currentColumnObject = null;
-            switch (strMarket)
+            switch (columnName)
             {
                 case "MARKET":
                     if (_MarketColumnIndex == -1)
