@@ -75,8 +75,8 @@ namespace AlroRia.Spreadsheet.StandardAddIn
         {
             // Finds the rate at which FutureValue equals futureValue, passing 0 and 1 to the
             // solver as the bounds.
-            var bolver = new BrentSolver(x => FutureValue(x, periodCount, payment, presentValue, type) - futureValue);
-            var rate = bolver.Solve(0, 1);
+            var solver = new BrentSolver(x => FutureValue(x, periodCount, payment, presentValue, type) - futureValue);
+            var rate = solver.Solve(0, 1);
             Debug.WriteLine("rate = " + rate +
                 "future value = " + FutureValue(rate, periodCount, payment, presentValue, type) + " should be " + futureValue);
             return rate;
