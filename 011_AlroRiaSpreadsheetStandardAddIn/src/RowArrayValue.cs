@@ -22,8 +22,7 @@ namespace AlroRia.Spreadsheet.StandardAddIn
 
             foreach (double d in rowObjects)
             {
-                double val = d;
-                _rowObjects.Add(val);
+                _rowObjects.Add(d);
             }
         }
 

@@ -230,8 +230,7 @@ namespace AlroRia.UI {
 
         private void selectAllText()
         {
-            var tb = _textBox;
-            tb.SelectAll();
+            _textBox.SelectAll();
         }
         private void decrease()
         {
