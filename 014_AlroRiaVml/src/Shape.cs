@@ -18,7 +18,7 @@ namespace AlroRia.Vml
         private AllCoreAttributes _allCore;
         private AllShapeAttributes _allShape;
 
-        private string _marter;
+        private string _master;
         private string _adj;
         private string _path;
 
@@ -114,8 +114,8 @@ namespace AlroRia.Vml
 
         public string Master
         {
-            get { return _marter; }
-            set { _marter = value; }
+            get { return _master; }
+            set { _master = value; }
         }
 
         public string Adj
