@@ -13,23 +13,23 @@ namespace AlroRia.Vml
 
 		private readonly List<ShapeType> _shapeTypes = new List<ShapeType>();
 
-		public void AddAction(string styleId, Action<ShapeType> action)
+		public void AddAction(string shapeTypeId, Action<ShapeType> action)
 		{
 			List<Action<ShapeType>> actions;
 
 			// Several callbacks can wait on one id; they run in the order added.
-			if (!this._table.TryGetValue(styleId, out actions))
+			if (!this._table.TryGetValue(shapeTypeId, out actions))
 			{
 				actions = new List<Action<ShapeType>>();
-				this._table.Add(styleId, actions);
+				this._table.Add(shapeTypeId, actions);
 			}
 
 			actions.Add(action);
 		}
 
-		public void AddShapeType(ShapeType style)
+		public void AddShapeType(ShapeType shapeType)
 		{
-			this._shapeTypes.Add(style);
+			this._shapeTypes.Add(shapeType);
 		}
 
 		/// <summary>
