@@ -35,7 +35,7 @@ namespace AlroRia.Vml
 		{
 			// Reading switches to the VML namespace so that child names below match the switch
 			// cases without a prefix.
-			ReadContext ctx = context.SwitchNamespace("urn:schemas-microsoft-com:vml", false);
+			ReadContext ctx = context.SwitchNamespace(VmlConstants.VmlNamespaceUri, false);
 			using (ReadContext s = ctx.Read(xmlName))
 			{
 				AllCoreAttributes.ReadXml(s);
