@@ -229,11 +229,11 @@ namespace AlroRia.Spreadsheet.UI
             if (worksheet.ActiveCell == null)
                 return;
             if (worksheet.ActiveCell.Comment == null)
-            worksheet.ActiveCell.Comment = new Comment
-                {
-                    Text = new RichTextParagraph(),
-                    Author = UserManager.UserName
-                };
+                worksheet.ActiveCell.Comment = new Comment
+                    {
+                        Text = new RichTextParagraph(),
+                        Author = UserManager.UserName
+                    };
             DispatcherTimer timer = new DispatcherTimer(DispatcherPriority.Background)
             {
                 Interval = new TimeSpan(0, 0, 1)

@@ -203,9 +203,9 @@ namespace AlroRia.Spreadsheet.UI.Internals {
             // With no redirect target set, focus stays where it landed.
             if (newFocus == null) return;
             // Resolves the final target. It jumps to the element's FocusRoot until the element is
-            // its own root, has none, or its root was already passed through. It descends through a single visual child when the element
-            // is a ContentPresenter or has FocusDown set. Each visual child stepped into must be a
-            // FrameworkElement.
+            // its own root, has none, or its root was already passed through. It descends through
+            // a single visual child when the element is a ContentPresenter or has FocusDown set.
+            // Each visual child stepped into must be a FrameworkElement.
             var visited = new HashSet<FrameworkElement>();
             while ((GetFocusRoot(newFocus) != null && GetFocusRoot(newFocus) != newFocus) ||
                   (VisualTreeHelper.GetChildrenCount(newFocus) == 1 &&
