@@ -70,7 +70,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 case 0x00:
                     {
                         byte[] bytes = reader.ReadBytes(cch);
-                        _value = Encoding.GetEncoding(28591).GetString(bytes);
+                        _value = XlEncodings.OneByteEncoding.GetString(bytes);
                     }
                     break;
                 // Any nonzero flag is treated as two bytes per character, so cch * 2 bytes follow.
@@ -101,7 +101,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 case 0x00:
                     {
                         byte[] bytes = reader.ReadBytes(cch);
-                        _value = Encoding.GetEncoding(28591).GetString(bytes);
+                        _value = XlEncodings.OneByteEncoding.GetString(bytes);
                     }
                     break;
                 default:
@@ -121,7 +121,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 return;
             if (fHighByte == 0x00)
             {
-                writer.Write(Encoding.GetEncoding(28591).GetBytes(_value));
+                writer.Write(XlEncodings.OneByteEncoding.GetBytes(_value));
             }
             else
             {
@@ -147,7 +147,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 
             if (fHighByte == 0x00)
             {
-                writer.Write(Encoding.GetEncoding(28591).GetBytes(_value));
+                writer.Write(XlEncodings.OneByteEncoding.GetBytes(_value));
             }
             else
             {
@@ -176,7 +176,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
             writer.Write(fHighByte);
             if (fHighByte == 0x00)
             {
-                writer.Write(Encoding.GetEncoding(28591).GetBytes(_value));
+                writer.Write(XlEncodings.OneByteEncoding.GetBytes(_value));
             }
             else
             {
