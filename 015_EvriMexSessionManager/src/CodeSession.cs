@@ -362,19 +362,7 @@ namespace EvriMex.SessionManager
 
                 JsonTableDocument cachedTableDocument = this.bigDataControler.GetOrCreate(TableDocument);
 
-                // The row class is declared again in the session whenever the fields of a table
-                // name differ from those of the class last declared for that name.
-                string classSource = this.ClassGenerator();
-                string declaredSource;
-                if (!CodeSession._GeneratedClassSources.TryGetValue(TableDocument.CurrentTable.Name, out declaredSource) || declaredSource != classSource)
-                {
-                    //--Génération de la classe permettant de contenir les données par lignes
-                    this._session.Execute(classSource);
-                    CodeSession._GeneratedClassSources[TableDocument.CurrentTable.Name] = classSource;
-                    //--la classe a été ajoutée donc on créer l'entrée
-                    if (!CodeSession._GeneratedTypesFromTableName.Contains(TableDocument.CurrentTable.Name))
-                        CodeSession._GeneratedTypesFromTableName.Add(TableDocument.CurrentTable.Name);
-                }
+                this.DeclareRowClass(TableDocument.CurrentTable.Name);
 
                 //--Création d'une nouvelle instance de type Ligne dans la session
                 this._session.Execute(this.GetNewRowItemFunction(JsonTableDefinition));
@@ -386,6 +374,25 @@ namespace EvriMex.SessionManager
 
 
         /// <summary>
+        /// Declares the row class of the table in the session, again whenever the fields of the
+        /// table name differ from those of the class last declared for that name.
+        /// </summary>
+        void DeclareRowClass(string tableName)
+        {
+            string classSource = this.ClassGenerator();
+            string declaredSource;
+            if (!CodeSession._GeneratedClassSources.TryGetValue(tableName, out declaredSource) || declaredSource != classSource)
+            {
+                //--Génération de la classe permettant de contenir les données par lignes
+                this._session.Execute(classSource);
+                CodeSession._GeneratedClassSources[tableName] = classSource;
+                //--la classe a été ajoutée donc on créer l'entrée
+                if (!CodeSession._GeneratedTypesFromTableName.Contains(tableName))
+                    CodeSession._GeneratedTypesFromTableName.Add(tableName);
+            }
+        }
+
+        /// <summary>
         /// Like GetNewRowItem, but fills the rows from the table data and not with random values.
         /// </summary>
         public ObservableCollection<object> GetDataGridRowsExternal(JsonDataTableFormat JsonTableDefinition)
@@ -395,17 +402,7 @@ namespace EvriMex.SessionManager
 
             JsonTableDocument cachedTableDocument = this.bigDataControler.GetOrCreate(TableDocument);
 
-            string classSource = this.ClassGenerator();
-            string declaredSource;
-            if (!CodeSession._GeneratedClassSources.TryGetValue(TableDocument.CurrentTable.Name, out declaredSource) || declaredSource != classSource)
-            {
-                //--Génération de la classe permettant de contenir les données par lignes
-                this._session.Execute(classSource);
-                CodeSession._GeneratedClassSources[TableDocument.CurrentTable.Name] = classSource;
-                //--la classe a été ajoutée donc on créer l'entrée
-                if (!CodeSession._GeneratedTypesFromTableName.Contains(TableDocument.CurrentTable.Name))
-                    CodeSession._GeneratedTypesFromTableName.Add(TableDocument.CurrentTable.Name);
-            }
+            this.DeclareRowClass(TableDocument.CurrentTable.Name);
 
             this._session.Execute(this.GetGridRowContentMethodGenerator(JsonTableDefinition));
             var NewContent = (System.Collections.IEnumerable)this._session.Execute("GetDataGridContent();");
