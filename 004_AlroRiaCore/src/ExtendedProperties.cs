@@ -1,4 +1,5 @@
 using AlroRia.Core.Serialization;
+using AlroRia.Core.Serialization.Internal;
 using System;
 namespace AlroRia.Core
 {
@@ -70,9 +71,10 @@ namespace AlroRia.Core
                             _MMClips = int.Parse(subcontext.ReadElementString("MMClips"));
                             continue;
                         case "ScaleCrop":
-                            // ParseXmlBoolean accepts the XML forms "1" or "0" as well as "True" or
-                            // "False" in any letter case. The other boolean cases behave the same way.
-                            _ScaleCrop = ParseXmlBoolean(subcontext.ReadElementString("ScaleCrop"));
+                            // XmlValues.ParseBoolean accepts the XML forms "1" or "0" as well as
+                            // "True" or "False" in any letter case. The other boolean cases behave
+                            // the same way.
+                            _ScaleCrop = XmlValues.ParseBoolean(subcontext.ReadElementString("ScaleCrop"));
                             continue;
                         case "HeadingPairs":
                             // This case ends with break rather than continue. Both reach the next
@@ -90,13 +92,13 @@ namespace AlroRia.Core
                                 continue;
                             }
                         case "LinksUpToDate":
-                            _LinksUpToDate = ParseXmlBoolean(subcontext.ReadElementString("LinksUpToDate"));
+                            _LinksUpToDate = XmlValues.ParseBoolean(subcontext.ReadElementString("LinksUpToDate"));
                             continue;
                         case "CharactersWithSpaces":
                             _CharactersWithSpaces = int.Parse((subcontext.ReadElementString("CharactersWithSpaces")));
                             continue;
                         case "SharedDoc":
-                            _SharedDoc = ParseXmlBoolean(subcontext.ReadElementString("SharedDoc"));
+                            _SharedDoc = XmlValues.ParseBoolean(subcontext.ReadElementString("SharedDoc"));
                             continue;
                         case "HyperlinkBase":
                             _HyperlinkBase = subcontext.ReadElementString("HyperlinkBase");
@@ -108,7 +110,7 @@ namespace AlroRia.Core
                                 continue;
                             }
                         case "HyperlinksChanged":
-                            _HyperlinksChanged = ParseXmlBoolean(subcontext.ReadElementString("HyperlinksChanged"));
+                            _HyperlinksChanged = XmlValues.ParseBoolean(subcontext.ReadElementString("HyperlinksChanged"));
                             continue;
                         case "DigSig":
                             _digSig = subcontext.ReadElementString("DigSig");
@@ -143,7 +145,7 @@ namespace AlroRia.Core
                 sub.WriteOptionalElementString("Application", _Application);
                 if (_DocSecurity != null) sub.WriteOptionalElementString("DocSecurity", _DocSecurity.ToString());
                 // Booleans go through Variant.GetXmlBooleanString instead of ToString, so they are
-                // written "true" or "false", which ParseXmlBoolean reads back.
+                // written "true" or "false", which XmlValues.ParseBoolean reads back.
                 if (_ScaleCrop != null) sub.WriteOptionalElementString("ScaleCrop", Variant.GetXmlBooleanString((bool)_ScaleCrop));
                 if (_HeadingPairs != null)
                     using (WriteContext c = sub.Write("HeadingPairs"))
@@ -185,14 +187,6 @@ namespace AlroRia.Core
                     }
                 sub.WriteOptionalElementString("DigSig", _digSig);
             }
-        }
-
-        private static bool ParseXmlBoolean(string s)
-        {
-            string t = s.Trim();
-            if (t == "1") return true;
-            if (t == "0") return false;
-            return bool.Parse(t);
         }
 
         #region Lazy members
