@@ -30,11 +30,12 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak {
 				if (date < start_date) years--;
 				return years;
 			case "M":
-				// Counts calendar month boundaries only, ignoring the day of month, so Jan 31 to
-				// Feb 1 gives 1.
+				// Whole months: a month counts once end_date's day reaches start_date's, so Jan 31
+				// to Feb 1 gives 0.
 				months = end_date.Year - start_date.Year;
 				months *= 12;
 				months += end_date.Month - start_date.Month;
+				if (end_date.Day < start_date.Day) months--;
 				return months;
 			case "D":
 				return diff.TotalDays;
