@@ -64,7 +64,7 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak {
 			}
 
 			/// <summary>
-			/// Decimal places used when rounding the result; CYP, MTL, SKK and unknown codes throw.
+			/// Decimal places used when rounding the result; unknown codes throw.
 			/// </summary>
 			public int LocalRounding {
 				get {
@@ -96,6 +96,12 @@ namespace AlroRia.Spreadsheet.AnalysisToolPak {
 					case "SIT":
 						return 2;
 					case "EUR":
+						return 2;
+					case "CYP":
+						return 2;
+					case "MTL":
+						return 2;
+					case "SKK":
 						return 2;
 					default:
 						throw new NotSupportedException();

@@ -24,6 +24,7 @@ namespace AlroRia.Tests
             Assert.Equal(0.0535427, FinancialFunctions.Effect(0.0525, 4), 7);
             Assert.Same(Errors.NumError, FinancialFunctions.AccrInt(D(2008, 3, 1), D(2008, 8, 31), D(2008, 5, 1), 0.1, 1000, Frequency.SemiAnnual, 5, true));
             Assert.Same(Errors.ValueError, ErrorOf(() => FinancialFunctions.EuroConvert(1, "FRF", "DEM", true, 2)));
+            Assert.Equal(0.59, FinancialFunctions.EuroConvert(1, "EUR", "CYP", false, int.MinValue), 10);
 
             // Coupon dates for a semiannual bond maturing on the 15th, actual/actual.
             Assert.Equal(71, FinancialFunctions.CoupDayBS(D(2011, 1, 25), D(2011, 11, 15), Frequency.SemiAnnual, DateBasisType.ActualActual));
@@ -115,6 +116,8 @@ namespace AlroRia.Tests
             Assert.Equal(2, DateFunctions.DateDif(D(2001, 1, 1), D(2003, 1, 1), "Y"));
             Assert.Equal(440.0, DateFunctions.DateDif(D(2001, 6, 1), D(2002, 8, 15), "d"));
             Assert.Equal(2, DateFunctions.DateDif(D(2001, 6, 1), D(2002, 8, 15), "YM"));
+            // A month not yet complete does not count: the last day of one month to the first of the next.
+            Assert.Equal(0, DateFunctions.DateDif(D(2001, 1, 31), D(2001, 2, 1), "M"));
             // End month and day before the start's: months and days ignoring years, not #NUM!.
             Assert.Equal(8, DateFunctions.DateDif(D(2001, 6, 15), D(2002, 3, 10), "YM"));
             Assert.Equal(273.0, DateFunctions.DateDif(D(2001, 6, 1), D(2002, 3, 1), "YD"));
