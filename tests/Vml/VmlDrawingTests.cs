@@ -114,6 +114,9 @@ namespace AlroRia.Tests
             Assert.Throws<XmlException>(() => Read("<v:shape><x:ClientData/></v:shape>"));
             Assert.Throws<NotSupportedException>(() => Read("<v:shape><v:unknown/></v:shape>"));
             Assert.Throws<FormatException>(() => Read("<v:shape><v:shadow on=\"maybe\"/></v:shape>"));
+            using (var reader = XmlReader.Create(new StringReader("<xml" + Namespaces + "><o:shapedefaults><o:unknown/></o:shapedefaults></xml>")))
+            using (var c = new ReadContext(reader, null, VmlConstants.VmlNamespaceUri).Read("xml"))
+                Assert.Throws<NotImplementedException>(() => c.ReadElement<ShapeDefaults>());
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using AlroRia.Vml.Serialization;
 using AlroRia.Core.Serialization;
 
@@ -81,10 +82,8 @@ namespace AlroRia.Vml.Drawing
                         case "colormenu":
                             _colormenu = r.ReadElement<ColorMenu>();
                             break;
-                        // An unknown child is not consumed here, so the loop depends on the reader
-                        // moving past it.
                         default:
-                            break;
+                            throw new NotImplementedException(r.ReaderLocalName);
                     }
                 }
             }
