@@ -34,8 +34,8 @@ namespace Modularity
         private AlroRia.Spreadsheet.Formats.JsonDataTableFormat _JsonTableStructure = null;
 
         /// <summary>
-        /// Filled by MapQueries and read by MappedQueries; nothing in this class clears it, so
-        /// queries from earlier calls stay in the list.
+        /// Filled by MapQueries and read by MappedQueries; DefineTableJsonFormat clears it for each
+        /// table, so only that table's queries are sent.
         /// </summary>
         private List<EODQuery> _AllQueries = null;
 
@@ -71,8 +71,8 @@ namespace Modularity
 
         /// <summary>
         /// Merges the queries that ask for the same market, tickers and time intervals into the
-        /// first of them, which keeps the row indexes of all; the others are dropped, so a table
-        /// defined twice asks for each price once.
+        /// first of them, which keeps the row indexes of all; the others are dropped, so rows
+        /// that ask the same are asked once.
         /// </summary>
         private void ReduceQueries()
         {
@@ -101,8 +101,7 @@ namespace Modularity
         }
 
         /// <summary>
-        /// Builds one service query per entry in _AllQueries, in the same order; the service
-        /// receives every entry, not only those from the latest table.
+        /// Builds one service query per entry in _AllQueries, in the same order.
         /// </summary>
         private List<EODServices.EODQuery> MappedQueries()
         {
@@ -329,7 +328,12 @@ namespace Modularity
 
             // fieldIndex follows the dictionary's enumeration order and must line up with the ColN
             // property numbering of the rows. Headers must match exactly, and a repeated header
-            // keeps the last position.
+            // keeps the last position. The queries and positions of an earlier table are dropped.
+            _AllQueries.Clear();
+            _MarketColumnIndex = -1;
+            _BeginDateColumnIndex = -1;
+            _EndDateColumnIndex = -1;
+            _TickerColumnIndex = -1;
             int fieldIndex = 0;
             foreach (KeyValuePair<String, String> item in columnNames)
             {
