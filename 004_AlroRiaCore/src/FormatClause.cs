@@ -60,6 +60,9 @@ namespace AlroRia.Core
         internal static FormatClause Parse(Format owner, string s)
         {
             var c = new FormatClause(owner);
+            // "[$$-409]" is reduced to a plain "$" first, wherever the code sits in the string, so
+            // a leading one keeps its sign.
+            s = s.Replace("[$$-409]", "$");
             // A leading "[...]" code is taken off before the rest is parsed; "[]" throws
             // NotSupportedException. For "[Red]0.00" the colour is red and "0.00" is left.
             if (s[0] == '[')
@@ -120,9 +123,6 @@ namespace AlroRia.Core
                 else
                     throw new NotSupportedException();
             }
-            // "[$$-409]" is reduced to a plain "$", and this runs after the bracket strip,
-            // wherever the code sits in the string.
-            s = s.Replace("[$$-409]", "$");
             c.SetFormats(s);
             return c;
         }
