@@ -117,9 +117,9 @@ namespace AlroRia.Core
     {
       Fraction f = new Fraction();
 
-      f.IntegerPart = (int)Math.Floor(value);
-      // Floor rounds toward negative infinity, so the remainder is never negative: -1.25 with
-      // denominator 4 gives integer part -2 and numerator 3 (0.75 * 4).
+      f.IntegerPart = (int)Math.Truncate(value);
+      // Truncate rounds toward zero, so the remainder has the value's sign: -1.25 with
+      // denominator 4 gives integer part -1 and numerator -1 (-0.25 * 4).
       double frac = (value - f.IntegerPart) * denominator;
 
       f.Denominator = denominator; ;
@@ -217,11 +217,12 @@ namespace AlroRia.Core
     {
       get
       {
-        // A zero numerator prints three spaces instead of "0/d".
+        // A zero numerator prints three spaces instead of "0/d". After an integer part the sign
+        // is the integer's, so -1.25 prints "-1 1/4".
         if (numerator == 0)
           return "   ";
         else
-          return string.Format("{0}/{1}", numerator, denominator);
+          return string.Format("{0}/{1}", integerPart == 0 ? numerator : Math.Abs(numerator), denominator);
       }
     }
   }

@@ -75,5 +75,16 @@ namespace AlroRia.Tests
 			sheet.ApplyFormattingRule(rule, sheet.GetRange("C3"));
 			Assert.Same(rule.Background, sheet[2, 2].ActualBackground);
 		}
+
+		/// <summary>
+		/// The mixed numbers that FractionFormat shows for "# ?/4" and "# ?/?".
+		/// </summary>
+		[Fact]
+		public void ANegativeFractionShowsItsOwnValue()
+		{
+			Assert.Equal("-1 1/4", AlroRia.Core.Fraction.Calculate(-1.25, 4).ToString());
+			Assert.Equal("-1/4", AlroRia.Core.Fraction.Calculate(-0.25, 4).ToString());
+			Assert.Equal("-2 1/3", AlroRia.Core.Fraction.FindClosest(-2.3333, 9).ToString());
+		}
 	}
 }
