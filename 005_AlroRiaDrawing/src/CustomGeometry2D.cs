@@ -55,13 +55,12 @@ namespace AlroRia.Drawing
 			var res = new PathGeometry ();
 			res.FillRule = FillRule.EvenOdd;
 
-			// Only the first path is added because the loop breaks after one pass. An empty path
-			// list gives an empty geometry, and a null list throws.
+			// Each path adds its figure. An empty path list gives an empty geometry, and a null
+			// list throws.
 			foreach (var path in pathLst)
 			{
 				res.Figures.Add (path.PathFigure);
 				System.Diagnostics.Debug.WriteLine (System.Windows.Markup.XamlWriter.Save (res));
-				break;
 			}
 
 			return res;
