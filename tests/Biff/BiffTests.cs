@@ -367,6 +367,36 @@ namespace AlroRia.Tests
 			Assert.IsType<ExpressionFormattingRule>(readSheet.ConditionalFormatting.Single().Rules.Single());
 		}
 
+		/// <summary>
+		/// An icon set's formula threshold is written as its formula and reads back as its text; a
+		/// number threshold still reads back as its number.
+		/// </summary>
+		[Fact]
+		public void CF12FormulaThresholdRoundTrip()
+		{
+			Workbook workbook = NewWorkbook();
+			var sheet = (Worksheet)workbook.Sheets[0];
+			var formatting = new ConditionalFormatting { Range = sheet[0, 0].ToRange() };
+			var rule = new IconSetFormattingRule { IconSet = new IconSet() };
+			rule.IconSet.Objects.Add(new ConditionalFormatValueObject(ConditionalFormatValueObjectType.Number, "5"));
+			rule.IconSet.Objects.Add(new ConditionalFormatValueObject(ConditionalFormatValueObjectType.Formula, "A1*2"));
+			formatting.Rules.Add(rule);
+
+			var written = new List<BiffRecord>();
+			byte[] bytes = Write(workbook, (context, records) =>
+			{
+				records.Add(new CondFmt12Record(formatting, 1));
+				records.Add(new CF12Record(rule, context, sheet[0, 0]));
+			}, written);
+			var readSheet = (Worksheet)NewWorkbook().Sheets[0];
+			Apply(Read(bytes, written), readSheet);
+
+			var read = ((IconSetFormattingRule)readSheet.ConditionalFormatting.Single().Rules.Single()).IconSet.Objects;
+			Assert.Equal("5", read[0].Value);
+			// The formula is read for no sheet of its own, so its reference names the sheet.
+			Assert.Equal("Sheet1!A1*2", read[1].Value);
+		}
+
 		[Fact]
 		public void Md4DigestOfBlips()
 		{

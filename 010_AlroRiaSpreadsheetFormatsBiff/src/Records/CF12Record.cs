@@ -43,13 +43,13 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 			{
 				_ct = ColorScaleType;
 				_template = (ushort)CFTemplate.ColorScale;
-				_content = new CFGradient(((ColorScaleFormattingRule)rule).ColorScale);
+				_content = new CFGradient(((ColorScaleFormattingRule)rule).ColorScale, context, topLeftCell);
 			}
 			else if (rule is IconSetFormattingRule)
 			{
 				_ct = IconSetType;
 				_template = (ushort)CFTemplate.IconSet;
-				_content = new CFMultistate(((IconSetFormattingRule)rule).IconSet);
+				_content = new CFMultistate(((IconSetFormattingRule)rule).IconSet, context, topLeftCell);
 			}
 			else
 				throw new NotSupportedException(rule.ToString());

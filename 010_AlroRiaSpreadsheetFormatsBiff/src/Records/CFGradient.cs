@@ -19,7 +19,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         private readonly List<CFGradientItem> rgCurve = new List<CFGradientItem>();
         private bool fClamp;
         private bool fBackground;
-        public CFGradient(Spreadsheet.ColorScale colorScale)
+        public CFGradient(Spreadsheet.ColorScale colorScale, BiffWriterWorkbookContext context, Cell cell)
         {
             fClamp = true;
             fBackground = true;
@@ -38,7 +38,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
                 conditionsDoubleValue--;
             for (int i = 0; i < colorScale.Conditions.Count; i++)
             {
-                rgInterp.Add(new CFGradientInterpItem(colorScale.Conditions[i], i / conditionsDoubleValue));
+                rgInterp.Add(new CFGradientInterpItem(colorScale.Conditions[i], i / conditionsDoubleValue, context, cell));
             }
         }
 

@@ -16,9 +16,9 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         /// <summary>
         /// value is the threshold's position along the scale, from 0 to 1.
         /// </summary>
-        public CFGradientInterpItem(AlroRia.Spreadsheet.ConditionalFormatValueObject conditionalFormatValueObject, double value)
+        public CFGradientInterpItem(AlroRia.Spreadsheet.ConditionalFormatValueObject conditionalFormatValueObject, double value, BiffWriterWorkbookContext context, Cell cell)
         {
-            this.cfvoInterp = new CFVO(conditionalFormatValueObject);
+            this.cfvoInterp = new CFVO(conditionalFormatValueObject, context, cell);
             this.numDomain = value;
         }
 

@@ -18,10 +18,10 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         /// <summary>
         /// The trailing four bytes are zero for items built here.
         /// </summary>
-        public CFMStateItem(AlroRia.Spreadsheet.ConditionalFormatValueObject item)
+        public CFMStateItem(AlroRia.Spreadsheet.ConditionalFormatValueObject item, BiffWriterWorkbookContext context, Cell cell)
         {
             this.fEqual = item.GreaterThanOrEqual;
-            cfvo = new CFVO(item);
+            cfvo = new CFVO(item, context, cell);
         }
 
 

@@ -23,14 +23,14 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         private bool fReverse;
         private readonly List<CFMStateItem> rgStates = new List<CFMStateItem>();
         
-        public CFMultistate(AlroRia.Spreadsheet.IconSet iconSet)
+        public CFMultistate(AlroRia.Spreadsheet.IconSet iconSet, BiffWriterWorkbookContext context, Cell cell)
         {
             this.iIconSet = iconSet.Type;
             this.fReverse = iconSet.Reverse;
             // The stored flag means icons only, so it is the inverse of ValueVisible.
             this.fIconOnly = !iconSet.ValueVisible;
             foreach (var item in iconSet.Objects)
-                rgStates.Add(new CFMStateItem(item));
+                rgStates.Add(new CFMStateItem(item, context, cell));
         }
 
         public CFMultistate()

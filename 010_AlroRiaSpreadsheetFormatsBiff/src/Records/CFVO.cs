@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using AlroRia.Spreadsheet.Parsing;
 
 namespace AlroRia.Spreadsheet.Formats.Biff.Records
 {
@@ -9,13 +10,19 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
     /// </summary>
     class CFVO
     {
-        public CFVO(ConditionalFormatValueObject conditionalFormatValueObject)
+        /// <summary>
+        /// A formula's text is read on the cell's sheet and its references are written for the
+        /// cell.
+        /// </summary>
+        public CFVO(ConditionalFormatValueObject conditionalFormatValueObject, BiffWriterWorkbookContext context, Cell cell)
         {
             cfvoType = ToBiff(conditionalFormatValueObject.Type);
-            fmla = new CFVOParsedFormula();
+            fmla = cfvoType == CFVOType.FormulaResult
+                ? ParsedFormulaBase.GetFormulaValue<CFVOParsedFormula>(context, new GenericParser().Parse(conditionalFormatValueObject.Value, cell.Worksheet), cell)
+                : new CFVOParsedFormula();
 
-            // The constructor always leaves the formula with no tokens, so every type but minimum
-            // and maximum gets a number here; text that does not parse as a double is stored as 0.
+            // Only a formula gets tokens, so every other type but minimum and maximum gets a
+            // number here; text that does not parse as a double is stored as 0.
             if(fmla.TokenCount == 0 && cfvoType != CFVOType.Minimum && cfvoType != CFVOType.Maximum)
             {
                 double val;

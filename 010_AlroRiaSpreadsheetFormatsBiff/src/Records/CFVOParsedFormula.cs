@@ -23,11 +23,11 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
         }
 
         /// <summary>
-        /// These formulas are not tied to a cell, so asking for a reference cell throws.
+        /// References are written for the cell given, the top-left cell of the rule's range.
         /// </summary>
         protected override Cell GetReferenceCell(Cell cell)
         {
-            throw new NotSupportedException();
+            return cell;
         }
         public void Write(BinaryWriter writer)
         {
