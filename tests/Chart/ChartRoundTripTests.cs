@@ -84,12 +84,14 @@ namespace AlroRia.Tests
             // finds its axes. A series without text is named after its index.
             var xml = Columns.Replace("<c:barChart>", "<c:doughnutChart><c:holeSize val=\"50\"/></c:doughnutChart><c:areaChart>")
                 .Replace("</c:barChart>", "</c:areaChart>").Replace("<c:barDir val=\"col\"/>", "").Replace("<c:grouping val=\"clustered\"/>", "<c:grouping val=\"stacked\"/>")
-                .Replace("<c:invertIfNegative val=\"0\"/>", "").Replace("<c:gapWidth val=\"150\"/>", "").Replace("<c:tx><c:v>S1</c:v></c:tx>", "");
+                .Replace("<c:invertIfNegative val=\"0\"/>", "").Replace("<c:gapWidth val=\"150\"/>", "").Replace("<c:tx><c:v>S1</c:v></c:tx>", "")
+                .Replace("<c:cat>", "<c:dPt><c:idx val=\"1\"/></c:dPt><c:cat>");
             var area = (AreaChart)Assert.Single(Read(xml).PlotArea.Charts);
             Assert.Equal(Grouping.Stacked, area.Grouping);
             Assert.Equal(AxisPosition.Left, area.VerticalAxis.Position);
             Assert.Equal("x", ((StringReference)area.Categories).Cache.Points[0].Value);
             Assert.StartsWith("Series", area.Series[1].Text.Value);
+            Assert.Equal(1, Assert.Single(area.Series[0].DataPoints).Index);
             // The values of an area series are required.
             Assert.Throws<XmlException>(() => Read(xml.Replace("<c:val>", "<c:value/><c:val>")));
         }
