@@ -397,6 +397,32 @@ namespace AlroRia.Tests
 			Assert.Equal("Sheet1!A1*2", read[1].Value);
 		}
 
+		/// <summary>
+		/// A values filter is followed by one continuation record per value, as its count says.
+		/// </summary>
+		[Fact]
+		public void ValuesFilterRoundTrip()
+		{
+			var sheet = (Worksheet)NewWorkbook().Sheets[0];
+			sheet.AutoFilter = new AutoFilter(CellsRange.Create(sheet, new RangeAddress(new CellAddress(0, 2), new CellAddress(3, 3))));
+			var filter = new ValuesFilter();
+			filter.Filters.Add("a");
+			filter.Filters.Add("Größe");
+			sheet.AutoFilter.Columns[1].Filter = filter;
+
+			var written = new List<BiffRecord>();
+			byte[] bytes = Write(sheet.Workbook, (context, records) => records.AddRange(AutoFilterInfoRecord.GetAutoFilterRecords(sheet.AutoFilter)), written);
+			var values = Read(bytes, written).OfType<ContinueFrt12Record>().Select(c => c.GetItem(r =>
+			{
+				var doper = new AFDOper();
+				doper.Read(r);
+				var value = new XLUnicodeStringNoCch();
+				value.Read(r, ((AFDOper.AFDOperStr)doper.vtValue).cch);
+				return (string)value;
+			}));
+			Assert.Equal(new[] { "a", "Größe" }, values);
+		}
+
 		[Fact]
 		public void Md4DigestOfBlips()
 		{

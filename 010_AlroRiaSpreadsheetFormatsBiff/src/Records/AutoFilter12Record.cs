@@ -25,7 +25,9 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 		public AutoFilter12Record(FilterColumn column, ValuesFilter valuesFilter)
 			: this((ushort)(column.Column.Index - column.AutoFilter.Range.TopLeftCell.Column.Index), 0, column.Range.Address)
 		{
-			// Only the counts are set here; rgCriteria stays empty and rgDateGroupings stays null.
+			// Only the counts are set here; the caller writes one continuation record per value.
+			// Date groups get none: an AF12DateInfo needs date fields that the engine's plain
+			// strings lack.
 			cCriteria = (uint)valuesFilter.Filters.Count;
 			cDateGroupings = (uint)valuesFilter.DateGroupItems.Count;
 		}

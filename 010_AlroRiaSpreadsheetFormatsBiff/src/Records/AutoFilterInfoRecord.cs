@@ -22,7 +22,11 @@ namespace AlroRia.Spreadsheet.Formats.Biff.Records
 					foreach (BiffRecord record in AutoFilter12Record.GetRecords(column, (DynamicFilter)column.Filter))
 						yield return record;
 				else if (column.Filter is ValuesFilter)
+				{
 					yield return new AutoFilter12Record(column, (ValuesFilter)column.Filter);
+					foreach (string value in ((ValuesFilter)column.Filter).Filters)
+						yield return new ContinueFrt12Record(new AF12Criteria(value).Write, column.Range.Address);
+				}
 			}
 		}
 
