@@ -89,11 +89,18 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
         #region Methods
 
         /// <summary>
-        /// Creates the primary option table on first use, so a shape with no properties writes no
-        /// such record.
+        /// Creates an option table on first use, so a shape with no properties writes no such
+        /// record. The metro blob goes to the tertiary table, where readers look for it; every
+        /// other property to the primary table.
         /// </summary>
         public void AddProperty(OfficeArtFOPTE property)
         {
+            if (property.OpId == OpId.MetroBlob)
+            {
+                if (_shapeTertiaryOptions1 == null) _shapeTertiaryOptions1 = new OfficeArtTertiaryFOPT();
+                _shapeTertiaryOptions1.AddProperty(property);
+                return;
+            }
             if (_shapePrimaryOptions == null) _shapePrimaryOptions = new OfficeArtFOPT();
             _shapePrimaryOptions.AddProperty(property);
         }

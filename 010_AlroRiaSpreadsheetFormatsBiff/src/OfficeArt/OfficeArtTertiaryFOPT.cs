@@ -10,7 +10,7 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
     {
         #region Fields
 
-        OfficeArtRGFOPTE _rgfopte;
+        OfficeArtRGFOPTE _rgfopte = new OfficeArtRGFOPTE();
 
         #endregion
 
@@ -31,9 +31,6 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
             get { return 0x03; }
         }
 
-        /// <summary>
-        /// Valid only after a read; a table built any other way has no property list.
-        /// </summary>
         protected override int ByteLength
         {
             get { return _rgfopte.ByteLength; }
@@ -42,6 +39,16 @@ namespace AlroRia.Spreadsheet.Formats.Biff.OfficeArt
         protected override void WriteNoHeader(OfficeArtWriteContext context)
         {
             _rgfopte.Write(context.Writer);
+        }
+
+        protected override void PrepareHeader(ref OfficeArtRecordHeader rh)
+        {
+            rh.recInstance = _rgfopte.Count;
+        }
+
+        public void AddProperty(OfficeArtFOPTE property)
+        {
+            _rgfopte.AddProperty(property);
         }
 
         /// <summary>
