@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Diagnostics.Contracts;
 using AlroRia.Spreadsheet.Formats.Biff.Tokens;
